@@ -512,9 +512,8 @@ namespace DCMReader
 
             if (sTmp.Length > 0)
             {
-                // The loop stops before the last character, so a one-character remainder is not
-                // copied into sBuff and sTmp.Substring(ipos) keeps it for the next field.
-                while (ipos < sTmp.Length - 1 && sTmp[ipos] != ' ' && sTmp[ipos] != '\t')
+                // Copies the token up to the next blank or tab, or to the end of the text.
+                while (ipos < sTmp.Length && sTmp[ipos] != ' ' && sTmp[ipos] != '\t')
                 {
                     sBuff += sTmp[ipos];
                     ipos++;
@@ -530,7 +529,7 @@ namespace DCMReader
             ipos = 0;
             if (sTmp.Length > 0)
             {
-                while (ipos < sTmp.Length - 1 && sTmp[ipos] != ' ' && sTmp[ipos] != '\t')
+                while (ipos < sTmp.Length && sTmp[ipos] != ' ' && sTmp[ipos] != '\t')
                 {
                     sBuff += sTmp[ipos];
                     ipos++;
@@ -547,7 +546,7 @@ namespace DCMReader
 
             if (sTmp.Length > 0)
             {
-                while (ipos < sTmp.Length - 1 && sTmp[ipos] != ' ' && sTmp[ipos] != '\t')
+                while (ipos < sTmp.Length && sTmp[ipos] != ' ' && sTmp[ipos] != '\t')
                 {
                     sBuff += sTmp[ipos];
                     ipos++;
