@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using MELRELOR;
-using DDXUpdate;
 namespace MELRELOR
 {
     public partial class ADDR_INFO_T
@@ -87,7 +86,7 @@ namespace MELRELOR
             bScanEndTag = true;
             // The scanner buffer holds UTF-16 characters. An index is shifted left by one to turn
             // it into a byte offset, and each ushort read is one character.
-            if ( 62 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
+            if ( 62 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
                 { 
                 ++s.m_dwIdx; }
             else 
@@ -110,15 +109,15 @@ namespace MELRELOR
                 // Each uint read compares two characters at once. Each difference is zero only for
                 // an exact match, so OR-ing the differences gives zero only when every part
                 // matches. bIsEndOfName stops a longer name that shares this prefix from matching.
-                if ( (60 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
-                 && (45 == (*((ushort*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))))
+                if ( (60 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
+                 && (45 == (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))))
                  && (0 == ((int)(
-                  (*((uint*)(s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 4522061u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 2949197u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 4522067u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 2949191u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 9)<<1)))) - 4522066u
-                | (*((ushort*)(s.m_aw + ((s.m_dwIdx + 11)<<1)))) - 70u)))
+                  (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 4522061u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 2949197u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 4522067u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 2949191u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 9)<<1)))) - 4522066u
+                | (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 11)<<1)))) - 70u)))
                  && (s.bIsEndOfName (12)) )
                     { 
                     s.m_dwIdx += 12; 
@@ -172,13 +171,13 @@ namespace MELRELOR
                         // character checked after the 13-character advance.
                         s.Ensure (14);
                         if ( (0 != ((int)(
-                          (*((uint*)(s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
-                        | (*((uint*)(s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 4522061u
-                        | (*((uint*)(s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 2949197u
-                        | (*((uint*)(s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 4522067u
-                        | (*((uint*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 2949191u
-                        | (*((uint*)(s.m_aw + ((s.m_dwIdx + 10)<<1)))) - 4522066u
-                        | (*((ushort*)(s.m_aw + ((s.m_dwIdx + 12)<<1)))) - 70u))) )
+                          (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
+                        | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 4522061u
+                        | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 2949197u
+                        | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 4522067u
+                        | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 2949191u
+                        | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 10)<<1)))) - 4522066u
+                        | (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 12)<<1)))) - 70u))) )
                             { 
                             // When the end tag does not match at this position, the content that
                             // is left is skipped by name before the advance.
@@ -186,7 +185,7 @@ namespace MELRELOR
                         s.m_dwIdx += 13; 
                         // A '>' right after the name is taken directly. Otherwise CloseTag
                         // consumes whatever comes before it.
-                        if ( 62 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
+                        if ( 62 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
                             { 
                             ++s.m_dwIdx; }
                         else 
@@ -203,14 +202,14 @@ namespace MELRELOR
                 // The count is 1 for '<', plus 9 characters of name, plus the one character that
                 // bIsEndOfName(10) inspects, giving 11.
                 s.Ensure (11);
-                if ( (60 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
-                 && (68 == (*((ushort*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))))
+                if ( (60 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
+                 && (68 == (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))))
                  && (0 == ((int)(
-                  (*((uint*)(s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 4259906u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 4522067u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 4259885u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 4456516u
-                | (*((ushort*)(s.m_aw + ((s.m_dwIdx + 9)<<1)))) - 82u)))
+                  (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 4259906u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 4522067u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 4259885u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 4456516u
+                | (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 9)<<1)))) - 82u)))
                  && (s.bIsEndOfName (10)) )
                     { 
                     s.m_dwIdx += 10; 
@@ -223,16 +222,16 @@ namespace MELRELOR
                     // One more is needed for the '>' check after the advance.
                     s.Ensure (12);
                     if ( (0 != ((int)(
-                      (*((uint*)(s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 4259906u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 4522067u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 4259885u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 4456516u
-                    | (*((ushort*)(s.m_aw + ((s.m_dwIdx + 10)<<1)))) - 82u))) )
+                      (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 4259906u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 4522067u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 4259885u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 4456516u
+                    | (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 10)<<1)))) - 82u))) )
                         { 
                         s.SkipUnknownElements ("BASE-ADDR"); }
                     s.m_dwIdx += 11; 
-                    if ( 62 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
+                    if ( 62 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
                         { 
                         ++s.m_dwIdx; }
                     else 
@@ -243,14 +242,14 @@ namespace MELRELOR
                 s.m_nTOS = (s.m_nTOS + 1); 
                 s.m_asTagStack[s.m_nTOS] = "BIT-OFFSET"; 
                 s.Ensure (12);
-                if ( (60 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
-                 && (83 == (*((ushort*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))))
+                if ( (60 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
+                 && (83 == (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))))
                  && (0 == (
-                  (*((uint*)(s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 4784194u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 2949204u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 4587599u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 5439558u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 9)<<1)))) - 5505093u))
+                  (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 4784194u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 2949204u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 4587599u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 5439558u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 9)<<1)))) - 5505093u))
                  && (s.bIsEndOfName (11)) )
                     { 
                     s.m_dwIdx += 11; 
@@ -261,16 +260,16 @@ namespace MELRELOR
                     IT.m_BIT_OFFSETSpecified = true; 
                     s.Ensure (13);
                     if ( (0 != (
-                      (*((uint*)(s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 4784194u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 2949204u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 4587599u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 5439558u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 10)<<1)))) - 5505093u)) )
+                      (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 4784194u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 2949204u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 4587599u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 5439558u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 10)<<1)))) - 5505093u)) )
                         { 
                         s.SkipUnknownElements ("BIT-OFFSET"); }
                     s.m_dwIdx += 12; 
-                    if ( 62 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
+                    if ( 62 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
                         { 
                         ++s.m_dwIdx; }
                     else 
@@ -283,15 +282,15 @@ namespace MELRELOR
                 // The count is 1 for '<', plus 11 characters of name, plus the character that
                 // bIsEndOfName(12) checks.
                 s.Ensure (13);
-                if ( (60 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
-                 && (70 == (*((ushort*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))))
+                if ( (60 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
+                 && (70 == (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))))
                  && (0 == ((int)(
-                  (*((uint*)(s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 5832770u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 4522068u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 5177389u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 4587590u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 9)<<1)))) - 4522067u
-                | (*((ushort*)(s.m_aw + ((s.m_dwIdx + 11)<<1)))) - 84u)))
+                  (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 5832770u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 4522068u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 5177389u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 4587590u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 9)<<1)))) - 4522067u
+                | (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 11)<<1)))) - 84u)))
                  && (s.bIsEndOfName (12)) )
                     { 
                     s.m_dwIdx += 12; 
@@ -300,17 +299,17 @@ namespace MELRELOR
                     IT.m_BYTE_OFFSETSpecified = true; 
                     s.Ensure (14);
                     if ( (0 != ((int)(
-                      (*((uint*)(s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 5832770u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 4522068u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 5177389u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 4587590u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 10)<<1)))) - 4522067u
-                    | (*((ushort*)(s.m_aw + ((s.m_dwIdx + 12)<<1)))) - 84u))) )
+                      (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 5832770u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 4522068u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 5177389u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 4587590u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 10)<<1)))) - 4522067u
+                    | (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 12)<<1)))) - 84u))) )
                         { 
                         s.SkipUnknownElements ("BYTE-OFFSET"); }
                     s.m_dwIdx += 13; 
-                    if ( 62 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
+                    if ( 62 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
                         { 
                         ++s.m_dwIdx; }
                     else 
@@ -323,13 +322,13 @@ namespace MELRELOR
                 // The count is 1 for '<', plus 8 characters of name, plus the character that
                 // bIsEndOfName(9) checks.
                 s.Ensure (10);
-                if ( (60 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
-                 && (69 == (*((ushort*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))))
+                if ( (60 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
+                 && (69 == (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))))
                  && (0 == (
-                  (*((uint*)(s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 4784194u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 2949204u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 4784211u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 4522074u))
+                  (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 4784194u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 2949204u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 4784211u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 4522074u))
                  && (s.bIsEndOfName (9)) )
                     { 
                     s.m_dwIdx += 9; 
@@ -338,15 +337,15 @@ namespace MELRELOR
                     IT.m_BIT_SIZESpecified = true; 
                     s.Ensure (11);
                     if ( (0 != (
-                      (*((uint*)(s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 4784194u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 2949204u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 4784211u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 4522074u)) )
+                      (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 4784194u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 2949204u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 4784211u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 4522074u)) )
                         { 
                         s.SkipUnknownElements ("BIT-SIZE"); }
                     s.m_dwIdx += 10; 
-                    if ( 62 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
+                    if ( 62 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
                         { 
                         ++s.m_dwIdx; }
                     else 
@@ -357,14 +356,14 @@ namespace MELRELOR
                 s.m_nTOS = (s.m_nTOS + 1); 
                 s.m_asTagStack[s.m_nTOS] = "BYTE-SIZE"; 
                 s.Ensure (11);
-                if ( (60 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
-                 && (90 == (*((ushort*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))))
+                if ( (60 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
+                 && (90 == (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))))
                  && (0 == ((int)(
-                  (*((uint*)(s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 5832770u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 4522068u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 5439533u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 5898313u
-                | (*((ushort*)(s.m_aw + ((s.m_dwIdx + 9)<<1)))) - 69u)))
+                  (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 5832770u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 4522068u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 5439533u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 5898313u
+                | (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 9)<<1)))) - 69u)))
                  && (s.bIsEndOfName (10)) )
                     { 
                     s.m_dwIdx += 10; 
@@ -373,16 +372,16 @@ namespace MELRELOR
                     IT.m_BYTE_SIZESpecified = true; 
                     s.Ensure (12);
                     if ( (0 != ((int)(
-                      (*((uint*)(s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 5832770u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 4522068u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 5439533u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 5898313u
-                    | (*((ushort*)(s.m_aw + ((s.m_dwIdx + 10)<<1)))) - 69u))) )
+                      (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 5832770u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 4522068u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 5439533u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 5898313u
+                    | (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 10)<<1)))) - 69u))) )
                         { 
                         s.SkipUnknownElements ("BYTE-SIZE"); }
                     s.m_dwIdx += 11; 
-                    if ( 62 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
+                    if ( 62 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
                         { 
                         ++s.m_dwIdx; }
                     else 
@@ -395,17 +394,17 @@ namespace MELRELOR
                 // The count is 1 for '<', plus 16 characters of name, plus the character that
                 // bIsEndOfName(17) checks.
                 s.Ensure (18);
-                if ( (60 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
-                 && (77 == (*((ushort*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))))
+                if ( (60 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
+                 && (77 == (*((ushort*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))))
                  && (0 == (
-                  (*((uint*)(s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 4456513u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 5374020u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 5439533u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 5046361u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 9)<<1)))) - 5177410u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 11)<<1)))) - 2949196u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 13)<<1)))) - 4784204u
-                | (*((uint*)(s.m_aw + ((s.m_dwIdx + 15)<<1)))) - 4915278u))
+                  (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 1)<<1)))) - 4456513u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 3)<<1)))) - 5374020u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 5)<<1)))) - 5439533u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 7)<<1)))) - 5046361u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 9)<<1)))) - 5177410u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 11)<<1)))) - 2949196u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 13)<<1)))) - 4784204u
+                | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 15)<<1)))) - 4915278u))
                  && (s.bIsEndOfName (17)) )
                     { 
                     s.m_dwIdx += 17; 
@@ -416,19 +415,19 @@ namespace MELRELOR
                     // more is needed for the trailing '>' check.
                     s.Ensure (19);
                     if ( (0 != (
-                      (*((uint*)(s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 4456513u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 5374020u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 5439533u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 5046361u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 10)<<1)))) - 5177410u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 12)<<1)))) - 2949196u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 14)<<1)))) - 4784204u
-                    | (*((uint*)(s.m_aw + ((s.m_dwIdx + 16)<<1)))) - 4915278u)) )
+                      (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 0)<<1)))) - 3080252u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 2)<<1)))) - 4456513u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 4)<<1)))) - 5374020u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 6)<<1)))) - 5439533u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 8)<<1)))) - 5046361u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 10)<<1)))) - 5177410u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 12)<<1)))) - 2949196u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 14)<<1)))) - 4784204u
+                    | (*((uint*)((byte*)s.m_aw + ((s.m_dwIdx + 16)<<1)))) - 4915278u)) )
                         { 
                         s.SkipUnknownElements ("ADDR-SYMBOL-LINK"); }
                     s.m_dwIdx += 18; 
-                    if ( 62 == (*((ushort*)(s.m_aw + (s.m_dwIdx<<1)))) )
+                    if ( 62 == (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx<<1)))) )
                         { 
                         ++s.m_dwIdx; }
                     else 

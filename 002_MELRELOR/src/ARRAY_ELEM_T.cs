@@ -393,7 +393,7 @@ namespace MELRELOR
                         e.m_LONG_NAME = new List<LONG_NAME>();
 
                     bool bScanEndTag2;
-                    e.m_LONG_NAME.Add(LONG_NAME.FromXml(s, out bScanEndTag2));
+                    e.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out bScanEndTag2));
                     if (bScanEndTag2)
                     {
                         s.Ensure(12);
@@ -442,7 +442,7 @@ namespace MELRELOR
                         e.m_DESC = new List<DESC>();
 
                     bool bScanEndTag2;
-                    e.m_DESC.Add(DESC.FromXml(s, out bScanEndTag2));
+                    e.m_DESC.Add(MELRELOR.DESC.FromXml(s, out bScanEndTag2));
                     if (bScanEndTag2)
                     {
                         s.Ensure(7);

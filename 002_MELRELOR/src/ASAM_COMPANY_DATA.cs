@@ -1,4 +1,3 @@
-using Helper = XmlHelper.Helper;
 using XmlStreamWriter = XmlHelper.XmlStreamWriter;
 using XmlScanner = XmlHelper.XmlScanner;
 using XmlScanException = XmlHelper.XmlScanException;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Helper = XmlHelper.Helper;
 using XmlStreamWriter = XmlHelper.XmlStreamWriter;
 using XmlScanner = XmlHelper.XmlScanner;
 using XmlScanException = XmlHelper.XmlScanException;

@@ -2,7 +2,7 @@ using System;
 using System.Xml.Serialization;
 using System.CodeDom;
 using System.CodeDom.Compiler;
-using MELRELOR.XmlHelper;
+using XmlHelper;
 
 namespace MELRELOR
 {

@@ -1,4 +1,3 @@
-using MELRELOR.Utils;
 using System.Collections.Generic;
 
 namespace MELRELOR

@@ -85,7 +85,7 @@ public class ASAM_DATA_OBJECT_PROP {
    // third char must be '='. For input "ID=" that means 'I' | 'D' << 16 followed by '='. Because
    // '=' has to follow the name directly, an attribute such as "IDX=" does not match here and
    // falls through to the skip branch.
-   if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) == ('I' | 'D' << 16) && *(ushort*)(s.m_aw + ((ulong)s.m_dwIdx+2) * 2) == '=')) {
+   if ((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) == ('I' | 'D' << 16) && *(ushort*)((byte*)s.m_aw + ((ulong)s.m_dwIdx+2) * 2) == '=')) {
     s.m_dwIdx += 3;
     // A repeated ID is an error and is not allowed to overwrite the first value.
     if (bID) { throw new XmlScanException(Error.AttributeAlreadyDefined, "ID"); }
@@ -96,12 +96,12 @@ public class ASAM_DATA_OBJECT_PROP {
     // The first char is checked on its own before the combined test. Each 32-bit difference is
     // zero only on an exact match, so OR-ing the differences together gives zero only when all
     // four chars "OID=" match.
-    if ((*(ushort*)(s.m_aw + s.m_dwIdx * 2) == 'O' && (*(uint*)(s.m_aw + s.m_dwIdx * 2) - ('O' | 'I' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) - ('D' | '=' << 16)) == 0u)) {
+    if ((*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == 'O' && (*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) - ('O' | 'I' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) - ('D' | '=' << 16)) == 0u)) {
      s.m_dwIdx += 4;
      if (bOID) { throw new XmlScanException(Error.AttributeAlreadyDefined, "OID"); }
      aInst.m_OID = s.GetAttrString(); bOID = true;
     }
-    else if ((*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>' || *(ushort*)(s.m_aw + s.m_dwIdx * 2) == '/' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == '>')) { break; }
+    else if ((*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>' || *(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '/' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == '>')) { break; }
     else { s.SkipAttribute(); } // skip unknown attribute
    }
   }
@@ -113,7 +113,7 @@ public class ASAM_DATA_OBJECT_PROP {
   bScanEndTag = true;
   // A plain '>' means child content follows. For "/>", bCloseTag decides whether any children are
   // scanned, and the empty-element case returns with only the attributes set.
-  if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; }
+  if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; }
   else { bScanEndTag = s.bCloseTag(); }
   s.SkipWhitespace();
   if (bScanEndTag) {
@@ -124,7 +124,7 @@ public class ASAM_DATA_OBJECT_PROP {
    // past the name. For SHORT-NAME that is 1 + 10 + 1 = 12.
    s.Ensure(12);
    // bIsEndOfName(11) rejects a longer tag that only starts with SHORT-NAME.
-   if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx + 1) * 2) == 'S' && (*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) - ('S' | 'H' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) - ('O' | 'R' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) - ('T' | '-' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) - ('N' | 'A' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 9) * 2) - ('M' | 'E' << 16)) == 0 && s.bIsEndOfName(11)
+   if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) == 'S' && (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) - ('S' | 'H' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) - ('O' | 'R' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) - ('T' | '-' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) - ('N' | 'A' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) - ('M' | 'E' << 16)) == 0 && s.bIsEndOfName(11)
    ) {
     s.m_dwIdx += 11;
     bool bFound;
@@ -136,11 +136,11 @@ public class ASAM_DATA_OBJECT_PROP {
      // If the close tag does not follow directly, any content the child did not read is skipped
      // until the matching end tag. After that the index sits at "</SHORT-NAME", and the advance
      // below relies on that position.
-     if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) - ('S' | 'H' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) - ('O' | 'R' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) - ('T' | '-' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) - ('N' | 'A' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 10) * 2) - ('M' | 'E' << 16)) != 0) { s.SkipUnknownElements("SHORT-NAME"); }
+     if ((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) - ('S' | 'H' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) - ('O' | 'R' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) - ('T' | '-' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) - ('N' | 'A' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) - ('M' | 'E' << 16)) != 0) { s.SkipUnknownElements("SHORT-NAME"); }
      // The index moves past "</" plus the 10-char name, which is 12 chars. The next char is either
      // '>' or whitespace, and CloseTag handles the whitespace case.
      s.m_dwIdx += 12;
-     if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
+     if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
      s.SkipWhitespace();
     } else {
      s.SkipWhitespace();
@@ -149,18 +149,18 @@ public class ASAM_DATA_OBJECT_PROP {
    s.m_nTOS--;
    s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "LONG-NAME";
    s.Ensure(11);
-   if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx + 1) * 2) == 'L' && (*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) - ('L' | 'O' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) - ('N' | 'G' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'N' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) - ('A' | 'M' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 9) * 2) - 'E') == 0 && s.bIsEndOfName(10)
+   if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) == 'L' && (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) - ('L' | 'O' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) - ('N' | 'G' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'N' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) - ('A' | 'M' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) - 'E') == 0 && s.bIsEndOfName(10)
    ) {
     s.m_dwIdx += 10;
     bool bFound;
     aInst.m_LONG_NAME = LONG_NAME.FromXml(s, out bFound);
     if (bFound) {
      s.Ensure(12);
-     if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) - ('L' | 'O' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) - ('N' | 'G' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'N' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) - ('A' | 'M' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 10) * 2) - 'E') != 0) { s.SkipUnknownElements("LONG-NAME"); }
+     if ((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) - ('L' | 'O' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) - ('N' | 'G' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'N' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) - ('A' | 'M' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) - 'E') != 0) { s.SkipUnknownElements("LONG-NAME"); }
      // The index moves past "</LONG-NAME", 11 chars, following the same pattern as every other
      // child.
      s.m_dwIdx += 11;
-     if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
+     if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
      s.SkipWhitespace();
     } else {
      s.SkipWhitespace();
@@ -169,16 +169,16 @@ public class ASAM_DATA_OBJECT_PROP {
    s.m_nTOS--;
    s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "DESC";
    s.Ensure(6);
-   if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx + 1) * 2) == 'D' && (*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) - ('D' | 'E' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) - ('S' | 'C' << 16)) == 0 && s.bIsEndOfName(5)
+   if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) == 'D' && (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) - ('D' | 'E' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) - ('S' | 'C' << 16)) == 0 && s.bIsEndOfName(5)
    ) {
     s.m_dwIdx += 5;
     bool bFound;
     aInst.m_DESC = DESC.FromXml(s, out bFound);
     if (bFound) {
      s.Ensure(7);
-     if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) - ('D' | 'E' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) - ('S' | 'C' << 16)) != 0) { s.SkipUnknownElements("DESC"); }
+     if ((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) - ('D' | 'E' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) - ('S' | 'C' << 16)) != 0) { s.SkipUnknownElements("DESC"); }
      s.m_dwIdx += 6;
-     if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
+     if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
      s.SkipWhitespace();
     } else {
      s.SkipWhitespace();
@@ -187,16 +187,16 @@ public class ASAM_DATA_OBJECT_PROP {
    s.m_nTOS--;
    s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "ASAM-ADMIN-DATA";
    s.Ensure(17);
-   if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx + 1) * 2) == 'A' && (*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) - ('A' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) - ('A' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'A' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) - ('D' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 9) * 2) - ('I' | 'N' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 11) * 2) - ('-' | 'D' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 13) * 2) - ('A' | 'T' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 15) * 2) - 'A') == 0 && s.bIsEndOfName(16)
+   if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) == 'A' && (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) - ('A' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) - ('A' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'A' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) - ('D' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) - ('I' | 'N' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 11) * 2) - ('-' | 'D' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 13) * 2) - ('A' | 'T' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 15) * 2) - 'A') == 0 && s.bIsEndOfName(16)
    ) {
     s.m_dwIdx += 16;
     bool bFound;
     aInst.m_ASAM_ADMIN_DATA = ASAM_ADMIN_DATA.FromXml(s, out bFound);
     if (bFound) {
      s.Ensure(18);
-     if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) - ('A' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) - ('A' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'A' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) - ('D' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 10) * 2) - ('I' | 'N' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 12) * 2) - ('-' | 'D' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 14) * 2) - ('A' | 'T' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 16) * 2) - 'A') != 0) { s.SkipUnknownElements("ASAM-ADMIN-DATA"); }
+     if ((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) - ('A' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) - ('A' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'A' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) - ('D' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) - ('I' | 'N' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 12) * 2) - ('-' | 'D' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 14) * 2) - ('A' | 'T' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 16) * 2) - 'A') != 0) { s.SkipUnknownElements("ASAM-ADMIN-DATA"); }
      s.m_dwIdx += 17;
-     if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
+     if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
      s.SkipWhitespace();
     } else {
      s.SkipWhitespace();
@@ -207,7 +207,7 @@ public class ASAM_DATA_OBJECT_PROP {
    s.Ensure(10);
    // CATEGORY is read as plain text instead of through a child class. Its attributes are skipped
    // and dropped, and an empty element still yields whatever GetString returns.
-   if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx + 1) * 2) == 'C' && (*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) - ('C' | 'A' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) - ('T' | 'E' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) - ('G' | 'O' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) - ('R' | 'Y' << 16)) == 0 && s.bIsEndOfName(9)
+   if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) == 'C' && (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) - ('C' | 'A' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) - ('T' | 'E' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) - ('G' | 'O' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) - ('R' | 'Y' << 16)) == 0 && s.bIsEndOfName(9)
    ) {
     s.m_dwIdx += 9;
     // Attributes on CATEGORY are never stored.
@@ -216,24 +216,24 @@ public class ASAM_DATA_OBJECT_PROP {
     // The 11 chars cover "</CATEGORY" (10 chars) plus the char after it, which is read right after
     // the advance.
     s.Ensure(11);
-    if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) - ('C' | 'A' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) - ('T' | 'E' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) - ('G' | 'O' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) - ('R' | 'Y' << 16)) != 0) { s.SkipUnknownElements("CATEGORY"); }
+    if ((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) - ('C' | 'A' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) - ('T' | 'E' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) - ('G' | 'O' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) - ('R' | 'Y' << 16)) != 0) { s.SkipUnknownElements("CATEGORY"); }
     s.m_dwIdx += 10;
-    if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
+    if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
     s.SkipWhitespace();
    }
    s.m_nTOS--;
    s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "ASAM-COMPU-METHOD";
    s.Ensure(19);
-   if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx + 1) * 2) == 'A' && (*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) - ('A' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) - ('A' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'C' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) - ('O' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 9) * 2) - ('P' | 'U' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 11) * 2) - ('-' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 13) * 2) - ('E' | 'T' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 15) * 2) - ('H' | 'O' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 17) * 2) - 'D') == 0 && s.bIsEndOfName(18)
+   if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) == 'A' && (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) - ('A' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) - ('A' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'C' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) - ('O' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) - ('P' | 'U' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 11) * 2) - ('-' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 13) * 2) - ('E' | 'T' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 15) * 2) - ('H' | 'O' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 17) * 2) - 'D') == 0 && s.bIsEndOfName(18)
    ) {
     s.m_dwIdx += 18;
     bool bFound;
     aInst.m_ASAM_COMPU_METHOD = ASAM_COMPU_METHOD.FromXml(s, out bFound);
     if (bFound) {
      s.Ensure(20);
-     if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) - ('A' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) - ('A' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'C' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) - ('O' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 10) * 2) - ('P' | 'U' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 12) * 2) - ('-' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 14) * 2) - ('E' | 'T' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 16) * 2) - ('H' | 'O' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 18) * 2) - 'D') != 0) { s.SkipUnknownElements("ASAM-COMPU-METHOD"); }
+     if ((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) - ('A' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) - ('A' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'C' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) - ('O' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) - ('P' | 'U' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 12) * 2) - ('-' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 14) * 2) - ('E' | 'T' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 16) * 2) - ('H' | 'O' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 18) * 2) - 'D') != 0) { s.SkipUnknownElements("ASAM-COMPU-METHOD"); }
      s.m_dwIdx += 19;
-     if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
+     if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
      s.SkipWhitespace();
     } else {
      s.SkipWhitespace();
@@ -244,16 +244,16 @@ public class ASAM_DATA_OBJECT_PROP {
    s.Ensure(23);
    // ASAM-COMPU-METHOD-REF shares its first 18 chars with ASAM-COMPU-METHOD. That element is
    // probed first, and its bIsEndOfName(18) check stops it from matching the longer -REF name.
-   if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx + 1) * 2) == 'A' && (*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) - ('A' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) - ('A' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'C' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) - ('O' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 9) * 2) - ('P' | 'U' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 11) * 2) - ('-' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 13) * 2) - ('E' | 'T' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 15) * 2) - ('H' | 'O' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 17) * 2) - ('D' | '-' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 19) * 2) - ('R' | 'E' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 21) * 2) - 'F') == 0 && s.bIsEndOfName(22)
+   if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) == 'A' && (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) - ('A' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) - ('A' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'C' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) - ('O' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) - ('P' | 'U' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 11) * 2) - ('-' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 13) * 2) - ('E' | 'T' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 15) * 2) - ('H' | 'O' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 17) * 2) - ('D' | '-' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 19) * 2) - ('R' | 'E' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 21) * 2) - 'F') == 0 && s.bIsEndOfName(22)
    ) {
     s.m_dwIdx += 22;
     bool bFound;
     aInst.m_ASAM_COMPU_METHOD_REF = ASAM_COMPU_METHOD_REF.FromXml(s, out bFound);
     if (bFound) {
      s.Ensure(24);
-     if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) - ('A' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) - ('A' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'C' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) - ('O' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 10) * 2) - ('P' | 'U' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 12) * 2) - ('-' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 14) * 2) - ('E' | 'T' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 16) * 2) - ('H' | 'O' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 18) * 2) - ('D' | '-' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 20) * 2) - ('R' | 'E' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 22) * 2) - 'F') != 0) { s.SkipUnknownElements("ASAM-COMPU-METHOD-REF"); }
+     if ((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) - ('A' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) - ('A' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'C' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) - ('O' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) - ('P' | 'U' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 12) * 2) - ('-' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 14) * 2) - ('E' | 'T' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 16) * 2) - ('H' | 'O' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 18) * 2) - ('D' | '-' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 20) * 2) - ('R' | 'E' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 22) * 2) - 'F') != 0) { s.SkipUnknownElements("ASAM-COMPU-METHOD-REF"); }
      s.m_dwIdx += 23;
-     if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
+     if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
      s.SkipWhitespace();
     } else {
      s.SkipWhitespace();
@@ -262,16 +262,16 @@ public class ASAM_DATA_OBJECT_PROP {
    s.m_nTOS--;
    s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "ASAM-INTERNAL-CONSTRS";
    s.Ensure(23);
-   if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx + 1) * 2) == 'A' && (*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) - ('A' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) - ('A' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'I' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) - ('N' | 'T' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 9) * 2) - ('E' | 'R' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 11) * 2) - ('N' | 'A' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 13) * 2) - ('L' | '-' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 15) * 2) - ('C' | 'O' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 17) * 2) - ('N' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 19) * 2) - ('T' | 'R' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 21) * 2) - 'S') == 0 && s.bIsEndOfName(22)
+   if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) == 'A' && (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) - ('A' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) - ('A' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'I' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) - ('N' | 'T' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) - ('E' | 'R' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 11) * 2) - ('N' | 'A' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 13) * 2) - ('L' | '-' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 15) * 2) - ('C' | 'O' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 17) * 2) - ('N' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 19) * 2) - ('T' | 'R' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 21) * 2) - 'S') == 0 && s.bIsEndOfName(22)
    ) {
     s.m_dwIdx += 22;
     bool bFound;
     aInst.m_ASAM_INTERNAL_CONSTRS = ASAM_INTERNAL_CONSTRS.FromXml(s, out bFound);
     if (bFound) {
      s.Ensure(24);
-     if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) - ('A' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) - ('A' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'I' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) - ('N' | 'T' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 10) * 2) - ('E' | 'R' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 12) * 2) - ('N' | 'A' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 14) * 2) - ('L' | '-' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 16) * 2) - ('C' | 'O' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 18) * 2) - ('N' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 20) * 2) - ('T' | 'R' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 22) * 2) - 'S') != 0) { s.SkipUnknownElements("ASAM-INTERNAL-CONSTRS"); }
+     if ((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) - ('A' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) - ('A' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'I' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) - ('N' | 'T' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) - ('E' | 'R' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 12) * 2) - ('N' | 'A' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 14) * 2) - ('L' | '-' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 16) * 2) - ('C' | 'O' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 18) * 2) - ('N' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 20) * 2) - ('T' | 'R' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 22) * 2) - 'S') != 0) { s.SkipUnknownElements("ASAM-INTERNAL-CONSTRS"); }
      s.m_dwIdx += 23;
-     if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
+     if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
      s.SkipWhitespace();
     } else {
      s.SkipWhitespace();
@@ -280,16 +280,16 @@ public class ASAM_DATA_OBJECT_PROP {
    s.m_nTOS--;
    s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "ASAM-PHYS-CONSTRS";
    s.Ensure(19);
-   if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx + 1) * 2) == 'A' && (*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) - ('A' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) - ('A' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'P' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) - ('H' | 'Y' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 9) * 2) - ('S' | '-' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 11) * 2) - ('C' | 'O' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 13) * 2) - ('N' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 15) * 2) - ('T' | 'R' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 17) * 2) - 'S') == 0 && s.bIsEndOfName(18)
+   if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) == 'A' && (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) - ('A' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) - ('A' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'P' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) - ('H' | 'Y' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) - ('S' | '-' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 11) * 2) - ('C' | 'O' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 13) * 2) - ('N' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 15) * 2) - ('T' | 'R' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 17) * 2) - 'S') == 0 && s.bIsEndOfName(18)
    ) {
     s.m_dwIdx += 18;
     bool bFound;
     aInst.m_ASAM_PHYS_CONSTRS = ASAM_PHYS_CONSTRS.FromXml(s, out bFound);
     if (bFound) {
      s.Ensure(20);
-     if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) - ('A' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) - ('A' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'P' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) - ('H' | 'Y' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 10) * 2) - ('S' | '-' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 12) * 2) - ('C' | 'O' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 14) * 2) - ('N' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 16) * 2) - ('T' | 'R' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 18) * 2) - 'S') != 0) { s.SkipUnknownElements("ASAM-PHYS-CONSTRS"); }
+     if ((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) - ('A' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) - ('A' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'P' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) - ('H' | 'Y' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) - ('S' | '-' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 12) * 2) - ('C' | 'O' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 14) * 2) - ('N' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 16) * 2) - ('T' | 'R' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 18) * 2) - 'S') != 0) { s.SkipUnknownElements("ASAM-PHYS-CONSTRS"); }
      s.m_dwIdx += 19;
-     if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
+     if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
      s.SkipWhitespace();
     } else {
      s.SkipWhitespace();
@@ -298,16 +298,16 @@ public class ASAM_DATA_OBJECT_PROP {
    s.m_nTOS--;
    s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "ASAM-UNIT-REF";
    s.Ensure(15);
-   if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx + 1) * 2) == 'A' && (*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) - ('A' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) - ('A' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'U' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) - ('N' | 'I' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 9) * 2) - ('T' | '-' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 11) * 2) - ('R' | 'E' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 13) * 2) - 'F') == 0 && s.bIsEndOfName(14)
+   if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) == 'A' && (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) - ('A' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) - ('A' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) - ('-' | 'U' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) - ('N' | 'I' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) - ('T' | '-' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 11) * 2) - ('R' | 'E' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 13) * 2) - 'F') == 0 && s.bIsEndOfName(14)
    ) {
     s.m_dwIdx += 14;
     bool bFound;
     aInst.m_ASAM_UNIT_REF = ASAM_UNIT_REF.FromXml(s, out bFound);
     if (bFound) {
      s.Ensure(16);
-     if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) - ('A' | 'S' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) - ('A' | 'M' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'U' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) - ('N' | 'I' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 10) * 2) - ('T' | '-' << 16) | *(uint*)(s.m_aw + (s.m_dwIdx + 12) * 2) - ('R' | 'E' << 16) | *(ushort*)(s.m_aw + (s.m_dwIdx + 14) * 2) - 'F') != 0) { s.SkipUnknownElements("ASAM-UNIT-REF"); }
+     if ((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) - ('<' | '/' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) - ('A' | 'S' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) - ('A' | 'M' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) - ('-' | 'U' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) - ('N' | 'I' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) - ('T' | '-' << 16) | *(uint*)((byte*)s.m_aw + (s.m_dwIdx + 12) * 2) - ('R' | 'E' << 16) | *(ushort*)((byte*)s.m_aw + (s.m_dwIdx + 14) * 2) - 'F') != 0) { s.SkipUnknownElements("ASAM-UNIT-REF"); }
      s.m_dwIdx += 15;
-     if (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
+     if (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') { s.m_dwIdx++; } else { s.CloseTag(); }
      s.SkipWhitespace();
     } else {
      s.SkipWhitespace();

@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.Text;
 using System.Xml.Serialization;
-using DDXUpdate;
 
 namespace MELRELOR
 {

@@ -158,7 +158,7 @@ namespace MELRELOR
 							//Check Wether it is a valid End-Element, if not, this must be a sub element which we are not hat so skip it
 							s.Ensure(13);
 							if (
-								*((UInt32*)(s.m_aw + s.m_dwIdx)) - 0x002F003Cu
+								(*((UInt32*)(s.m_aw + s.m_dwIdx)) - 0x002F003Cu
 								|
 								*((UInt32*)(s.m_aw + (s.m_dwIdx + 2))) - 0x00480053u
 								|
@@ -168,7 +168,7 @@ namespace MELRELOR
 								|
 								*((UInt32*)(s.m_aw + (s.m_dwIdx + 8))) - 0x0041004Eu
 								|
-								*((UInt32*)(s.m_aw + (s.m_dwIdx + 10))) - 0x0045004Du
+								*((UInt32*)(s.m_aw + (s.m_dwIdx + 10))) - 0x0045004Du)
 								!=
 								0
 								)
@@ -302,11 +302,11 @@ namespace MELRELOR
 							//Check Wether it is a valid End-Element, if not, this must be a sub element which we are not hat so skip it
 							s.Ensure(7);
 							if (
-								*((UInt32*)(s.m_aw + s.m_dwIdx)) - 0x002F003Cu
+								(*((UInt32*)(s.m_aw + s.m_dwIdx)) - 0x002F003Cu
 								|
 								*((UInt32*)(s.m_aw + (s.m_dwIdx + 2))) - 0x00450044u
 								|
-								*((UInt32*)(s.m_aw + (s.m_dwIdx + 4))) - 0x00430053u
+								*((UInt32*)(s.m_aw + (s.m_dwIdx + 4))) - 0x00430053u)
 								!=
 								0
 								)
@@ -707,7 +707,7 @@ namespace MELRELOR
 									//Check Wether it is a valid End-Element, if not, this must be a sub element which we are not hat so skip it
 									s.Ensure(11);
 									if (
-										*((UInt32*)(s.m_aw + s.m_dwIdx)) - 0x002F003Cu
+										(*((UInt32*)(s.m_aw + s.m_dwIdx)) - 0x002F003Cu
 										|
 										*((UInt32*)(s.m_aw + (s.m_dwIdx + 2))) - 0x00530041u
 										|
@@ -715,7 +715,7 @@ namespace MELRELOR
 										|
 										*((UInt32*)(s.m_aw + (s.m_dwIdx + 6))) - 0x0053002Du
 										|
-										*((UInt32*)(s.m_aw + (s.m_dwIdx + 8))) - 0x00470044u
+										*((UInt32*)(s.m_aw + (s.m_dwIdx + 8))) - 0x00470044u)
 										!=
 										0
 										)
@@ -854,7 +854,7 @@ namespace MELRELOR
 							//Check Wether it is a valid End-Element, if not, this must be a sub element which we are not hat so skip it
 							s.Ensure(11);
 							if (
-								*((UInt32*)(s.m_aw + s.m_dwIdx)) - 0x002F003Cu
+								(*((UInt32*)(s.m_aw + s.m_dwIdx)) - 0x002F003Cu
 								|
 								*((UInt32*)(s.m_aw + (s.m_dwIdx + 2))) - 0x00530041u
 								|
@@ -862,7 +862,7 @@ namespace MELRELOR
 								|
 								*((UInt32*)(s.m_aw + (s.m_dwIdx + 6))) - 0x0053002Du
 								|
-								*((UInt32*)(s.m_aw + (s.m_dwIdx + 8))) - 0x00470044u
+								*((UInt32*)(s.m_aw + (s.m_dwIdx + 8))) - 0x00470044u)
 								!=
 								0
 								)

@@ -1,5 +1,4 @@
 using System;
-using DDXXML;
 using System.Collections.Generic;
 
 namespace MELRELOR
@@ -157,15 +156,15 @@ namespace MELRELOR
                 // little-endian the first character sits in the low half. A match also needs '='
                 // right after, so a longer attribute that merely starts with these two letters
                 // falls through to SkipAttribute.
-                if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) == 4456521) && (*(char*)(s.m_aw + (s.m_dwIdx + 2) * 2) == '='))
+                if ((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) == 4456521) && (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) == '='))
                 {
                     s.m_dwIdx += 3;
                     if (bAssigned) throw new XmlHelper.XmlScanException(XmlHelper.Error.AttributeAlreadyDefined, "ID");
                     self.m_ID = s.GetAttrString();
                     bAssigned = true;
                 }
-                else if ((*(char*)(s.m_aw + s.m_dwIdx * 2) == '>' || 
-                          (*(char*)(s.m_aw + s.m_dwIdx * 2) == '/') && (*(char*)(s.m_aw + (s.m_dwIdx + 1) * 2) == '>')))
+                else if ((*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>' || 
+                          (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '/') && (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) == '>')))
                     break;
                 else
                     s.SkipAttribute();
@@ -178,7 +177,7 @@ namespace MELRELOR
             // required SHORT-NAME, DATA-DEF-PROPS and CATEGORY are not enforced, and the caller
             // sees no end tag to scan.
             bScanEndTag = true;
-            if (*(char*)(s.m_aw + s.m_dwIdx * 2) == '>')
+            if (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>')
                 s.m_dwIdx++;
             else
                 bScanEndTag = s.bCloseTag();
@@ -199,13 +198,13 @@ namespace MELRELOR
                 // are OR-ed, so the whole name matches only when the total is zero. The single
                 // char test at +2 is a cheap early reject before the wide reads. bIsEndOfName then
                 // stops a longer tag sharing this prefix from matching.
-                if ((*(char*)(s.m_aw + s.m_dwIdx * 2) == '<') && 
-                    (*(char*)(s.m_aw + (s.m_dwIdx + 2) * 2) == 'H') &&
-                    ((*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x480053) | 
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x52004F) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x2D0054) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x41004E) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 9) * 2) ^ 0x45004D) == 0) && s.bIsEndOfName(11))
+                if ((*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<') && 
+                    (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) == 'H') &&
+                    (((*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x480053) | 
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x52004F) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x2D0054) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x41004E) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) ^ 0x45004D)) == 0) && s.bIsEndOfName(11))
                 {
                     s.m_dwIdx += 11; // strlen("<SHORT-NAME")
                     Boolean bNewTag;
@@ -220,18 +219,18 @@ namespace MELRELOR
                         // name follows in pairs. Any mismatch means the child left unknown content
                         // behind, which SkipUnknownElements consumes before the cursor is moved
                         // past the close tag.
-                        if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x480053) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x52004F) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x2D0054) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x41004E) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 10) * 2) ^ 0x45004D) != 0)
+                        if (((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x480053) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x52004F) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x2D0054) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x41004E) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) ^ 0x45004D)) != 0)
                             s.SkipUnknownElements("SHORT-NAME");
                         // The skip of 12 leaves the cursor on the char after the name. If that is
                         // '>' it is consumed here, otherwise CloseTag handles trailing whitespace
                         // before '>'.
                         s.m_dwIdx += 12; // .length("</SHORT-NAME>");
-                        if (*(char*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     }
                     else
@@ -245,13 +244,13 @@ namespace MELRELOR
                 while (true)
                 {
                     s.Ensure(11);
-                    if ((*(char*)(s.m_aw + s.m_dwIdx * 2) == '<') && 
-                        (*(char*)(s.m_aw + (s.m_dwIdx + 2) * 2) == 'O') &&
-                        ((*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x4f004c) | 
-                         (*(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x47004E) |
-                         (*(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x4E002D) |
-                         (*(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x4D0041) |
-                         (uint)(*(char*)(s.m_aw + (s.m_dwIdx + 9) * 2) ^ 'E') == 0) && s.bIsEndOfName(10))
+                    if ((*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<') && 
+                        (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) == 'O') &&
+                        (((*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x4f004c) | 
+                         (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x47004E) |
+                         (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x4E002D) |
+                         (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x4D0041) |
+                         (uint)(*(char*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) ^ 'E')) == 0) && s.bIsEndOfName(10))
                     {
                         s.m_dwIdx += 10; // strlen("<LONG-NAME");
                         // The list is created on the first match only, so an entry with no
@@ -262,15 +261,15 @@ namespace MELRELOR
                         if (bNewTag)
                         {
                             s.Ensure(12);
-                            if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x4F004c) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x47004E) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x4E002D) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x4D0041) |
-                                (uint)(*(char*)(s.m_aw + (s.m_dwIdx + 10) * 2) ^ 'E') != 0)
+                            if (((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x4F004c) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x47004E) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x4E002D) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x4D0041) |
+                                (uint)(*(char*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) ^ 'E')) != 0)
                                 s.SkipUnknownElements("LONG-NAME");
                             s.m_dwIdx += 11; // .length("</LONG-NAME>");
-                            if (*(char*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         }
                         else
@@ -290,10 +289,10 @@ namespace MELRELOR
                 while (true)
                 {
                     s.Ensure(6);
-                    if ((*(char*)(s.m_aw + s.m_dwIdx * 2) == '<') && 
-                        (*(char*)(s.m_aw + (s.m_dwIdx + 2) * 2) == 'E') &&
-                        ((*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x450044) | 
-                         (*(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x430053) == 0) && s.bIsEndOfName(5))
+                    if ((*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<') && 
+                        (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) == 'E') &&
+                        (((*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x450044) | 
+                         (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x430053)) == 0) && s.bIsEndOfName(5))
                     {
                         s.m_dwIdx += 5; // strlen("<DESC");
                         if (self.m_DESC == null) self.m_DESC = new List<DESC>();
@@ -302,12 +301,12 @@ namespace MELRELOR
                         if (bNewTag)
                         {
                             s.Ensure(7);
-                            if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x450044) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x430053) != 0)
+                            if (((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x450044) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x430053)) != 0)
                                 s.SkipUnknownElements("DESC");
                             s.m_dwIdx += 6; // .length("</DESC>");
-                            if (*(char*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         }
                         else
@@ -323,13 +322,13 @@ namespace MELRELOR
 
                 s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "ASAM-SDGS";
                 s.Ensure(11);
-                if ((*(char*)(s.m_aw + s.m_dwIdx * 2) == '<') && 
-                    (*(char*)(s.m_aw + (s.m_dwIdx + 2) * 2) == 'S') &&
-                    ((*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x530041) | 
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x4D0041) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x53002D) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x470044) |
-                     (uint)(*(char*)(s.m_aw + (s.m_dwIdx + 9) * 2) ^ 'S') == 0) && s.bIsEndOfName(10))
+                if ((*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<') && 
+                    (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) == 'S') &&
+                    (((*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x530041) | 
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x4D0041) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x53002D) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x470044) |
+                     (uint)(*(char*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) ^ 'S')) == 0) && s.bIsEndOfName(10))
                 {
                     s.m_dwIdx += 10; // strlen("<ASAM-SDGS");
                     Boolean bNewTag;
@@ -337,15 +336,15 @@ namespace MELRELOR
                     if (bNewTag)
                     {
                         s.Ensure(12);
-                        if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x530041) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x4D0041) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x53002D) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x470044) |
-                            (uint)(*(char*)(s.m_aw + (s.m_dwIdx + 10) * 2) ^ 'S') != 0)
+                        if (((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x530041) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x4D0041) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x53002D) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x470044) |
+                            (uint)(*(char*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) ^ 'S')) != 0)
                             s.SkipUnknownElements("ASAM-SDGS");
                         s.m_dwIdx += 11; // .length("</ASAM-SDGS>");
-                        if (*(char*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     }
                     else
@@ -357,15 +356,15 @@ namespace MELRELOR
                 while (true)
                 {
                     s.Ensure(16);
-                    if ((*(char*)(s.m_aw + s.m_dwIdx * 2) == '<') && 
-                        (*(char*)(s.m_aw + (s.m_dwIdx + 2) * 2) == 'H') &&
-                        ((*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x480043) |
-                         (*(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x4E0041) |
-                         (*(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x450047) |
-                         (*(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x52002D) |
-                         (*(uint*)(s.m_aw + (s.m_dwIdx + 9) * 2) ^ 0x510045) |
-                         (*(uint*)(s.m_aw + (s.m_dwIdx + 11) * 2) ^ 0x450055) |
-                         (*(uint*)(s.m_aw + (s.m_dwIdx + 13) * 2) ^ 0x540053) == 0) && s.bIsEndOfName(15))
+                    if ((*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<') && 
+                        (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) == 'H') &&
+                        (((*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x480043) |
+                         (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x4E0041) |
+                         (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x450047) |
+                         (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x52002D) |
+                         (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) ^ 0x510045) |
+                         (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 11) * 2) ^ 0x450055) |
+                         (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 13) * 2) ^ 0x540053)) == 0) && s.bIsEndOfName(15))
                     {
                         s.m_dwIdx += 15; // strlen("<CHANGE-REQUEST");
                         if (self.m_CHANGE_REQUEST == null) self.m_CHANGE_REQUEST = new List<DDX_REF_T>();
@@ -410,17 +409,17 @@ namespace MELRELOR
                         if (bNewTag)
                         {
                             s.Ensure(17);
-                            if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x480043) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x4E0041) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x450047) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x52002D) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 10) * 2) ^ 0x510045) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 12) * 2) ^ 0x450055) |
-                                (*(uint*)(s.m_aw + (s.m_dwIdx + 14) * 2) ^ 0x540053) != 0)
+                            if (((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x480043) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x4E0041) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x450047) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x52002D) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) ^ 0x510045) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 12) * 2) ^ 0x450055) |
+                                (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 14) * 2) ^ 0x540053)) != 0)
                                 s.SkipUnknownElements("CHANGE-REQUEST");
                             s.m_dwIdx += 16; // .length("</CHANGE-REQUEST>");
-                            if (*(char*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         }
                         else
@@ -436,15 +435,15 @@ namespace MELRELOR
 
                 s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "DATA-DEF-PROPS";
                 s.Ensure(16);
-                if ((*(char*)(s.m_aw + s.m_dwIdx * 2) == '<') && 
-                    (*(char*)(s.m_aw + (s.m_dwIdx + 2) * 2) == 'A') &&
-                    ((*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x410044) | 
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x410054) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x44002D) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x460045) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 9) * 2) ^ 0x50002D) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 11) * 2) ^ 0x4F0052) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 13) * 2) ^ 0x530050) == 0) && s.bIsEndOfName(15))
+                if ((*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<') && 
+                    (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) == 'A') &&
+                    (((*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x410044) | 
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x410054) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x44002D) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x460045) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) ^ 0x50002D) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 11) * 2) ^ 0x4F0052) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 13) * 2) ^ 0x530050)) == 0) && s.bIsEndOfName(15))
                 {
                     s.m_dwIdx += 15; // strlen("<DATA-DEF-PROPS");
                     Boolean bNewTag;
@@ -452,17 +451,17 @@ namespace MELRELOR
                     if (bNewTag)
                     {
                         s.Ensure(17);
-                        if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x410044) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x410054) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x44002D) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x460045) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 10) * 2) ^ 0x50002D) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 12) * 2) ^ 0x4F0052) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 14) * 2) ^ 0x530050) != 0)
+                        if (((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x410044) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x410054) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x44002D) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x460045) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) ^ 0x50002D) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 12) * 2) ^ 0x4F0052) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 14) * 2) ^ 0x530050)) != 0)
                             s.SkipUnknownElements("DATA-DEF-PROPS");
                         s.m_dwIdx += 16; // .length("</DATA-DEF-PROPS>");
-                        if (*(char*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     }
                     else
@@ -474,14 +473,14 @@ namespace MELRELOR
 
                 s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "ARRAY-PROPS";
                 s.Ensure(13);
-                if ((*(char*)(s.m_aw + s.m_dwIdx * 2) == '<') && 
-                    (*(char*)(s.m_aw + (s.m_dwIdx + 2) * 2) == 'R') &&
-                    ((*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x520041) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x410052) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x2D0059) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x520050) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 9) * 2) ^ 0x50004F) |
-                     (uint)(*(char*)(s.m_aw + (s.m_dwIdx + 11) * 2) ^ 'S') == 0) && s.bIsEndOfName(12))
+                if ((*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<') && 
+                    (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) == 'R') &&
+                    (((*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x520041) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x410052) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x2D0059) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x520050) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) ^ 0x50004F) |
+                     (uint)(*(char*)((byte*)s.m_aw + (s.m_dwIdx + 11) * 2) ^ 'S')) == 0) && s.bIsEndOfName(12))
                 {
                     s.m_dwIdx += 12; // strlen("<ARRAY-PROPS");
                     Boolean bNewTag;
@@ -489,16 +488,16 @@ namespace MELRELOR
                     if (bNewTag)
                     {
                         s.Ensure(14);
-                        if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x520041) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x410052) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x2D0059) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x520050) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 10) * 2) ^ 0x50004F) |
-                            (uint)(*(char*)(s.m_aw + (s.m_dwIdx + 12) * 2) ^ 'S') != 0)
+                        if (((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x520041) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x410052) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x2D0059) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x520050) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) ^ 0x50004F) |
+                            (uint)(*(char*)((byte*)s.m_aw + (s.m_dwIdx + 12) * 2) ^ 'S')) != 0)
                             s.SkipUnknownElements("ARRAY-PROPS");
                         s.m_dwIdx += 13; // .length("</ARRAY-PROPS>");
-                        if (*(char*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     }
                     else
@@ -508,13 +507,13 @@ namespace MELRELOR
 
                 s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "VISIBILITY";
                 s.Ensure(12);
-                if ((*(char*)(s.m_aw + s.m_dwIdx * 2) == '<') && 
-                    (*(char*)(s.m_aw + (s.m_dwIdx + 2) * 2) == 'I') &&
-                    ((*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x490056) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x490053) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x490042) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x49004C) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 9) * 2) ^ 0x590054) == 0) && s.bIsEndOfName(11))
+                if ((*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<') && 
+                    (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) == 'I') &&
+                    (((*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x490056) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x490053) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x490042) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x49004C) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) ^ 0x590054)) == 0) && s.bIsEndOfName(11))
                 {
                     s.m_dwIdx += 11; // strlen("<VISIBILITY");
                     // VISIBILITY and CATEGORY carry text content, not child elements. Attributes
@@ -526,28 +525,28 @@ namespace MELRELOR
                     // read or set.
                     self.m_VISIBILITYSpecified = true;
                     s.Ensure(13);
-                    if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
-                        (*(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x490056) |
-                        (*(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x490053) |
-                        (*(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x490042) |
-                        (*(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x49004C) |
-                        (*(uint*)(s.m_aw + (s.m_dwIdx + 10) * 2) ^ 0x590054) != 0)
+                    if (((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
+                        (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x490056) |
+                        (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x490053) |
+                        (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x490042) |
+                        (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x49004C) |
+                        (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) ^ 0x590054)) != 0)
                         s.SkipUnknownElements("VISIBILITY");
                     s.m_dwIdx += 12; // strlen("</VISIBILITY>");
-                    if (*(char*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                    if (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                     s.SkipWhitespace();
                 }
                 s.m_nTOS--;
 
                 s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "ADDR-INFO";
                 s.Ensure(11);
-                if ((*(char*)(s.m_aw + s.m_dwIdx * 2) == '<') && 
-                    (*(char*)(s.m_aw + (s.m_dwIdx + 2) * 2) == 'D') &&
-                    ((*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x440041) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x520044) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x49002D) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x46004E) |
-                     (uint)(*(char*)(s.m_aw + (s.m_dwIdx + 9) * 2) ^ 'O') == 0) && s.bIsEndOfName(10))
+                if ((*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<') && 
+                    (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) == 'D') &&
+                    (((*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x440041) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x520044) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x49002D) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x46004E) |
+                     (uint)(*(char*)((byte*)s.m_aw + (s.m_dwIdx + 9) * 2) ^ 'O')) == 0) && s.bIsEndOfName(10))
                 {
                     s.m_dwIdx += 10; // strlen("<ADDR-INFO");
                     Boolean bNewTag;
@@ -555,15 +554,15 @@ namespace MELRELOR
                     if (bNewTag)
                     {
                         s.Ensure(12);
-                        if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x440041) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x520044) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x49002D) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x46004E) |
-                            (uint)(*(char*)(s.m_aw + (s.m_dwIdx + 10) * 2) ^ 'O') != 0)
+                        if (((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x440041) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x520044) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x49002D) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x46004E) |
+                            (uint)(*(char*)((byte*)s.m_aw + (s.m_dwIdx + 10) * 2) ^ 'O')) != 0)
                             s.SkipUnknownElements("ADDR-INFO");
                         s.m_dwIdx += 11; // .length("</ADDR-INFO>");
-                        if (*(char*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     }
                     else
@@ -573,12 +572,12 @@ namespace MELRELOR
 
                 s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "CATEGORY";
                 s.Ensure(10);
-                if ((*(char*)(s.m_aw + s.m_dwIdx * 2) == '<') && 
-                    (*(char*)(s.m_aw + (s.m_dwIdx + 2) * 2) == 'A') &&
-                    ((*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x410043) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x450054) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x4F0047) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x590052) == 0) && s.bIsEndOfName(9))
+                if ((*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<') && 
+                    (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) == 'A') &&
+                    (((*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x410043) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x450054) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x4F0047) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x590052)) == 0) && s.bIsEndOfName(9))
                 {
                     s.m_dwIdx += 9; // strlen("<CATEGORY");
                     // CATEGORY has no specified flag. An entry read without it fails above, so the
@@ -586,14 +585,14 @@ namespace MELRELOR
                     s.SkipAttributes();
                     self.m_CATEGORY = (CALPRM_CATEGORY_T)s.GetEnumValue(EnumLabels.aCALPRM_CATEGORY_T);
                     s.Ensure(11);
-                    if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
-                        (*(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x410043) |
-                        (*(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x450054) |
-                        (*(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x4F0047) |
-                        (*(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x590052) != 0)
+                    if (((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
+                        (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x410043) |
+                        (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x450054) |
+                        (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x4F0047) |
+                        (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x590052)) != 0)
                         s.SkipUnknownElements("CATEGORY");
                     s.m_dwIdx += 10; // strlen("</CATEGORY>");
-                    if (*(char*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                    if (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                     s.SkipWhitespace();
                 }
                 else
@@ -604,12 +603,12 @@ namespace MELRELOR
                 // close-tag handling.
                 s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "AXIS-SET";
                 s.Ensure(10);
-                if ((*(char*)(s.m_aw + s.m_dwIdx * 2) == '<') && 
-                    (*(char*)(s.m_aw + (s.m_dwIdx + 2) * 2) == 'X') &&
-                    ((*(uint*)(s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x580041) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x530049) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x53002D) |
-                     (*(uint*)(s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x540045) == 0) && s.bIsEndOfName(9))
+                if ((*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<') && 
+                    (*(char*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) == 'X') &&
+                    (((*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2) ^ 0x580041) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2) ^ 0x530049) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2) ^ 0x53002D) |
+                     (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 7) * 2) ^ 0x540045)) == 0) && s.bIsEndOfName(9))
                 {
                     s.m_dwIdx += 9; // strlen("<AXIS-SET");
                     Boolean bNewTag;
@@ -617,14 +616,14 @@ namespace MELRELOR
                     if (bNewTag)
                     {
                         s.Ensure(11);
-                        if ((*(uint*)(s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x580041) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x530049) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x53002D) |
-                            (*(uint*)(s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x540045) != 0)
+                        if (((*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) ^ 0x2F003c) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2) ^ 0x580041) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2) ^ 0x530049) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2) ^ 0x53002D) |
+                            (*(uint*)((byte*)s.m_aw + (s.m_dwIdx + 8) * 2) ^ 0x540045)) != 0)
                             s.SkipUnknownElements("AXIS-SET");
                         s.m_dwIdx += 10; // .length("</AXIS-SET>");
-                        if (*(char*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if (*(char*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     }
                     else

@@ -240,7 +240,7 @@ namespace MELRELOR {
 							t.m_LONG_NAME = new List<LONG_NAME>();
 						}
 						bool bScanNextElem;
-						t.m_LONG_NAME.Add(LONG_NAME.FromXml(s, out bScanNextElem));
+						t.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out bScanNextElem));
 
 						if(bScanNextElem) {
 							s.Ensure(12);
@@ -305,7 +305,7 @@ namespace MELRELOR {
 							t.m_DESC = new List<DESC>();
 						}
 						bool bScanNextElem;
-						t.m_DESC.Add(DESC.FromXml(s, out bScanNextElem));
+						t.m_DESC.Add(MELRELOR.DESC.FromXml(s, out bScanNextElem));
 
 						if(bScanNextElem) {
 							s.Ensure(7);

@@ -107,7 +107,7 @@ override internal void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag, strin
 /// element had content and the caller must still match its end tag, and false for an empty element
 /// ending in "/&gt;".
 /// </summary>
-internal static DDX_ENTITY_T FromXml(XmlHelper.XmlScanner s, out bool bScanEndTag)
+internal static unsafe DDX_ENTITY_T FromXml(XmlHelper.XmlScanner s, out bool bScanEndTag)
   {
   DDX_ENTITY_T tResult = new DDX_ENTITY_T();
   bool b_ID = false;

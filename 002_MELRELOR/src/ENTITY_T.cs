@@ -76,7 +76,7 @@ override internal void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag, strin
 /// The new modifier hides the base FromXml; callers get this type only by calling it through
 /// ENTITY_T.
 /// </summary>
-internal static new ENTITY_T FromXml(XmlHelper.XmlScanner s, out bool bScanEndTag)
+internal static new unsafe ENTITY_T FromXml(XmlHelper.XmlScanner s, out bool bScanEndTag)
   {
   ENTITY_T tResult = new ENTITY_T();
   bool b_ID = false;

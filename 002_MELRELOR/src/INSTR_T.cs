@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Diagnostics = System.Diagnostics;
-using DUT = DDXUpdate.Tools;
 using DESC = MELRELOR.DESC;
 
 namespace MELRELOR
@@ -72,9 +71,9 @@ namespace MELRELOR
 			if (m_VISIBILITYSpecified)
 			{
 				sbXml.Append("<VISIBILITY>");
-				// A value at or above __Undefined__ has no label, so an empty VISIBILITY element
+				// A value of 3 or above has no label, so an empty VISIBILITY element
 				// is written instead of indexing past the label table.
-				if (m_VISIBILITY < VISIBILITY_T.__Undefined__)
+				if ((int)m_VISIBILITY < 3)
 				{ sbXml.Append(EnumLabels.aVISIBILITY_T[(int)m_VISIBILITY]); }
 				sbXml.Append("</VISIBILITY>\r\n");
 			}
@@ -219,7 +218,7 @@ namespace MELRELOR
 					{ that.m_LONG_NAME = new List<LONG_NAME>(); }
 
 					bool b;
-					that.m_LONG_NAME.Add(LONG_NAME.FromXml(s, out b));
+					that.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out b));
 
 					if (b)
 					{
@@ -265,7 +264,7 @@ namespace MELRELOR
 					{ that.m_DESC = new List<DESC>(); }
 
 					bool b;
-					that.m_DESC.Add(DESC.FromXml(s, out b));
+					that.m_DESC.Add(MELRELOR.DESC.FromXml(s, out b));
 
 					if (b)
 					{

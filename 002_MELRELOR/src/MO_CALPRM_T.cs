@@ -204,8 +204,8 @@ namespace MELRELOR {
                     // 16 bits. So ('D' | ('D'<<16)) matches the text "DD", and ('I' | ('D'<<16))
                     // at index+2 matches "ID", giving "DDID=" across five chars. The Ensure(6)
                     // just before makes sure these chars are buffered before any pointer read.
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == 'D' && *(uint*)(s.m_aw + s.m_dwIdx * 2) == ('D' | ('D'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) == ('I' | ('D'<<16)) && *(ushort*)(s.m_aw + (s.m_dwIdx+4) * 2) == '=') {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == 'D' && *(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) == ('D' | ('D'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) == ('I' | ('D'<<16)) && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) == '=') {
                         s.m_dwIdx += 5;
                         // Each attribute may appear only once; a second DDID throws
                         // AttributeAlreadyDefined instead of overwriting the first value. The same
@@ -224,9 +224,9 @@ namespace MELRELOR {
                         // differ at the third char ('I' against 'V'), so neither test can accept
                         // the other's name. "DDVID=" is six chars, which is why the index moves by
                         // 6 here and by 5 for DDID.
-                        if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == 'D' && *(uint*)(s.m_aw + s.m_dwIdx * 2) == ('D' | ('D'<<16))
-                                && *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) == ('V' | ('I'<<16))
-                                && *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) == ('D' | ('='<<16))) {
+                        if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == 'D' && *(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) == ('D' | ('D'<<16))
+                                && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) == ('V' | ('I'<<16))
+                                && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) == ('D' | ('='<<16))) {
                             s.m_dwIdx += 6;
                             if(bDDVID) {
                                 throw new XmlScanException(XmlHelper.Error.AttributeAlreadyDefined, "DDVID");
@@ -236,9 +236,9 @@ namespace MELRELOR {
                             bDDVID = true;
                         } else {
                             s.m_sCurAttr = "UUID";
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == 'U' && *(uint*)(s.m_aw + s.m_dwIdx * 2) == ('U' | ('U'<<16))
-                                && *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) == ('I' | ('D'<<16))
-                                && *(ushort*)(s.m_aw + (s.m_dwIdx+4) * 2) == '=') {
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == 'U' && *(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) == ('U' | ('U'<<16))
+                                && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) == ('I' | ('D'<<16))
+                                && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) == '=') {
                                 s.m_dwIdx += 5;
                                 if(bUUID) {
                                     throw new XmlScanException(XmlHelper.Error.AttributeAlreadyDefined, "UUID");
@@ -251,8 +251,8 @@ namespace MELRELOR {
                                 // attribute whose name really starts with "ID=" reaches this
                                 // branch.
                                 s.m_sCurAttr = "ID";
-                                if(*(uint*)(s.m_aw + s.m_dwIdx * 2) == ('I' | ('D'<<16))
-                                    && *(ushort*)(s.m_aw + (s.m_dwIdx+2) * 2) == '=') {
+                                if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) == ('I' | ('D'<<16))
+                                    && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) == '=') {
                                     s.m_dwIdx += 3;
                                     if(bID) {
                                         throw new XmlScanException(XmlHelper.Error.AttributeAlreadyDefined, "ID");
@@ -263,8 +263,8 @@ namespace MELRELOR {
                                     // A '>' or "/>" ends the attribute list. Any other attribute
                                     // is skipped unread, so unknown attributes in the input are
                                     // ignored and do not cause an error.
-                                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>' || (*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '/'
-                                                && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == '>')) break;
+                                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>' || (*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '/'
+                                                && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == '>')) break;
                                     s.SkipAttribute();
                                 }
                             }
@@ -283,7 +283,7 @@ namespace MELRELOR {
                 // consumed. A plain '>' means child elements follow. Any other ending is handled
                 // by bCloseTag, and when it returns false no child element of this record is read.
                 bScanEndTag = true;
-                if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') {
+                if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') {
                     s.m_dwIdx++;
                 } else {
                     bScanEndTag = s.bCloseTag();
@@ -306,9 +306,9 @@ namespace MELRELOR {
                     // Ensure(5) covers "<STA" plus the one char that bIsEndOfName(4) looks at.
                     // That check rejects a longer name that only starts with STA, so such a name
                     // is not taken for STA.
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'S'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('S' | ('T'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+3) * 2) == 'A' && s.bIsEndOfName(4)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'S'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('S' | ('T'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == 'A' && s.bIsEndOfName(4)) {
                         s.m_dwIdx += 4;
                         bool b = true;
                         // GetXmlType reads an optional xsi:type and falls back to DDX_REF_T when
@@ -349,8 +349,8 @@ namespace MELRELOR {
                             // When "</STA" does not follow directly, SkipUnknownElements consumes
                             // the unknown child content up to it. The index is then moved past the
                             // five chars of "</STA".
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'S' + ('T'<<16)
-                                    || *(ushort*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'A') {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'S' + ('T'<<16)
+                                    || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'A') {
                                 s.SkipUnknownElements("STA");
                             }
                             // The STA end tag is skipped by its fixed length of five chars, which
@@ -358,7 +358,7 @@ namespace MELRELOR {
                             s.m_dwIdx += 5;
                             // A '>' right after the name is taken directly; otherwise CloseTag
                             // handles whatever stands between the name and '>'.
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -372,21 +372,21 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "VER";
                     s.Ensure(5);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'V'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('V' | ('E'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+3) * 2) == 'R' && s.bIsEndOfName(4)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'V'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('V' | ('E'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == 'R' && s.bIsEndOfName(4)) {
                         s.m_dwIdx += 4;
                         s.SkipAttributes();
                         // VER is read as a plain Int32 element. ToXml always writes VER and REV,
                         // so a written record always passes this required check.
                         x.m_VER = s.GetInt32();
                         s.Ensure(6);
-                        if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'V' + ('E'<<16)
-                                || *(ushort*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'R') {
+                        if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'V' + ('E'<<16)
+                                || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'R') {
                             s.SkipUnknownElements("VER");
                         }
                         s.m_dwIdx += 5;
-                        if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     } else {
                         throw new XmlScanException(XmlHelper.Error.ElementNotOptional, "VER");
@@ -395,19 +395,19 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "REV";
                     s.Ensure(5);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'R'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('R' | ('E'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+3) * 2) == 'V' && s.bIsEndOfName(4)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'R'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('R' | ('E'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == 'V' && s.bIsEndOfName(4)) {
                         s.m_dwIdx += 4;
                         s.SkipAttributes();
                         x.m_REV = s.GetInt32();
                         s.Ensure(6);
-                        if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'R' + ('E'<<16)
-                                || *(ushort*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'V') {
+                        if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'R' + ('E'<<16)
+                                || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'V') {
                             s.SkipUnknownElements("REV");
                         }
                         s.m_dwIdx += 5;
-                        if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     } else {
                         throw new XmlScanException(XmlHelper.Error.ElementNotOptional, "REV");
@@ -416,9 +416,9 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "CBY";
                     s.Ensure(5);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'C'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('C' | ('B'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+3) * 2) == 'Y' && s.bIsEndOfName(4)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'C'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('C' | ('B'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == 'Y' && s.bIsEndOfName(4)) {
                         s.m_dwIdx += 4;
                         bool b_1 = true;
                         string sType = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
@@ -450,12 +450,12 @@ namespace MELRELOR {
                             x.m_CBY = RASTER_SETUP_T.FromXml(s, out b_1);
                         if(b_1) {
                             s.Ensure(6);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'C' + ('B'<<16)
-                                    || *(ushort*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'Y') {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'C' + ('B'<<16)
+                                    || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'Y') {
                                 s.SkipUnknownElements("CBY");
                             }
                             s.m_dwIdx += 5;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -465,28 +465,28 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "CTM";
                     s.Ensure(5);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'C'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('C' | ('T'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+3) * 2) == 'M' && s.bIsEndOfName(4)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'C'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('C' | ('T'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == 'M' && s.bIsEndOfName(4)) {
                         s.m_dwIdx += 4;
                         s.SkipAttributes();
                         x.m_CTM = s.GetString();
                         s.Ensure(6);
-                        if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'C' + ('T'<<16)
-                                || *(ushort*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'M') {
+                        if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'C' + ('T'<<16)
+                                || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'M') {
                             s.SkipUnknownElements("CTM");
                         }
                         s.m_dwIdx += 5;
-                        if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     }
                     s.m_nTOS--;
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "UBY";
                     s.Ensure(5);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'U'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('U' | ('B'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+3) * 2) == 'Y' && s.bIsEndOfName(4)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'U'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('U' | ('B'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == 'Y' && s.bIsEndOfName(4)) {
                         s.m_dwIdx += 4;
                         bool b_2 = true;
                         string sType = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
@@ -518,12 +518,12 @@ namespace MELRELOR {
                             x.m_UBY = RASTER_SETUP_T.FromXml(s, out b_2);
                         if(b_2) {
                             s.Ensure(6);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'U' + ('B'<<16)
-                                    || *(ushort*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'Y') {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'U' + ('B'<<16)
+                                    || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'Y') {
                                 s.SkipUnknownElements("UBY");
                             }
                             s.m_dwIdx += 5;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -533,19 +533,19 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "UTM";
                     s.Ensure(5);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'U'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('U' | ('T'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+3) * 2) == 'M' && s.bIsEndOfName(4)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'U'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('U' | ('T'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == 'M' && s.bIsEndOfName(4)) {
                         s.m_dwIdx += 4;
                         s.SkipAttributes();
                         x.m_UTM = s.GetString();
                         s.Ensure(6);
-                        if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'U' + ('T'<<16)
-                                || *(ushort*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'M') {
+                        if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'U' + ('T'<<16)
+                                || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'M') {
                             s.SkipUnknownElements("UTM");
                         }
                         s.m_dwIdx += 5;
-                        if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     }
                     s.m_nTOS--;
@@ -554,11 +554,11 @@ namespace MELRELOR {
                     s.Ensure(9);
                     // PRE_STA is matched with an underscore, '_' at index+4. This is the same name
                     // that ToXml writes for this field.
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'P'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('P' | ('R'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('E' | ('_'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('S' | ('T'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+7) * 2) == 'A' && s.bIsEndOfName(8)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'P'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('P' | ('R'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('E' | ('_'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('S' | ('T'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == 'A' && s.bIsEndOfName(8)) {
                         s.m_dwIdx += 8;
                         bool b_3 = true;
                         string sType = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
@@ -590,14 +590,14 @@ namespace MELRELOR {
                             x.m_PRE_STA = RASTER_SETUP_T.FromXml(s, out b_3);
                         if(b_3) {
                             s.Ensure(10);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'P' + ('R'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'E' + ('_'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != 'S' + ('T'<<16)
-                                    || *(ushort*)(s.m_aw + (s.m_dwIdx+8) * 2) != 'A') {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'P' + ('R'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'E' + ('_'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != 'S' + ('T'<<16)
+                                    || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != 'A') {
                                 s.SkipUnknownElements("PRE_STA");
                             }
                             s.m_dwIdx += 9;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -610,9 +610,9 @@ namespace MELRELOR {
                         s.Ensure(5);
                         // REM repeats: the loop reads consecutive <REM> elements and stops at the
                         // first element with another name.
-                        if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) != '<' || *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) != 'R'
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) != ('R' | ('E'<<16))
-                                || *(ushort*)(s.m_aw + (s.m_dwIdx+3) * 2) != 'M' || !s.bIsEndOfName(4)) break;
+                        if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) != 'R'
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) != ('R' | ('E'<<16))
+                                || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) != 'M' || !s.bIsEndOfName(4)) break;
                         s.m_dwIdx += 4;
                         // The list is created only when at least one REM is found, so m_REM stays
                         // null when there are no REM elements. ToXml relies on this by checking
@@ -624,12 +624,12 @@ namespace MELRELOR {
                         x.m_REM.Add(DDX_ML_STRING_T.FromXml(s, out b_4));
                         if(b_4) {
                             s.Ensure(6);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'R' + ('E'<<16)
-                                    || *(ushort*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'M') {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'R' + ('E'<<16)
+                                    || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'M') {
                                 s.SkipUnknownElements("REM");
                             }
                             s.m_dwIdx += 5;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -641,26 +641,26 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "ASAM-SDGS";
                     s.Ensure(11);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'A'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('A' | ('S'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('A' | ('M'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('-' | ('S'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) == ('D' | ('G'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+9) * 2) == 'S' && s.bIsEndOfName(10)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'A'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('A' | ('S'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('A' | ('M'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('-' | ('S'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == ('D' | ('G'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+9) * 2) == 'S' && s.bIsEndOfName(10)) {
                         s.m_dwIdx += 10;
                         bool b_5;
                         x.m_ASAM_SDGS = MELRELOR.ASAM_SDGS.FromXml(s, out b_5);
                         if(b_5) {
                             s.Ensure(12);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'A' + ('S'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'A' + ('M'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != '-' + ('S'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != 'D' + ('G'<<16)
-                                    || *(ushort*)(s.m_aw + (s.m_dwIdx+10) * 2) != 'S') {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'A' + ('S'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'A' + ('M'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != '-' + ('S'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != 'D' + ('G'<<16)
+                                    || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+10) * 2) != 'S') {
                                 s.SkipUnknownElements("ASAM-SDGS");
                             }
                             s.m_dwIdx += 11;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -670,29 +670,29 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "SIM-DATATYPE";
                     s.Ensure(14);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'S'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('S' | ('I'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('M' | ('-'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('D' | ('A'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) == ('T' | ('A'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+9) * 2) == ('T' | ('Y'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+11) * 2) == ('P' | ('E'<<16))
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'S'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('S' | ('I'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('M' | ('-'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('D' | ('A'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == ('T' | ('A'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+9) * 2) == ('T' | ('Y'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+11) * 2) == ('P' | ('E'<<16))
                                 && s.bIsEndOfName(13)) {
                         s.m_dwIdx += 13;
                         bool b_6;
                         x.m_SIM_DATATYPE = MO_DATA_DEF_PROPS_T.FromXml(s, out b_6);
                         if(b_6) {
                             s.Ensure(15);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'S' + ('I'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'M' + ('-'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != 'D' + ('A'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != 'T' + ('A'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+10) * 2) != 'T' + ('Y'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+12) * 2) != 'P' + ('E'<<16)) {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'S' + ('I'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'M' + ('-'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != 'D' + ('A'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != 'T' + ('A'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+10) * 2) != 'T' + ('Y'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+12) * 2) != 'P' + ('E'<<16)) {
                                 s.SkipUnknownElements("SIM-DATATYPE");
                             }
                             s.m_dwIdx += 14;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -702,28 +702,28 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "SW-DATATYPE";
                     s.Ensure(13);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'S'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('S' | ('W'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('-' | ('D'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('A' | ('T'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) == ('A' | ('T'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+9) * 2) == ('Y' | ('P'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+11) * 2) == 'E' && s.bIsEndOfName(12)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'S'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('S' | ('W'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('-' | ('D'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('A' | ('T'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == ('A' | ('T'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+9) * 2) == ('Y' | ('P'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+11) * 2) == 'E' && s.bIsEndOfName(12)) {
                         s.m_dwIdx += 12;
                         bool b_7;
                         x.m_SW_DATATYPE = MO_DATA_DEF_PROPS_T.FromXml(s, out b_7);
                         if(b_7) {
                             s.Ensure(14);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'S' + ('W'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != '-' + ('D'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != 'A' + ('T'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != 'A' + ('T'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+10) * 2) != 'Y' + ('P'<<16)
-                                    || *(ushort*)(s.m_aw + (s.m_dwIdx+12) * 2) != 'E') {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'S' + ('W'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != '-' + ('D'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != 'A' + ('T'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != 'A' + ('T'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+10) * 2) != 'Y' + ('P'<<16)
+                                    || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+12) * 2) != 'E') {
                                 s.SkipUnknownElements("SW-DATATYPE");
                             }
                             s.m_dwIdx += 13;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -736,7 +736,7 @@ namespace MELRELOR {
                         s.Ensure(4);
                         // "C" and "T" are checked as one uint at index+1 after '<'.
                         // bIsEndOfName(3) keeps a name such as CTM from being taken as a CT entry.
-                        if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) != '<' || *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) != 'C' + ('T'<<16)
+                        if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) != 'C' + ('T'<<16)
                                 || !s.bIsEndOfName(3)) break;
                         s.m_dwIdx += 3;
                         if(x.m_CT == null) {
@@ -746,12 +746,12 @@ namespace MELRELOR {
                         x.m_CT.Add(MO_CT_T.FromXml(s, out b_8));
                         if(b_8) {
                             s.Ensure(5);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'C' + ('T'<<16)) {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'C' + ('T'<<16)) {
                                 s.SkipUnknownElements("CT");
                             }
                             // "</CT" is four chars long, so the index moves by 4 to step past it.
                             s.m_dwIdx += 4;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -762,11 +762,11 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "TEMPLATE";
                     s.Ensure(10);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'T'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('T' | ('E'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('M' | ('P'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('L' | ('A'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) == ('T' | ('E'<<16))
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'T'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('T' | ('E'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('M' | ('P'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('L' | ('A'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == ('T' | ('E'<<16))
                                 && s.bIsEndOfName(9)) {
                         s.m_dwIdx += 9;
                         bool b_9 = true;
@@ -799,14 +799,14 @@ namespace MELRELOR {
                             x.m_TEMPLATE = RASTER_SETUP_T.FromXml(s, out b_9);
                         if(b_9) {
                             s.Ensure(11);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'T' + ('E'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'M' + ('P'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != 'L' + ('A'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != 'T' + ('E'<<16)) {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'T' + ('E'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'M' + ('P'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != 'L' + ('A'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != 'T' + ('E'<<16)) {
                                 s.SkipUnknownElements("TEMPLATE");
                             }
                             s.m_dwIdx += 10;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -816,16 +816,16 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "PREVIOUS-TEMPLATE";
                     s.Ensure(19);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'P'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('P' | ('R'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('E' | ('V'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('I' | ('O'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) == ('U' | ('S'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+9) * 2) == ('-' | ('T'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+11) * 2) == ('E' | ('M'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+13) * 2) == ('P' | ('L'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+15) * 2) == ('A' | ('T'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+17) * 2) == 'E' && s.bIsEndOfName(18)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'P'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('P' | ('R'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('E' | ('V'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('I' | ('O'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == ('U' | ('S'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+9) * 2) == ('-' | ('T'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+11) * 2) == ('E' | ('M'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+13) * 2) == ('P' | ('L'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+15) * 2) == ('A' | ('T'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+17) * 2) == 'E' && s.bIsEndOfName(18)) {
                         s.m_dwIdx += 18;
                         bool b_10 = true;
                         string sType = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
@@ -857,19 +857,19 @@ namespace MELRELOR {
                             x.m_PREVIOUS_TEMPLATE = RASTER_SETUP_T.FromXml(s, out b_10);
                         if(b_10) {
                             s.Ensure(20);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'P' + ('R'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'E' + ('V'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != 'I' + ('O'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != 'U' + ('S'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+10) * 2) != '-' + ('T'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+12) * 2) != 'E' + ('M'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+14) * 2) != 'P' + ('L'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+16) * 2) != 'A' + ('T'<<16)
-                                    || *(ushort*)(s.m_aw + (s.m_dwIdx+18) * 2) != 'E') {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'P' + ('R'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'E' + ('V'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != 'I' + ('O'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != 'U' + ('S'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+10) * 2) != '-' + ('T'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+12) * 2) != 'E' + ('M'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+14) * 2) != 'P' + ('L'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+16) * 2) != 'A' + ('T'<<16)
+                                    || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+18) * 2) != 'E') {
                                 s.SkipUnknownElements("PREVIOUS-TEMPLATE");
                             }
                             s.m_dwIdx += 19;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -879,17 +879,17 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "FROM-EXTERNAL-SOURCE";
                     s.Ensure(22);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'F'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('F' | ('R'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('O' | ('M'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('-' | ('E'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) == ('X' | ('T'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+9) * 2) == ('E' | ('R'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+11) * 2) == ('N' | ('A'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+13) * 2) == ('L' | ('-'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+15) * 2) == ('S' | ('O'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+17) * 2) == ('U' | ('R'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+19) * 2) == ('C' | ('E'<<16))
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'F'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('F' | ('R'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('O' | ('M'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('-' | ('E'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == ('X' | ('T'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+9) * 2) == ('E' | ('R'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+11) * 2) == ('N' | ('A'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+13) * 2) == ('L' | ('-'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+15) * 2) == ('S' | ('O'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+17) * 2) == ('U' | ('R'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+19) * 2) == ('C' | ('E'<<16))
                                 && s.bIsEndOfName(21)) {
                         s.m_dwIdx += 21;
                         s.SkipAttributes();
@@ -899,93 +899,93 @@ namespace MELRELOR {
                         x.m_FROM_EXTERNAL_SOURCE = s.GetBoolean();
                         x.m_FROM_EXTERNAL_SOURCESpecified = true;
                         s.Ensure(23);
-                        if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'F' + ('R'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'O' + ('M'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != '-' + ('E'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != 'X' + ('T'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+10) * 2) != 'E' + ('R'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+12) * 2) != 'N' + ('A'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+14) * 2) != 'L' + ('-'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+16) * 2) != 'S' + ('O'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+18) * 2) != 'U' + ('R'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+20) * 2) != 'C' + ('E'<<16)) {
+                        if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'F' + ('R'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'O' + ('M'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != '-' + ('E'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != 'X' + ('T'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+10) * 2) != 'E' + ('R'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+12) * 2) != 'N' + ('A'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+14) * 2) != 'L' + ('-'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+16) * 2) != 'S' + ('O'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+18) * 2) != 'U' + ('R'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+20) * 2) != 'C' + ('E'<<16)) {
                             s.SkipUnknownElements("FROM-EXTERNAL-SOURCE");
                         }
                         // Twenty-two chars is the length of "</FROM-EXTERNAL-SOURCE", and the
                         // index steps past exactly that many. Each end-tag skip in this method
                         // equals two plus the length of the element name.
                         s.m_dwIdx += 22;
-                        if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     }
                     s.m_nTOS--;
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "PACKED-BIT";
                     s.Ensure(12);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'P'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('P' | ('A'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('C' | ('K'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('E' | ('D'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) == ('-' | ('B'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+9) * 2) == ('I' | ('T'<<16))
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'P'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('P' | ('A'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('C' | ('K'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('E' | ('D'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == ('-' | ('B'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+9) * 2) == ('I' | ('T'<<16))
                             && s.bIsEndOfName(11)) {
                         s.m_dwIdx += 11;
                         s.SkipAttributes();
                         x.m_PACKED_BIT = s.GetBoolean();
                         x.m_PACKED_BITSpecified = true;
                         s.Ensure(13);
-                        if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'P' + ('A'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'C' + ('K'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != 'E' + ('D'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != '-' + ('B'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+10) * 2) != 'I' + ('T'<<16)) {
+                        if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'P' + ('A'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'C' + ('K'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != 'E' + ('D'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != '-' + ('B'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+10) * 2) != 'I' + ('T'<<16)) {
                             s.SkipUnknownElements("PACKED-BIT");
                         }
                         s.m_dwIdx += 12;
-                        if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     }
                     s.m_nTOS--;
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "IS-MESSAGE";
                     s.Ensure(12);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'I'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('I' | ('S'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('-' | ('M'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('E' | ('S'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) == ('S' | ('A'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+9) * 2) == ('G' | ('E'<<16))
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'I'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('I' | ('S'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('-' | ('M'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('E' | ('S'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == ('S' | ('A'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+9) * 2) == ('G' | ('E'<<16))
                             && s.bIsEndOfName(11)) {
                         s.m_dwIdx += 11;
                         s.SkipAttributes();
                         x.m_IS_MESSAGE = s.GetBoolean();
                         x.m_IS_MESSAGESpecified = true;
                         s.Ensure(13);
-                        if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'I' + ('S'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != '-' + ('M'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != 'E' + ('S'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != 'S' + ('A'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+10) * 2) != 'G' + ('E'<<16)) {
+                        if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'I' + ('S'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != '-' + ('M'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != 'E' + ('S'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != 'S' + ('A'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+10) * 2) != 'G' + ('E'<<16)) {
                             s.SkipUnknownElements("IS-MESSAGE");
                         }
                         s.m_dwIdx += 12;
-                        if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     }
                     s.m_nTOS--;
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "MEMORY-ALLOCATION";
                     s.Ensure(19);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'M'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('M' | ('E'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('M' | ('O'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('R' | ('Y'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) == ('-' | ('A'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+9) * 2) == ('L' | ('L'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+11) * 2) == ('O' | ('C'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+13) * 2) == ('A' | ('T'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+15) * 2) == ('I' | ('O'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+17) * 2) == 'N' && s.bIsEndOfName(18)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'M'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('M' | ('E'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('M' | ('O'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('R' | ('Y'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == ('-' | ('A'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+9) * 2) == ('L' | ('L'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+11) * 2) == ('O' | ('C'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+13) * 2) == ('A' | ('T'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+15) * 2) == ('I' | ('O'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+17) * 2) == 'N' && s.bIsEndOfName(18)) {
                         s.m_dwIdx += 18;
                         s.SkipAttributes();
                         // The enum is read by matching the text against its label table, the same
@@ -994,28 +994,28 @@ namespace MELRELOR {
                         x.m_MEMORY_ALLOCATION = (MO_MEMORY_ALLOCATION_T)s.GetEnumValue(EnumLabels.aMO_MEMORY_ALLOCATION_T);
                         x.m_MEMORY_ALLOCATIONSpecified = true;
                         s.Ensure(20);
-                        if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'M' + ('E'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'M' + ('O'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != 'R' + ('Y'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != '-' + ('A'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+10) * 2) != 'L' + ('L'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+12) * 2) != 'O' + ('C'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+14) * 2) != 'A' + ('T'<<16)
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+16) * 2) != 'I' + ('O'<<16)
-                                || *(ushort*)(s.m_aw + (s.m_dwIdx+18) * 2) != 'N') {
+                        if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'M' + ('E'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'M' + ('O'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != 'R' + ('Y'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != '-' + ('A'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+10) * 2) != 'L' + ('L'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+12) * 2) != 'O' + ('C'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+14) * 2) != 'A' + ('T'<<16)
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+16) * 2) != 'I' + ('O'<<16)
+                                || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+18) * 2) != 'N') {
                             s.SkipUnknownElements("MEMORY-ALLOCATION");
                         }
                         s.m_dwIdx += 19;
-                        if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                        if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                         s.SkipWhitespace();
                     }
                     s.m_nTOS--;
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "TASK";
                     s.Ensure(6);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'T'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('T' | ('A'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('S' | ('K'<<16))
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'T'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('T' | ('A'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('S' | ('K'<<16))
                                 && s.bIsEndOfName(5)) {
                         s.m_dwIdx += 5;
                         bool b_11 = true;
@@ -1048,12 +1048,12 @@ namespace MELRELOR {
                             x.m_TASK = RASTER_SETUP_T.FromXml(s, out b_11);
                         if(b_11) {
                             s.Ensure(7);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'T' + ('A'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'S' + ('K'<<16)) {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'T' + ('A'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'S' + ('K'<<16)) {
                                 s.SkipUnknownElements("TASK");
                             }
                             s.m_dwIdx += 6;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -1064,14 +1064,14 @@ namespace MELRELOR {
                     s.m_asTagStack[s.m_nTOS] = "ASSIGNED-TASK";
                     while(true) {
                         s.Ensure(15);
-                        if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) != '<' || *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) != 'A'
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) != ('A' | ('S'<<16))
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) != ('S' | ('I'<<16))
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) != ('G' | ('N'<<16))
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) != ('E' | ('D'<<16))
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+9) * 2) != ('-' | ('T'<<16))
-                                || *(uint*)(s.m_aw + (s.m_dwIdx+11) * 2) != ('A' | ('S'<<16))
-                                || *(ushort*)(s.m_aw + (s.m_dwIdx+13) * 2) != 'K'
+                        if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) != 'A'
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) != ('A' | ('S'<<16))
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) != ('S' | ('I'<<16))
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) != ('G' | ('N'<<16))
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) != ('E' | ('D'<<16))
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+9) * 2) != ('-' | ('T'<<16))
+                                || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+11) * 2) != ('A' | ('S'<<16))
+                                || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+13) * 2) != 'K'
                                 || !s.bIsEndOfName(14)) break;
                         s.m_dwIdx += 14;
                         if(x.m_ASSIGNED_TASK == null) {
@@ -1116,17 +1116,17 @@ namespace MELRELOR {
                             x.m_ASSIGNED_TASK.Add((DDX_REF_T)RASTER_SETUP_T.FromXml(s, out b_12));
                         if(b_12) {
                             s.Ensure(16);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'A' + ('S'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'S' + ('I'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != 'G' + ('N'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != 'E' + ('D'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+10) * 2) != '-' + ('T'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+12) * 2) != 'A' + ('S'<<16)
-                                    || *(ushort*)(s.m_aw + (s.m_dwIdx+14) * 2) != 'K') {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'A' + ('S'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'S' + ('I'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != 'G' + ('N'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != 'E' + ('D'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+10) * 2) != '-' + ('T'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+12) * 2) != 'A' + ('S'<<16)
+                                    || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+14) * 2) != 'K') {
                                 s.SkipUnknownElements("ASSIGNED-TASK");
                             }
                             s.m_dwIdx += 15;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -1137,14 +1137,14 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "MEMORY-SECTION";
                     s.Ensure(16);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'M'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('M' | ('E'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('M' | ('O'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('R' | ('Y'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) == ('-' | ('S'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+9) * 2) == ('E' | ('C'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+11) * 2) == ('T' | ('I'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+13) * 2) == ('O' | ('N'<<16))
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'M'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('M' | ('E'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('M' | ('O'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('R' | ('Y'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == ('-' | ('S'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+9) * 2) == ('E' | ('C'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+11) * 2) == ('T' | ('I'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+13) * 2) == ('O' | ('N'<<16))
                                 && s.bIsEndOfName(15)) {
                         s.m_dwIdx += 15;
                         bool b_13 = true;
@@ -1177,17 +1177,17 @@ namespace MELRELOR {
                             x.m_MEMORY_SECTION = RASTER_SETUP_T.FromXml(s, out b_13);
                         if(b_13) {
                             s.Ensure(17);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'M' + ('E'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'M' + ('O'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != 'R' + ('Y'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != '-' + ('S'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+10) * 2) != 'E' + ('C'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+12) * 2) != 'T' + ('I'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+14) * 2) != 'O' + ('N'<<16)) {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'M' + ('E'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'M' + ('O'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != 'R' + ('Y'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != '-' + ('S'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+10) * 2) != 'E' + ('C'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+12) * 2) != 'T' + ('I'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+14) * 2) != 'O' + ('N'<<16)) {
                                 s.SkipUnknownElements("MEMORY-SECTION");
                             }
                             s.m_dwIdx += 16;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -1197,13 +1197,13 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "ROM-SECTION";
                     s.Ensure(13);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'R'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('R' | ('O'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('M' | ('-'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('S' | ('E'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) == ('C' | ('T'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+9) * 2) == ('I' | ('O'<<16))
-                                && *(ushort*)(s.m_aw + (s.m_dwIdx+11) * 2) == 'N' && s.bIsEndOfName(12)) {
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'R'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('R' | ('O'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('M' | ('-'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('S' | ('E'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == ('C' | ('T'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+9) * 2) == ('I' | ('O'<<16))
+                                && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+11) * 2) == 'N' && s.bIsEndOfName(12)) {
                         s.m_dwIdx += 12;
                         bool b_14 = true;
                         string sType = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
@@ -1235,16 +1235,16 @@ namespace MELRELOR {
                             x.m_ROM_SECTION = RASTER_SETUP_T.FromXml(s, out b_14);
                         if(b_14) {
                             s.Ensure(14);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'R' + ('O'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'M' + ('-'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != 'S' + ('E'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != 'C' + ('T'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+10) * 2) != 'I' + ('O'<<16)
-                                    || *(ushort*)(s.m_aw + (s.m_dwIdx+12) * 2) != 'N') {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'R' + ('O'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'M' + ('-'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != 'S' + ('E'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != 'C' + ('T'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+10) * 2) != 'I' + ('O'<<16)
+                                    || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+12) * 2) != 'N') {
                                 s.SkipUnknownElements("ROM-SECTION");
                             }
                             s.m_dwIdx += 13;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();
@@ -1254,29 +1254,29 @@ namespace MELRELOR {
                     s.m_nTOS++;
                     s.m_asTagStack[s.m_nTOS] = "ACCESS-MODE";
                     s.Ensure(13);
-                    if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)(s.m_aw + (s.m_dwIdx+1) * 2) == 'A'
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+1) * 2) == ('A' | ('C'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+3) * 2) == ('C' | ('E'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+5) * 2) == ('S' | ('S'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+7) * 2) == ('-' | ('M'<<16))
-                            && *(uint*)(s.m_aw + (s.m_dwIdx+9) * 2) == ('O' | ('D'<<16))
-                            && *(ushort*)(s.m_aw + (s.m_dwIdx+11) * 2) == 'E'
+                    if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '<' && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == 'A'
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+1) * 2) == ('A' | ('C'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+3) * 2) == ('C' | ('E'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+5) * 2) == ('S' | ('S'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+7) * 2) == ('-' | ('M'<<16))
+                            && *(uint*)((byte*)s.m_aw + (s.m_dwIdx+9) * 2) == ('O' | ('D'<<16))
+                            && *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+11) * 2) == 'E'
                                 && s.bIsEndOfName(12)) {
                         s.m_dwIdx += 12;
                         bool b_15;
                         x.m_ACCESS_MODE = MO_ACCESS_MODE_T.FromXml(s, out b_15);
                         if(b_15) {
                             s.Ensure(14);
-                            if(*(uint*)(s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)(s.m_aw + (s.m_dwIdx+2) * 2) != 'A' + ('C'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+4) * 2) != 'C' + ('E'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+6) * 2) != 'S' + ('S'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+8) * 2) != '-' + ('M'<<16)
-                                    || *(uint*)(s.m_aw + (s.m_dwIdx+10) * 2) != 'O' + ('D'<<16)
-                                    || *(ushort*)(s.m_aw + (s.m_dwIdx+12) * 2) != 'E') {
+                            if(*(uint*)((byte*)s.m_aw + s.m_dwIdx * 2) != '<' + ('/'<<16) || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+2) * 2) != 'A' + ('C'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+4) * 2) != 'C' + ('E'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+6) * 2) != 'S' + ('S'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+8) * 2) != '-' + ('M'<<16)
+                                    || *(uint*)((byte*)s.m_aw + (s.m_dwIdx+10) * 2) != 'O' + ('D'<<16)
+                                    || *(ushort*)((byte*)s.m_aw + (s.m_dwIdx+12) * 2) != 'E') {
                                 s.SkipUnknownElements("ACCESS-MODE");
                             }
                             s.m_dwIdx += 13;
-                            if(*(ushort*)(s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
+                            if(*(ushort*)((byte*)s.m_aw + s.m_dwIdx * 2) == '>') s.m_dwIdx++; else s.CloseTag();
                             s.SkipWhitespace();
                         } else {
                             s.SkipWhitespace();

@@ -1,7 +1,7 @@
 namespace MELRELOR
 {
     using System.Collections.Generic; 
-    using static XmlHelper;
+    using XmlHelper;
 
     /// <summary>
     /// One set of signal values: calculation raster transfers, the values after reset, in predrive

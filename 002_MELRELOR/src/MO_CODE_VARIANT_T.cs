@@ -159,7 +159,7 @@ namespace MELRELOR
             // The list is created lazily, so "none present" stays distinguishable as null.
             if (o.m_LONG_NAME == null) { o.m_LONG_NAME = new List<LONG_NAME>(); }
             bool bScanChildEndTag;
-            o.m_LONG_NAME.Add(LONG_NAME.FromXml(s, out bScanChildEndTag));
+            o.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out bScanChildEndTag));
             if (bScanChildEndTag)
             {
               s.Ensure(12);
@@ -203,7 +203,7 @@ namespace MELRELOR
             s.m_dwIdx += 5;
             if (o.m_DESC == null) { o.m_DESC = new List<DESC>(); }
             bool bScanChildEndTag;
-            o.m_DESC.Add(DESC.FromXml(s, out bScanChildEndTag));
+            o.m_DESC.Add(MELRELOR.DESC.FromXml(s, out bScanChildEndTag));
             if (bScanChildEndTag)
             {
               s.Ensure(7);

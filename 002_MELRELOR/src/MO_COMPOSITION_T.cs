@@ -1,4 +1,3 @@
-using DDXUpdate;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using System;

@@ -57,7 +57,7 @@ namespace MELRELOR
             sbXml.InternalAppend(sTag);
             sbXml.InternalAppend('>', '\r', '\n');
         }
-        internal static MO_CONFIGURATION_VALUE_T FromXml(XmlScanner s, out bool bScanEndTag)
+        internal static unsafe MO_CONFIGURATION_VALUE_T FromXml(XmlScanner s, out bool bScanEndTag)
         {
             bool bClassAttrAlreadyDefined = false;
             bool bID_REFSet = false;

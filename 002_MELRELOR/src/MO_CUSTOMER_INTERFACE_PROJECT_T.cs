@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DDXUpdate;
 using System.Diagnostics.CodeAnalysis;
 using System.Diagnostics;
 using XmlHelper;

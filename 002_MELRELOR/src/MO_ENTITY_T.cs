@@ -297,7 +297,7 @@ public class MO_ENTITY_T: MO_SIMPLE_ENTITY_T {
           if (result.LONG_NAME == null)
             result.LONG_NAME = new List<LONG_NAME>();
           Boolean bScanEndTag0;
-          result.LONG_NAME.Add(LONG_NAME.FromXml(s,out bScanEndTag0));
+          result.LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s,out bScanEndTag0));
           if (bScanEndTag0){
             s.Ensure(12);
             if (((int)(*(UInt32*)((byte*)s.m_aw + (s.m_dwIdx << 1)) - 0x002f003c | *(UInt32*)((byte*)s.m_aw + ((s.m_dwIdx + 0x0002) << 1)) - 0x004f004c | *(UInt32*)((byte*)s.m_aw + ((s.m_dwIdx + 0x0004) << 1)) - 0x0047004e | *(UInt32*)((byte*)s.m_aw + ((s.m_dwIdx + 0x0006) << 1)) - 0x004e002d | *(UInt32*)((byte*)s.m_aw + ((s.m_dwIdx + 0x0008) << 1)) - 0x004d0041) | *(UInt16*)((byte*)s.m_aw + ((s.m_dwIdx + 0x000a) << 1)) - 0x0045) != 0)
@@ -331,7 +331,7 @@ public class MO_ENTITY_T: MO_SIMPLE_ENTITY_T {
           if (result.DESC == null)
             result.DESC = new List<DESC>();
           Boolean bScanEndTag0;
-          result.DESC.Add(DESC.FromXml(s,out bScanEndTag0));
+          result.DESC.Add(MELRELOR.DESC.FromXml(s,out bScanEndTag0));
           if (bScanEndTag0){
             s.Ensure(7);
             if ((*(UInt32*)((byte*)s.m_aw + (s.m_dwIdx << 1)) - 0x002f003c | *(UInt32*)((byte*)s.m_aw + ((s.m_dwIdx + 0x0002) << 1)) - 0x00450044 | *(UInt32*)((byte*)s.m_aw + ((s.m_dwIdx + 0x0004) << 1)) - 0x00430053) != 0)

@@ -93,7 +93,7 @@ namespace MELRELOR
 				// The single-unit compare rejects most other attributes quickly. The OR of the
 				// differences is zero only when every compared part matches. On a match the index
 				// moves past the 5 units of the name and '='.
-				if ((*((ushort*)(s.m_aw + s.m_dwIdx * 2)) == 68) && (((((*((uint*)(s.m_aw + s.m_dwIdx * 2)) - 0x00440044) | (*((uint*)(s.m_aw + (s.m_dwIdx + 2) * 2)) - 0x00440049)) | (*((ushort*)(s.m_aw + (s.m_dwIdx + 4) * 2)) - 61)) == 0)))
+				if ((*((ushort*)((byte*)s.m_aw + s.m_dwIdx * 2)) == 68) && (((((*((uint*)((byte*)s.m_aw + s.m_dwIdx * 2)) - 0x00440044) | (*((uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2)) - 0x00440049)) | (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2)) - 61)) == 0)))
 				{
 					s.m_dwIdx += 5;
 					// A repeated attribute throws instead of silently overwriting the earlier
@@ -108,7 +108,7 @@ namespace MELRELOR
 					continue;
 				}
 				s.m_sCurAttr = "DDVID";
-				if ((*((ushort*)(s.m_aw + s.m_dwIdx * 2)) == 68) && (((((*((uint*)(s.m_aw + s.m_dwIdx * 2)) - 0x00440044) | (*((uint*)(s.m_aw + (s.m_dwIdx + 2) * 2)) - 0x00490056)) | (*((uint*)(s.m_aw + (s.m_dwIdx + 4) * 2)) - 0x003D0044)) == 0)))
+				if ((*((ushort*)((byte*)s.m_aw + s.m_dwIdx * 2)) == 68) && (((((*((uint*)((byte*)s.m_aw + s.m_dwIdx * 2)) - 0x00440044) | (*((uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2)) - 0x00490056)) | (*((uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2)) - 0x003D0044)) == 0)))
 				{
 					s.m_dwIdx += 6;
 					if (bDDVIDAssigned)
@@ -121,7 +121,7 @@ namespace MELRELOR
 					continue;
 				}
 				s.m_sCurAttr = "UUID";
-				if ((*((ushort*)(s.m_aw + s.m_dwIdx * 2)) == 85) && (((((*((uint*)(s.m_aw + s.m_dwIdx * 2)) - 0x00550055) | (*((uint*)(s.m_aw + (s.m_dwIdx + 2) * 2)) - 0x00440049)) | (*((ushort*)(s.m_aw + (s.m_dwIdx + 4) * 2)) - 61)) == 0)))
+				if ((*((ushort*)((byte*)s.m_aw + s.m_dwIdx * 2)) == 85) && (((((*((uint*)((byte*)s.m_aw + s.m_dwIdx * 2)) - 0x00550055) | (*((uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2)) - 0x00440049)) | (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2)) - 61)) == 0)))
 				{
 					s.m_dwIdx += 5;
 					if (bUUIDAssigned)
@@ -133,7 +133,7 @@ namespace MELRELOR
 					continue;
 				}
 				s.m_sCurAttr = "ID";
-				if ((((*((uint*)(s.m_aw + s.m_dwIdx * 2)) - 0x00440049) == 0) && (*((ushort*)(s.m_aw + (s.m_dwIdx + 2) * 2)) == 61)))
+				if ((((*((uint*)((byte*)s.m_aw + s.m_dwIdx * 2)) - 0x00440049) == 0) && (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2)) == 61)))
 				{
 					s.m_dwIdx += 3;
 					if (bIDAssigned)
@@ -145,7 +145,7 @@ namespace MELRELOR
 				}
 				// The attribute list ends at '>' or "/>". Any other attribute is skipped, so
 				// unknown attributes are tolerated.
-				if ((*((ushort*)(s.m_aw + s.m_dwIdx * 2)) == 62) || ((*((ushort*)(s.m_aw + s.m_dwIdx * 2)) == 47) && (*((ushort*)(s.m_aw + (s.m_dwIdx + 1) * 2)) == 62)))
+				if ((*((ushort*)((byte*)s.m_aw + s.m_dwIdx * 2)) == 62) || ((*((ushort*)((byte*)s.m_aw + s.m_dwIdx * 2)) == 47) && (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2)) == 62)))
 				{
 					break;
 				}
@@ -161,7 +161,7 @@ namespace MELRELOR
 			bScanEndTag = true;
 			// '>' means children follow. Otherwise bCloseTag decides. When it returns false, no
 			// children are scanned, and the required VT check is bypassed.
-			if (*((ushort*)(s.m_aw + s.m_dwIdx * 2)) == 62)
+			if (*((ushort*)((byte*)s.m_aw + s.m_dwIdx * 2)) == 62)
 			{
 				s.m_dwIdx++;
 			}
@@ -177,19 +177,19 @@ namespace MELRELOR
 			// so the stack depth is unchanged on exit.
 			s.m_nTOS++; s.m_asTagStack[s.m_nTOS] = "VT";
 					s.Ensure(4);
-				if ((*((ushort*)(s.m_aw + s.m_dwIdx * 2)) == 60) && (((*((uint*)(s.m_aw + (s.m_dwIdx + 1) * 2)) - 0x00540056) == 0) && s.bIsEndOfName(3)))
+				if ((*((ushort*)((byte*)s.m_aw + s.m_dwIdx * 2)) == 60) && (((*((uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2)) - 0x00540056) == 0) && s.bIsEndOfName(3)))
 				{
 					s.m_dwIdx += 3; s.SkipAttributes();
 					o.m_VT = s.GetString();
 					s.Ensure(5);
 					// When the end tag does not follow the text directly, extra content is skipped
 					// up to it. The index then steps over the 4 units of the end tag's opening.
-					if (((*((uint*)(s.m_aw + s.m_dwIdx * 2)) != 0x002F003C) || (*((uint*)(s.m_aw + (s.m_dwIdx + 2) * 2)) != 0x00540056)))
+					if (((*((uint*)((byte*)s.m_aw + s.m_dwIdx * 2)) != 0x002F003C) || (*((uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2)) != 0x00540056)))
 					{
 						s.SkipUnknownElements("VT");
 					}
 					s.m_dwIdx += 4;
-					if (*((ushort*)(s.m_aw + s.m_dwIdx * 2)) == 62)
+					if (*((ushort*)((byte*)s.m_aw + s.m_dwIdx * 2)) == 62)
 					{
 						s.m_dwIdx++;
 					}
@@ -209,7 +209,7 @@ namespace MELRELOR
 					s.Ensure(7);
 					// The loop stops at the first element that is not a RIGHT element. Zero RIGHT
 					// elements leave m_RIGHT null.
-					if (!((*((ushort*)(s.m_aw + s.m_dwIdx * 2)) == 60) && (*((ushort*)(s.m_aw + (s.m_dwIdx + 1) * 2)) == 82) && ((((*((uint*)(s.m_aw + (s.m_dwIdx + 1) * 2)) - 0x00490052) | (*((uint*)(s.m_aw + (s.m_dwIdx + 3) * 2)) - 0x00480047)) | (*((ushort*)(s.m_aw + (s.m_dwIdx + 5) * 2)) - 84)) == 0) && s.bIsEndOfName(6)))
+					if (!((*((ushort*)((byte*)s.m_aw + s.m_dwIdx * 2)) == 60) && (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2)) == 82) && ((((*((uint*)((byte*)s.m_aw + (s.m_dwIdx + 1) * 2)) - 0x00490052) | (*((uint*)((byte*)s.m_aw + (s.m_dwIdx + 3) * 2)) - 0x00480047)) | (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx + 5) * 2)) - 84)) == 0) && s.bIsEndOfName(6)))
 					{
 						break;
 					}
@@ -306,10 +306,10 @@ namespace MELRELOR
 					if (bScanEndElementTag4)
 					{
 						s.Ensure(8);
-						if (((*((uint*)(s.m_aw + s.m_dwIdx * 2)) - 0x002F003C == 0) && ((((*((uint*)(s.m_aw + (s.m_dwIdx + 2) * 2)) - 0x00490052) | (*((uint*)(s.m_aw + (s.m_dwIdx + 4) * 2)) - 0x00480047)) | (*((ushort*)(s.m_aw + (s.m_dwIdx + 6) * 2)) - 84)) == 0)))
+						if (((*((uint*)((byte*)s.m_aw + s.m_dwIdx * 2)) - 0x002F003C == 0) && ((((*((uint*)((byte*)s.m_aw + (s.m_dwIdx + 2) * 2)) - 0x00490052) | (*((uint*)((byte*)s.m_aw + (s.m_dwIdx + 4) * 2)) - 0x00480047)) | (*((ushort*)((byte*)s.m_aw + (s.m_dwIdx + 6) * 2)) - 84)) == 0)))
 						{
 							s.m_dwIdx += 7;
-							if (*((ushort*)(s.m_aw + s.m_dwIdx * 2)) == 62)
+							if (*((ushort*)((byte*)s.m_aw + s.m_dwIdx * 2)) == 62)
 							{
 								s.m_dwIdx++;
 							}
@@ -325,7 +325,7 @@ namespace MELRELOR
 							// index then steps past it just as in the matched case.
 							s.SkipUnknownElements("RIGHT");
 							s.m_dwIdx += 7;
-							if (*((ushort*)(s.m_aw + s.m_dwIdx * 2)) == 62)
+							if (*((ushort*)((byte*)s.m_aw + s.m_dwIdx * 2)) == 62)
 							{
 								s.m_dwIdx++;
 							}

@@ -293,7 +293,7 @@ namespace MELRELOR
 						if (anInstance.m_LONG_NAME == null)
 							anInstance.m_LONG_NAME = new List<LONG_NAME>();
 						bool bChildEndTag = default(bool);
-						anInstance.m_LONG_NAME.Add(LONG_NAME.FromXml(s, out bChildEndTag));
+						anInstance.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out bChildEndTag));
 						if (bChildEndTag)
 						{
 							s.Ensure(12);
@@ -338,7 +338,7 @@ namespace MELRELOR
 						if (anInstance.m_DESC == null)
 							anInstance.m_DESC = new List<DESC>();
 						bool bChildEndTag = default(bool);
-						anInstance.m_DESC.Add(DESC.FromXml(s, out bChildEndTag));
+						anInstance.m_DESC.Add(MELRELOR.DESC.FromXml(s, out bChildEndTag));
 						if (bChildEndTag)
 						{
 							s.Ensure(7);

@@ -300,7 +300,7 @@ namespace MELRELOR
        ob.m_LONG_NAME = new System.Collections.Generic.List<LONG_NAME>();
       }
       bool bScanEndTagLONG_NAME;
-      ob.m_LONG_NAME.Add(LONG_NAME.FromXml(s, out bScanEndTagLONG_NAME));
+      ob.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out bScanEndTagLONG_NAME));
       if (bScanEndTagLONG_NAME)
       {
        s.Ensure(12);
@@ -347,7 +347,7 @@ namespace MELRELOR
        ob.m_DESC = new System.Collections.Generic.List<DESC>();
       }
       bool bScanEndTagDESC;
-      ob.m_DESC.Add(DESC.FromXml(s, out bScanEndTagDESC));
+      ob.m_DESC.Add(MELRELOR.DESC.FromXml(s, out bScanEndTagDESC));
       if (bScanEndTagDESC)
       {
        s.Ensure(7);

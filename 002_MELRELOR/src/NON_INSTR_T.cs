@@ -162,7 +162,7 @@ namespace MELRELOR
             unsafe
             {
 
-                ushort* aw = s.m_aw;
+                char* aw = s.m_aw;
                 uint dwIdx;
                 bool bID = false;
 

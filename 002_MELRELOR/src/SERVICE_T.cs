@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using MELRELOR.XmlHelper;
+using XmlHelper;
 
 
 //	Schema item name: SERVICE_T
@@ -323,7 +323,7 @@ namespace MELRELOR
 						ThisClass.m_LONG_NAME = new List<LONG_NAME>();
 					}
 					bool b;
-					ThisClass.m_LONG_NAME.Add(LONG_NAME.FromXml(s, out b));
+					ThisClass.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out b));
 					if (b)
 					{
 						s.Ensure(12);
@@ -375,7 +375,7 @@ namespace MELRELOR
 						ThisClass.m_DESC = new List<DESC>();
 					}
 					bool b;
-					ThisClass.m_DESC.Add(DESC.FromXml(s, out b));
+					ThisClass.m_DESC.Add(MELRELOR.DESC.FromXml(s, out b));
 					if (b)
 					{
 						s.Ensure(7);

@@ -330,7 +330,7 @@ namespace MELRELOR
               item.m_LONG_NAME = new List<LONG_NAME>();
 
             bool bScanEndTagLocal;
-            item.m_LONG_NAME.Add(LONG_NAME.FromXml(s, out bScanEndTagLocal));
+            item.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out bScanEndTagLocal));
             if (bScanEndTagLocal)
             {
               s.Ensure(12); // </LONG-NAME> or tag-with-attributes.
@@ -387,7 +387,7 @@ namespace MELRELOR
               item.m_DESC = new List<DESC>();
 
             bool bScanEndTagLocal;
-            item.m_DESC.Add(DESC.FromXml(s, out bScanEndTagLocal));
+            item.m_DESC.Add(MELRELOR.DESC.FromXml(s, out bScanEndTagLocal));
             if (bScanEndTagLocal)
             {
               s.Ensure(7); // </DESC> or tag-with-attributes.

@@ -232,12 +232,10 @@ namespace MELRELOR
 			bScanEndTag = true;
 			unsafe
 			{
-				// After a bare '>' the flag is cleared and no children are read here; otherwise
-				// bCloseTag decides.
+				// A bare '>' means children follow; otherwise bCloseTag decides.
 				if ((*((char*)(s.m_aw + s.m_dwIdx))) == '>')
 				{
 					s.m_dwIdx++;
-					bScanEndTag = false;
 				}
 				else
 				{
@@ -336,7 +334,7 @@ namespace MELRELOR
 						if (x.m_LONG_NAME == null)
 							x.m_LONG_NAME = new List<LONG_NAME>();
 						bool bScanEndTag2;
-						x.m_LONG_NAME.Add(LONG_NAME.FromXml(s,
+						x.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s,
 										 out bScanEndTag2));
 						if (bScanEndTag2)
 						{
@@ -385,7 +383,7 @@ namespace MELRELOR
 						if (x.m_DESC == null)
 							x.m_DESC = new List<DESC>();
 						bool bScanEndTag2;
-						x.m_DESC.Add(DESC.FromXml(s,
+						x.m_DESC.Add(MELRELOR.DESC.FromXml(s,
 										 out bScanEndTag2));
 						if (bScanEndTag2)
 						{

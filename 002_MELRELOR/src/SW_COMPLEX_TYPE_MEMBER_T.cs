@@ -206,7 +206,7 @@ namespace MELRELOR
                         s.m_dwIdx += (9 + 1);
                         if (p.m_LONG_NAME == null) p.m_LONG_NAME = new List<LONG_NAME>();
                         bool bSCE;
-                        p.m_LONG_NAME.Add(LONG_NAME.FromXml(s, out bSCE));
+                        p.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out bSCE));
                         if (bSCE)
                         {
                             s.Ensure(12);
@@ -244,7 +244,7 @@ namespace MELRELOR
                         s.m_dwIdx += (4 + 1);
                         if (p.m_DESC == null) p.m_DESC = new List<DESC>();
                         bool bSCE;
-                        p.m_DESC.Add(DESC.FromXml(s, out bSCE));
+                        p.m_DESC.Add(MELRELOR.DESC.FromXml(s, out bSCE));
                         if (bSCE)
                         {
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DDXUpdate;
 using XmlHelper;
 namespace MELRELOR
 {
@@ -267,10 +266,10 @@ namespace MELRELOR
                 // subtracts each expected value from the characters read and ORs the differences
                 // together. The result is zero only if every pair and the final character match.
                 // Ensure(5) above makes all five characters "KIND=" readable.
-                if(*(char*) (s.m_aw + (s.m_dwIdx * 2)) == 'K' &&
-                  (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x0049004B) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x0044004E) |
-                  (*(char*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - '=')) == 0))
+                if(*(char*) ((byte*)s.m_aw + (s.m_dwIdx * 2)) == 'K' &&
+                  (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x0049004B) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x0044004E) |
+                  (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - '=')) == 0))
                 {
                     s.m_dwIdx += 5;
 
@@ -291,8 +290,8 @@ namespace MELRELOR
                 s.m_sCurAttr = "ID";
                 // Only three characters, "ID=", are read here. They lie within the five already
                 // ensured for the KIND test.
-                if(*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == 0x00440049 &&
-                    *(char*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) == '=')
+                if(*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == 0x00440049 &&
+                    *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) == '=')
                 {
                     s.m_dwIdx += 3;
 
@@ -308,9 +307,9 @@ namespace MELRELOR
                 }
                 // The attribute list ends at '>' or "/>". Any other attribute name is skipped, so
                 // unknown attributes are tolerated.
-                if((*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>') ||
-                  ((*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '/') &&
-                  (*(char*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) == '>')))
+                if((*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>') ||
+                  ((*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '/') &&
+                  (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) == '>')))
                 {
                     break;
                 }
@@ -332,7 +331,7 @@ namespace MELRELOR
             // A plain '>' means child elements follow. In every other case bCloseTag decides, and
             // it returns false for a self-closing tag. In that case the whole element section is
             // skipped and no child is required.
-            if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+            if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
             {
                 s.m_dwIdx++;
             }
@@ -362,13 +361,13 @@ namespace MELRELOR
 
                 // bIsEndOfName(11) confirms the name stops there. A longer element name that only
                 // starts with the same letters does not match.
-                if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                    *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'O' &&
-                  (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00480053) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x0052004F) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x002D0054) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x0041004E) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x0045004D)) == 0) &&
+                if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                    *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'O' &&
+                  (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00480053) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x0052004F) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x002D0054) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x0041004E) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x0045004D)) == 0) &&
                     s.bIsEndOfName(11))
                 {
                     s.m_dwIdx += 11;
@@ -384,12 +383,12 @@ namespace MELRELOR
                         // The closing name is compared the same way as the opening one. When it
                         // does not match, unexpected elements inside SHORT-NAME are skipped until
                         // the real end tag is reached.
-                        if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00480053) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x0052004F) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x002D0054) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x0041004E) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x0045004D)) != 0)
+                        if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00480053) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x0052004F) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x002D0054) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x0041004E) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x0045004D)) != 0)
                         {
                             s.SkipUnknownElements("SHORT-NAME");
                         }
@@ -398,7 +397,7 @@ namespace MELRELOR
                         s.m_dwIdx += 12;
                         // A '>' straight after the name is consumed directly. Anything else, such
                         // as whitespace before '>', goes through CloseTag.
-                        if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                        if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                         {
                             s.m_dwIdx++;
                         }
@@ -432,13 +431,13 @@ namespace MELRELOR
                     // Eleven characters: ten for "<LONG-NAME" and one for the end-of-name test.
                     s.Ensure(11);
 
-                    if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                        *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'N' &&
-                      (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x004F004C) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x0047004E) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x004E002D) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x004D0041) |
-                      (*(char*) (s.m_aw + ((s.m_dwIdx + 9) * 2)) - 'E')) == 0) && s.bIsEndOfName(10))
+                    if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                        *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'N' &&
+                      (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x004F004C) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x0047004E) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x004E002D) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x004D0041) |
+                      (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 9) * 2)) - 'E')) == 0) && s.bIsEndOfName(10))
                     {
                         s.m_dwIdx += 10;
                         // The list is created only on the first hit. An entry without LONG-NAME
@@ -453,18 +452,18 @@ namespace MELRELOR
                         {
                             // Twelve characters: "</LONG-NAME" is eleven, plus the '>' test.
                             s.Ensure(12);
-                            if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x004F004C) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x0047004E) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x004E002D) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x004D0041) |
-                              (*(char*) (s.m_aw + ((s.m_dwIdx + 10) * 2)) - 'E')) != 0)
+                            if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x004F004C) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x0047004E) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x004E002D) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x004D0041) |
+                              (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 10) * 2)) - 'E')) != 0)
                             {
                                 s.SkipUnknownElements("LONG-NAME");
                             }
 
                             s.m_dwIdx += 11;
-                            if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                            if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                             {
                                 s.m_dwIdx++;
                             }
@@ -501,10 +500,10 @@ namespace MELRELOR
                     // Six characters: five for "<DESC" and one for the end-of-name test.
                     s.Ensure(6);
 
-                    if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                        *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'S' &&
-                      (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00450044) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x00430053)) == 0) && s.bIsEndOfName(5))
+                    if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                        *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'S' &&
+                      (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00450044) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x00430053)) == 0) && s.bIsEndOfName(5))
                     {
                         s.m_dwIdx += 5;
                         if(o.m_DESC == null)
@@ -516,15 +515,15 @@ namespace MELRELOR
                         if(bScanEndTag_DESC == true)
                         {
                             s.Ensure(7);
-                            if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00450044) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x00430053)) != 0)
+                            if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00450044) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x00430053)) != 0)
                             {
                                 s.SkipUnknownElements("DESC");
                             }
 
                             s.m_dwIdx += 6;
-                            if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                            if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                             {
                                 s.m_dwIdx++;
                             }
@@ -557,31 +556,31 @@ namespace MELRELOR
                 s.Ensure(11);
 
 
-                if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                    *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'A' &&
-                  (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00530041) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x004D0041) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x0053002D) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x00470044) |
-                  (*(char*) (s.m_aw + ((s.m_dwIdx + 9) * 2)) - 'S')) == 0) && s.bIsEndOfName(10))
+                if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                    *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'A' &&
+                  (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00530041) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x004D0041) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x0053002D) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x00470044) |
+                  (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 9) * 2)) - 'S')) == 0) && s.bIsEndOfName(10))
                 {
                     s.m_dwIdx += 10;
                     o.m_ASAM_SDGS = MELRELOR.ASAM_SDGS.FromXml(s, out bool bScanEndTag_ASAM_SDGS);
                     if(bScanEndTag_ASAM_SDGS == true)
                     {
                         s.Ensure(12);
-                        if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00530041) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x004D0041) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x0053002D) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x00470044) |
-                          (*(char*) (s.m_aw + ((s.m_dwIdx + 10) * 2)) - 'S')) != 0)
+                        if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00530041) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x004D0041) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x0053002D) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x00470044) |
+                          (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 10) * 2)) - 'S')) != 0)
                         {
                             s.SkipUnknownElements("ASAM-SDGS");
                         }
 
                         s.m_dwIdx += 11;
-                        if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                        if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                         {
                             s.m_dwIdx++;
                         }
@@ -607,13 +606,13 @@ namespace MELRELOR
                 s.Ensure(11);
 
 
-                if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                    *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'N' &&
-                  (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x004F0043) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x0046004E) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x0055002D) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x0049004E) |
-                  (*(char*) (s.m_aw + ((s.m_dwIdx + 9) * 2)) - 'T')) == 0) && s.bIsEndOfName(10))
+                if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                    *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'N' &&
+                  (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x004F0043) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x0046004E) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x0055002D) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x0049004E) |
+                  (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 9) * 2)) - 'T')) == 0) && s.bIsEndOfName(10))
                 {
                     s.m_dwIdx += 10;
 
@@ -625,18 +624,18 @@ namespace MELRELOR
                     // After GetString the scanner should stand on "</CONF-UNIT". On a mismatch,
                     // SkipUnknownElements moves ahead to it, and the index then steps over its
                     // eleven characters.
-                    if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x004F0043) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x0046004E) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x0055002D) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x0049004E) |
-                      (*(char*) (s.m_aw + ((s.m_dwIdx + 10) * 2)) - 'T')) != 0)
+                    if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x004F0043) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x0046004E) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x0055002D) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x0049004E) |
+                      (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 10) * 2)) - 'T')) != 0)
                     {
                         s.SkipUnknownElements("CONF-UNIT");
                     }
 
                     s.m_dwIdx += 11;
-                    if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                    if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                     {
                         s.m_dwIdx++;
                     }
@@ -657,31 +656,31 @@ namespace MELRELOR
                 s.Ensure(11);
 
 
-                if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                    *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'C' &&
-                  (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00450044) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x004C0043) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x0046002D) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x004C0049) |
-                  (*(char*) (s.m_aw + ((s.m_dwIdx + 9) * 2)) - 'E')) == 0) && s.bIsEndOfName(10))
+                if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                    *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'C' &&
+                  (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00450044) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x004C0043) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x0046002D) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x004C0049) |
+                  (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 9) * 2)) - 'E')) == 0) && s.bIsEndOfName(10))
                 {
                     s.m_dwIdx += 10;
 
                     s.SkipAttributes();
                     o.m_DECL_FILE = s.GetString();
                     s.Ensure(12);
-                    if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00450044) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x004C0043) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x0046002D) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x004C0049) |
-                      (*(char*) (s.m_aw + ((s.m_dwIdx + 10) * 2)) - 'E')) != 0)
+                    if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00450044) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x004C0043) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x0046002D) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x004C0049) |
+                      (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 10) * 2)) - 'E')) != 0)
                     {
                         s.SkipUnknownElements("DECL-FILE");
                     }
 
                     s.m_dwIdx += 11;
-                    if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                    if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                     {
                         s.m_dwIdx++;
                     }
@@ -705,14 +704,14 @@ namespace MELRELOR
                     // test.
                     s.Ensure(13);
 
-                    if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                        *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'C' &&
-                      (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00450044) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x004C0043) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x0053002D) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x00430052) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x00450053) |
-                      (*(char*) (s.m_aw + ((s.m_dwIdx + 11) * 2)) - 'C')) == 0) && s.bIsEndOfName(12))
+                    if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                        *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'C' &&
+                      (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00450044) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x004C0043) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x0053002D) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x00430052) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x00450053) |
+                      (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 11) * 2)) - 'C')) == 0) && s.bIsEndOfName(12))
                     {
                         s.m_dwIdx += 12;
                         if(o.m_DECL_SRCSEC == null)
@@ -817,19 +816,19 @@ namespace MELRELOR
                         {
                             // Fourteen characters: "</DECL-SRCSEC" is thirteen, plus the '>' test.
                             s.Ensure(14);
-                            if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00450044) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x004C0043) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x0053002D) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x00430052) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x00450053) |
-                              (*(char*) (s.m_aw + ((s.m_dwIdx + 12) * 2)) - 'C')) != 0)
+                            if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00450044) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x004C0043) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x0053002D) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x00430052) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x00450053) |
+                              (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 12) * 2)) - 'C')) != 0)
                             {
                                 s.SkipUnknownElements("DECL-SRCSEC");
                             }
 
                             s.m_dwIdx += 13;
-                            if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                            if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                             {
                                 s.m_dwIdx++;
                             }
@@ -865,13 +864,13 @@ namespace MELRELOR
                     // test.
                     s.Ensure(12);
 
-                    if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                        *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'F' &&
-                      ((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00450044) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x002D0046) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x00520053) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x00530043) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x00430045)) == 0 && s.bIsEndOfName(11))
+                    if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                        *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'F' &&
+                      ((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00450044) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x002D0046) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x00520053) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x00530043) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x00430045)) == 0 && s.bIsEndOfName(11))
                     {
                         s.m_dwIdx += 11;
                         if(o.m_DEF_SRCSEC == null)
@@ -969,18 +968,18 @@ namespace MELRELOR
                         if(bScanEndTag_DEF_SRCSEC == true)
                         {
                             s.Ensure(13);
-                            if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00450044) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x002D0046) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x00520053) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x00530043) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x00430045)) != 0)
+                            if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00450044) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x002D0046) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x00520053) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x00530043) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x00430045)) != 0)
                             {
                                 s.SkipUnknownElements("DEF-SRCSEC");
                             }
 
                             s.m_dwIdx += 12;
-                            if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                            if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                             {
                                 s.m_dwIdx++;
                             }
@@ -1013,14 +1012,14 @@ namespace MELRELOR
                 s.Ensure(13);
 
 
-                if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                    *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'C' &&
-                  (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00430041) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x00450043) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x00530053) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x0046002D) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x00450052) |
-                  (*(char*) (s.m_aw + ((s.m_dwIdx + 11) * 2)) - 'Q')) == 0) && s.bIsEndOfName(12))
+                if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                    *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'C' &&
+                  (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00430041) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x00450043) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x00530053) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x0046002D) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x00450052) |
+                  (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 11) * 2)) - 'Q')) == 0) && s.bIsEndOfName(12))
                 {
                     s.m_dwIdx += 12;
                     // Same preset as for the list elements. ACCESS-FREQ holds a single reference,
@@ -1089,19 +1088,19 @@ namespace MELRELOR
                     if(bScanEndTag_ACCESS_FREQ == true)
                     {
                         s.Ensure(14);
-                        if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00430041) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x00450043) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x00530053) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x0046002D) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x00450052) |
-                          (*(char*) (s.m_aw + ((s.m_dwIdx + 12) * 2)) - 'Q')) != 0)
+                        if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00430041) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x00450043) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x00530053) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x0046002D) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x00450052) |
+                          (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 12) * 2)) - 'Q')) != 0)
                         {
                             s.SkipUnknownElements("ACCESS-FREQ");
                         }
 
                         s.m_dwIdx += 13;
-                        if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                        if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                         {
                             s.m_dwIdx++;
                         }
@@ -1127,13 +1126,13 @@ namespace MELRELOR
                 s.Ensure(11);
 
 
-                if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                    *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'P' &&
-                  (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00450052) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x002D0050) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x004F004D) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x00450044) |
-                  (*(char*) (s.m_aw + ((s.m_dwIdx + 9) * 2)) - 'L')) == 0) && s.bIsEndOfName(10))
+                if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                    *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'P' &&
+                  (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00450052) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x002D0050) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x004F004D) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x00450044) |
+                  (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 9) * 2)) - 'L')) == 0) && s.bIsEndOfName(10))
                 {
                     s.m_dwIdx += 10;
                     bool bScanEndTag_REP_MODEL = true;
@@ -1199,18 +1198,18 @@ namespace MELRELOR
                     if(bScanEndTag_REP_MODEL == true)
                     {
                         s.Ensure(12);
-                        if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00450052) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x002D0050) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x004F004D) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x00450044) |
-                          (*(char*) (s.m_aw + ((s.m_dwIdx + 10) * 2)) - 'L')) != 0)
+                        if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00450052) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x002D0050) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x004F004D) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x00450044) |
+                          (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 10) * 2)) - 'L')) != 0)
                         {
                             s.SkipUnknownElements("REP-MODEL");
                         }
 
                         s.m_dwIdx += 11;
-                        if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                        if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                         {
                             s.m_dwIdx++;
                         }
@@ -1239,15 +1238,15 @@ namespace MELRELOR
                     // end-of-name test.
                     s.Ensure(15);
 
-                    if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                        *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'R' &&
-                      (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00410056) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x002D0052) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x00520043) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x00540049) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x00520045) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 11) * 2)) - 0x004F0049) |
-                      (*(char*) (s.m_aw + ((s.m_dwIdx + 13) * 2)) - 'N')) == 0) && s.bIsEndOfName(14))
+                    if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                        *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'R' &&
+                      (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00410056) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x002D0052) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x00520043) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x00540049) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x00520045) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 11) * 2)) - 0x004F0049) |
+                      (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 13) * 2)) - 'N')) == 0) && s.bIsEndOfName(14))
                     {
                         s.m_dwIdx += 14;
                         if(o.m_VAR_CRITERION == null)
@@ -1346,20 +1345,20 @@ namespace MELRELOR
                         {
                             // Sixteen characters: "</VAR-CRITERION" is fifteen, plus the '>' test.
                             s.Ensure(16);
-                            if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00410056) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x002D0052) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x00520043) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x00540049) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x00520045) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 12) * 2)) - 0x004F0049) |
-                              (*(char*) (s.m_aw + ((s.m_dwIdx + 14) * 2)) - 'N')) != 0)
+                            if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00410056) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x002D0052) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x00520043) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x00540049) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x00520045) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 12) * 2)) - 0x004F0049) |
+                              (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 14) * 2)) - 'N')) != 0)
                             {
                                 s.SkipUnknownElements("VAR-CRITERION");
                             }
 
                             s.m_dwIdx += 15;
-                            if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                            if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                             {
                                 s.m_dwIdx++;
                             }
@@ -1392,14 +1391,14 @@ namespace MELRELOR
                 s.Ensure(13);
 
 
-                if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                    *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'M' &&
-                  (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00590053) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x0042004D) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x004C004F) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x004C002D) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x004E0049) |
-                  (*(char*) (s.m_aw + ((s.m_dwIdx + 11) * 2)) - 'K')) == 0) && s.bIsEndOfName(12))
+                if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                    *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'M' &&
+                  (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x00590053) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x0042004D) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x004C004F) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x004C002D) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x004E0049) |
+                  (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 11) * 2)) - 'K')) == 0) && s.bIsEndOfName(12))
                 {
                     s.m_dwIdx += 12;
                     // SYMBOL-LINK has no type dispatch. It is always read as SW_SYMBOL_LINK_T.
@@ -1407,19 +1406,19 @@ namespace MELRELOR
                     if(bScanEndTag_SYMBOL_LINK == true)
                     {
                         s.Ensure(14);
-                        if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00590053) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x0042004D) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x004C004F) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x004C002D) |
-                          (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x004E0049) |
-                          (*(char*) (s.m_aw + ((s.m_dwIdx + 12) * 2)) - 'K')) != 0)
+                        if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x00590053) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x0042004D) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x004C004F) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x004C002D) |
+                          (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x004E0049) |
+                          (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 12) * 2)) - 'K')) != 0)
                         {
                             s.SkipUnknownElements("SYMBOL-LINK");
                         }
 
                         s.m_dwIdx += 13;
-                        if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                        if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                         {
                             s.m_dwIdx++;
                         }
@@ -1445,29 +1444,29 @@ namespace MELRELOR
                 s.Ensure(9);
 
 
-                if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                    *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == '-' &&
-                  (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x0043004D) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x004E002D) |
-                  (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x004D0041) |
-                  (*(char*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 'E')) == 0) && s.bIsEndOfName(8))
+                if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                    *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == '-' &&
+                  (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x0043004D) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x004E002D) |
+                  (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x004D0041) |
+                  (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 'E')) == 0) && s.bIsEndOfName(8))
                 {
                     s.m_dwIdx += 8;
 
                     s.SkipAttributes();
                     o.m_MC_NAME = s.GetString();
                     s.Ensure(10);
-                    if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x0043004D) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x004E002D) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x004D0041) |
-                      (*(char*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 'E')) != 0)
+                    if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x0043004D) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x004E002D) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x004D0041) |
+                      (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 'E')) != 0)
                     {
                         s.SkipUnknownElements("MC-NAME");
                     }
 
                     s.m_dwIdx += 9;
-                    if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                    if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                     {
                         s.m_dwIdx++;
                     }
@@ -1498,11 +1497,11 @@ namespace MELRELOR
                     // Eight characters: seven for "<MEMBER" and one for the end-of-name test.
                     s.Ensure(8);
 
-                    if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                        *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'M' &&
-                      (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x0045004D) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x0042004D) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x00520045)) == 0) && s.bIsEndOfName(7))
+                    if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                        *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'M' &&
+                      (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x0045004D) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x0042004D) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x00520045)) == 0) && s.bIsEndOfName(7))
                     {
                         s.m_dwIdx += 7;
                         // MEMBER and ENUM-MEMBER exclude each other. oENUM_MEMBER is still null
@@ -1521,16 +1520,16 @@ namespace MELRELOR
                         {
                             // Nine characters: "</MEMBER" is eight, plus the '>' test.
                             s.Ensure(9);
-                            if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x0045004D) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x0042004D) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x00520045)) != 0)
+                            if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x0045004D) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x0042004D) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x00520045)) != 0)
                             {
                                 s.SkipUnknownElements("MEMBER");
                             }
 
                             s.m_dwIdx += 8;
-                            if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                            if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                             {
                                 s.m_dwIdx++;
                             }
@@ -1574,14 +1573,14 @@ namespace MELRELOR
                     // test.
                     s.Ensure(13);
 
-                    if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
-                        *(char*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'U' &&
-                      (((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x004E0045) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x004D0055) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x004D002D) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x004D0045) |
-                      (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x00450042) |
-                      (*(char*) (s.m_aw + ((s.m_dwIdx + 11) * 2)) - 'R')) == 0) && s.bIsEndOfName(12))
+                    if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '<' &&
+                        *(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) == 'U' &&
+                      (((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 1) * 2)) - 0x004E0045) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 3) * 2)) - 0x004D0055) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 5) * 2)) - 0x004D002D) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 7) * 2)) - 0x004D0045) |
+                      (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 9) * 2)) - 0x00450042) |
+                      (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 11) * 2)) - 'R')) == 0) && s.bIsEndOfName(12))
                     {
                         s.m_dwIdx += 12;
                         // A non-null oENUM_MEMBER here means MEMBER elements were already read.
@@ -1688,19 +1687,19 @@ namespace MELRELOR
                         if(bScanEndTag_ENUM_MEMBER == true)
                         {
                             s.Ensure(14);
-                            if(((*(UInt32*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x004E0045) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x004D0055) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x004D002D) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x004D0045) |
-                              (*(UInt32*) (s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x00450042) |
-                              (*(char*) (s.m_aw + ((s.m_dwIdx + 12) * 2)) - 'R')) != 0)
+                            if(((*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) - 0x002F003C) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 2) * 2)) - 0x004E0045) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 4) * 2)) - 0x004D0055) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 6) * 2)) - 0x004D002D) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 8) * 2)) - 0x004D0045) |
+                              (*(UInt32*) ((byte*)s.m_aw + ((s.m_dwIdx + 10) * 2)) - 0x00450042) |
+                              (*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 12) * 2)) - 'R')) != 0)
                             {
                                 s.SkipUnknownElements("ENUM-MEMBER");
                             }
 
                             s.m_dwIdx += 13;
-                            if(*(char*) (s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
+                            if(*(char*) ((byte*)s.m_aw + ((s.m_dwIdx + 0) * 2)) == '>')
                             {
                                 s.m_dwIdx++;
                             }

@@ -281,12 +281,12 @@ namespace MELRELOR
         /// <param name="s">Scanner to check.</param>
         /// <param name="sText">Text to compare with.</param>
         /// <returns>True if the text is found at the current position.</returns>
-        private static bool IsAt(XmlHelper.XmlScanner s, string sText)
+        private static unsafe bool IsAt(XmlHelper.XmlScanner s, string sText)
         {
             // No bounds check is done here. The caller must have called Ensure with at least
-            // sText.Length characters, or indexing past the buffer throws. Comparison is exact and
+            // sText.Length characters, or indexing reads past the buffer. Comparison is exact and
             // case-sensitive.
-            char[] aw = s.m_aw;
+            char* aw = s.m_aw;
             uint dwIdx = s.m_dwIdx;
             for (int i = 0; i < sText.Length; i++)
             {
@@ -303,7 +303,7 @@ namespace MELRELOR
         /// <param name="s">Scanner to scan XML from.</param>
         /// <param name="bScanEndTag">True if caller should expect an end tag.</param>
         /// <returns>Generated instance.</returns>
-        internal static SW_DATATYPE_T FromXml(XmlHelper.XmlScanner s, out bool bScanEndTag)
+        internal static unsafe SW_DATATYPE_T FromXml(XmlHelper.XmlScanner s, out bool bScanEndTag)
         {
             // Builds the instance field by field while the scanner sits just after the element
             // name. On return the scanner is past the start tag and all recognised children, at
@@ -322,7 +322,7 @@ namespace MELRELOR
                 s.Ensure(3);
                 s.m_sCurAttr = "ID";
                 {
-                    char[] tag = s.m_aw;
+                    char* tag = s.m_aw;
                     uint idx = s.m_dwIdx;
                     if (tag[idx] == 'I' && tag[idx + 1] == 'D' && tag[idx + 2] == '=')
                     {
@@ -364,7 +364,7 @@ namespace MELRELOR
             bScanEndTag = true;
 
             // End of begin tag
-            char[] aw = s.m_aw;
+            char* aw = s.m_aw;
             uint dwIdx = s.m_dwIdx;
             // A plain '>' is consumed directly. Any other character, which is the "/>" case found
             // in the attribute loop, is handed to bCloseTag, whose result decides whether children

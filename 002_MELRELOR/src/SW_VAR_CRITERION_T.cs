@@ -292,7 +292,7 @@ namespace MELRELOR
 						obj.m_LONG_NAME = new List<LONG_NAME>();
 					}
 					bool bNeedsScanEndTag2;
-					((List<LONG_NAME>)(obj.m_LONG_NAME)).Add(LONG_NAME.FromXml(s, out bNeedsScanEndTag2));
+					((List<LONG_NAME>)(obj.m_LONG_NAME)).Add(MELRELOR.LONG_NAME.FromXml(s, out bNeedsScanEndTag2));
 					if (bNeedsScanEndTag2)
 					{
 						s.Ensure(12);
@@ -346,7 +346,7 @@ namespace MELRELOR
 						obj.m_DESC = new List<DESC>();
 					}
 					bool bNeedsScanEndTag2;
-					((List<DESC>)(obj.m_DESC)).Add(DESC.FromXml(s, out bNeedsScanEndTag2));
+					((List<DESC>)(obj.m_DESC)).Add(MELRELOR.DESC.FromXml(s, out bNeedsScanEndTag2));
 					if (bNeedsScanEndTag2)
 					{
 						s.Ensure(7);

@@ -62,6 +62,9 @@ namespace MELRELOR {
         internal static string[] aCOMPARISON_OPERATOR_T = new[] {"EQU","NEQ","LSS","LSQ","GTR","GEQ"};
         internal static string[] aCALIB_ACCESS_T = new[] {"NOT-ACCESSIBLE", "READ-ONLY", "READ-WRITE"};
         internal static string[] aVISIBILITY_T = new[] {"VISIBLE","INVISIBLE","UNDEFINED"};
+        internal static string[] aSERVICE_ACCESS_USAGE_T = new[] {"ReadOnly","WriteOnly","ReadWrite"};
+        internal static string[] aSERVICE_ARGUMENT_DIRECTION_T = new[] {"In","Out","InOut"};
+        internal static string[] aSERVICE_CATEGORY_T = new[] {"Standard","Process"};
     }
 
 

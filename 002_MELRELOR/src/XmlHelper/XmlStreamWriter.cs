@@ -25,7 +25,7 @@ namespace XmlHelper
 		internal SafeHandlesNamespace.SafeFileHandle m_hFile = null;
 		internal System.IO.Stream m_streamOut = null;
 		internal byte [] m_byOutBuf = null;
-		internal Encoding m_encoding = null;
+		internal Encoding m_encoding;
 		internal IntPtr m_ipMem = IntPtr.Zero;
 		private bool m_bDisposed = false;
 		private char[] m_acHexTab = {'0','1','2','3','4','5','6','7','8','9','a','b','c','d','e','f' };

@@ -108,8 +108,8 @@ namespace ZenteLor {
         s.m_sCurAttr = "TI";
         // Matches the attribute name and '=' as whole UTF-16 code units. Ensure(3) above makes
         // those three units readable.
-        if( *(UInt32*)(s.m_aw + 2 * s.m_dwIdx) == (UInt32)0x490054
-            && *(UInt16*)(s.m_aw + 2 * (s.m_dwIdx + 2)) == '=' ) {
+        if( *(UInt32*)((byte*)s.m_aw + 2 * s.m_dwIdx) == (UInt32)0x490054
+            && *(UInt16*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 2)) == '=' ) {
           s.m_dwIdx += 3;
           // A repeated TI is rejected rather than overwritten.
           if( fTI )
@@ -120,9 +120,9 @@ namespace ZenteLor {
           continue;
         }
         // Attributes end at '>' or "/>". Any attribute other than TI is skipped.
-        if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '>' 
-            || (*(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '/'
-            && *(UInt16*)(s.m_aw + 2 * (s.m_dwIdx + 1)) == '>') )
+        if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '>' 
+            || (*(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '/'
+            && *(UInt16*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 1)) == '>') )
           break;
         // Unknown attributes are skipped so that added attributes do not break reading.
         s.SkipAttribute();
@@ -130,7 +130,7 @@ namespace ZenteLor {
       s.m_sCurAttr = null;
       bScanEndTag = true;
       // With '>' the element has content. Otherwise bCloseTag decides whether an end tag follows.
-      if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '>' )
+      if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '>' )
         s.m_dwIdx++;
       else
         bScanEndTag = s.bCloseTag();
@@ -187,7 +187,7 @@ namespace ZenteLor {
       ExTBase cExTBase = new ExTBase();
       // Attributes of this element are skipped, since none are defined.
       bScanEndTag = true;
-      if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '>' )
+      if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '>' )
         s.m_dwIdx++;
       else
         bScanEndTag = s.bSkipAttributesAndCloseTag();
@@ -201,17 +201,17 @@ namespace ZenteLor {
       s.Ensure(11);
       // Compares the tag name two characters at a time. The XOR results are ORed together, so the
       // result is zero only when every part matches.
-      if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '<' &&
-          *(UInt16*)(s.m_aw + 2 * (s.m_dwIdx+5)) == 'F' &&
-          ((*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx+1)) 
+      if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '<' &&
+          *(UInt16*)((byte*)s.m_aw + 2 * (s.m_dwIdx+5)) == 'F' &&
+          ((*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx+1)) 
              ^ (UInt32)0x00610042) |
-           (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx+3)) 
+           (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx+3)) 
              ^ (UInt32)0x00650073) |
-           (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx+5)) 
+           (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx+5)) 
              ^ (UInt32)0x006C0046) |
-           (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx+7)) 
+           (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx+7)) 
              ^ (UInt32)0x0061006F) |
-           (*(UInt16*)(s.m_aw + 2 * (s.m_dwIdx+9)) 
+           (*(UInt16*)((byte*)s.m_aw + 2 * (s.m_dwIdx+9)) 
              ^ (UInt32)0x0074) ) == 0 &&
           s.bIsEndOfName(10) ) {
         s.m_dwIdx += 10;
@@ -220,23 +220,23 @@ namespace ZenteLor {
         // There are 11 characters for "</BaseFloat" plus the following character.
         s.Ensure(12);
         // On a mismatch, elements in between are skipped until the end tag of BaseFloat.
-        if( (   (*(UInt32*)(s.m_aw + 2 * s.m_dwIdx) 
+        if( (   (*(UInt32*)((byte*)s.m_aw + 2 * s.m_dwIdx) 
                  ^ (UInt32)0x002F003C)             // "</"
-              | (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx + 2)) 
+              | (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 2)) 
                  ^ (UInt32)0x00610042)
-              | (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx + 4)) 
+              | (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 4)) 
                  ^ (UInt32)0x00650073)
-              | (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx + 6)) 
+              | (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 6)) 
                  ^ (UInt32)0x006C0046)
-              | (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx + 8)) 
+              | (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 8)) 
                  ^ (UInt32)0x0061006F)
-              | (*(UInt16*)(s.m_aw + 2 * (s.m_dwIdx + 10)) 
+              | (*(UInt16*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 10)) 
                  ^ (UInt32)0x0074) ) != 0 )
           s.SkipUnknownElements("BaseFloat");
         // This steps past "</BaseFloat". A '>' ends the tag, and otherwise CloseTag reads the rest
         // of it.
         s.m_dwIdx += 11;
-        if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '>' )
+        if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '>' )
           s.m_dwIdx++;
         else
           s.CloseTag();
@@ -252,15 +252,15 @@ namespace ZenteLor {
       s.m_asTagStack[s.m_nTOS] = "BaseInt"; 
       // There are 8 characters for "<BaseInt" plus one for the name-end test.
       s.Ensure(9);
-      if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '<' &&
-          *(UInt16*)(s.m_aw + 2 * (s.m_dwIdx+5)) == 'I' &&
-          ((*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx+1)) 
+      if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '<' &&
+          *(UInt16*)((byte*)s.m_aw + 2 * (s.m_dwIdx+5)) == 'I' &&
+          ((*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx+1)) 
              ^ (UInt32)0x00610042) |
-           (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx+3)) 
+           (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx+3)) 
              ^ (UInt32)0x00650073) |
-           (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx+5)) 
+           (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx+5)) 
              ^ (UInt32)0x006E0049) |
-           (*(UInt16*)(s.m_aw + 2 * (s.m_dwIdx+7)) 
+           (*(UInt16*)((byte*)s.m_aw + 2 * (s.m_dwIdx+7)) 
              ^ (UInt32)0x0074) ) == 0 &&
           s.bIsEndOfName(8) ) {
         s.m_dwIdx += 8;
@@ -268,19 +268,19 @@ namespace ZenteLor {
         cExTBase.m_BaseInt = s.GetInt32();
         // There are 9 characters for "</BaseInt" plus the following character.
         s.Ensure(10);
-        if( (   (*(UInt32*)(s.m_aw + 2 * s.m_dwIdx) 
+        if( (   (*(UInt32*)((byte*)s.m_aw + 2 * s.m_dwIdx) 
                  ^ (UInt32)0x002F003C)             // "</"
-              | (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx + 2)) 
+              | (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 2)) 
                  ^ (UInt32)0x00610042)
-              | (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx + 4)) 
+              | (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 4)) 
                  ^ (UInt32)0x00650073)
-              | (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx + 6)) 
+              | (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 6)) 
                  ^ (UInt32)0x006E0049)
-              | (*(UInt16*)(s.m_aw + 2 * (s.m_dwIdx + 8)) 
+              | (*(UInt16*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 8)) 
                  ^ (UInt32)0x0074) ) != 0 )
           s.SkipUnknownElements("BaseInt");
         s.m_dwIdx += 9;
-        if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '>' )
+        if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '>' )
           s.m_dwIdx++;
         else
           s.CloseTag();
@@ -345,7 +345,7 @@ namespace ZenteLor {
     {
       AsamCompuConstDel cAsamCompuConstDel = new AsamCompuConstDel();
       bScanEndTag = true;
-      if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '>' )
+      if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '>' )
         s.m_dwIdx++;
       else
         bScanEndTag = s.bSkipAttributesAndCloseTag();
@@ -358,8 +358,8 @@ namespace ZenteLor {
       s.m_asTagStack[s.m_nTOS] = "XX"; 
       // There are 3 characters for "<XX" plus one for the name-end test.
       s.Ensure(4);
-      if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '<' &&
-          ((*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx+1)) 
+      if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '<' &&
+          ((*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx+1)) 
              ^ (UInt32)0x00580058)) == 0 &&
           s.bIsEndOfName(3) ) {
         s.m_dwIdx += 3;
@@ -374,15 +374,15 @@ namespace ZenteLor {
           // read close tag
           s.Ensure(5);
           // Checks for "</" followed by the two tag characters.
-          if( (   (*(UInt32*)(s.m_aw + 2 * s.m_dwIdx) 
+          if( (   (*(UInt32*)((byte*)s.m_aw + 2 * s.m_dwIdx) 
                    ^ (UInt32)0x002F003C)             // "</"
-                  | (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx + 2)) 
+                  | (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 2)) 
                    ^ (UInt32)0x00580058)
                   ) != 0 )
             s.SkipUnknownElements("XX");
           // This steps past "</XX", which is 4 characters.
           s.m_dwIdx += 4;
-          if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '>' )
+          if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '>' )
             s.m_dwIdx++;
           else
             s.CloseTag();
@@ -395,8 +395,8 @@ namespace ZenteLor {
       s.m_asTagStack[s.m_nTOS] = "V"; 
       // There are 2 characters for "<V" plus one for the name-end test.
       s.Ensure(3);
-      if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '<' &&
-          ((*(UInt16*)(s.m_aw + 2 * (s.m_dwIdx+1)) 
+      if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '<' &&
+          ((*(UInt16*)((byte*)s.m_aw + 2 * (s.m_dwIdx+1)) 
              ^ (UInt32)0x0056)) == 0 &&
           s.bIsEndOfName(2) ) {
         s.m_dwIdx += 2;
@@ -408,14 +408,14 @@ namespace ZenteLor {
         objChoice = s.GetDouble();
         // There are 3 characters for "</V" plus the following character.
         s.Ensure(4);
-        if( (   (*(UInt32*)(s.m_aw + 2 * s.m_dwIdx) 
+        if( (   (*(UInt32*)((byte*)s.m_aw + 2 * s.m_dwIdx) 
                  ^ (UInt32)0x002F003C)             // "</"
-              | (*(UInt16*)(s.m_aw + 2 * (s.m_dwIdx + 2)) 
+              | (*(UInt16*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 2)) 
                  ^ (UInt32)0x0056)
               ) != 0 )
           s.SkipUnknownElements("V");
         s.m_dwIdx += 3;
-        if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '>' )
+        if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '>' )
           s.m_dwIdx++;
         else
           s.CloseTag();
@@ -427,8 +427,8 @@ namespace ZenteLor {
       s.m_asTagStack[s.m_nTOS] = "VT"; 
       // There are 3 characters for "<VT" plus one for the name-end test.
       s.Ensure(4);
-      if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '<' &&
-          ((*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx+1)) 
+      if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '<' &&
+          ((*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx+1)) 
              ^ (UInt32)0x00540056)) == 0 &&
           s.bIsEndOfName(3) ) {
         s.m_dwIdx += 3;
@@ -439,14 +439,14 @@ namespace ZenteLor {
         objChoice = s.GetString();
         // There are 4 characters for "</VT" plus the following character.
         s.Ensure(5);
-        if( (   (*(UInt32*)(s.m_aw + 2 * s.m_dwIdx) 
+        if( (   (*(UInt32*)((byte*)s.m_aw + 2 * s.m_dwIdx) 
                  ^ (UInt32)0x002F003C)             // "</"
-              | (*(UInt32*)(s.m_aw + 2 * (s.m_dwIdx + 2)) 
+              | (*(UInt32*)((byte*)s.m_aw + 2 * (s.m_dwIdx + 2)) 
                  ^ (UInt32)0x00540056)
               ) != 0 )
           s.SkipUnknownElements("VT");
         s.m_dwIdx += 4;
-        if( *(UInt16*)(s.m_aw + 2 * s.m_dwIdx) == '>' )
+        if( *(UInt16*)((byte*)s.m_aw + 2 * s.m_dwIdx) == '>' )
           s.m_dwIdx++;
         else
           s.CloseTag();
