@@ -166,7 +166,7 @@ namespace RegMatlabPath
                 }
                 // GetTypeFromProgID without the throw flag returns null for an unregistered
                 // ProgID, which is used here only as a lookup test.
-                if (Type.GetTypeFromProgID(args[1]) == null) {
+                if (getTypeFromProgID(args[1], false) == null) {
                     // is user suggestion invalid...
                     progID = "matlab.application.single";
                     if (Log)
@@ -565,7 +565,7 @@ namespace RegMatlabPath
             {
                 // Passing true makes an unknown ProgID throw instead of returning null, so every
                 // failure ends in one of the catch blocks below and yields false.
-                _MatLabType = Type.GetTypeFromProgID(_MatLabProgID, true);
+                _MatLabType = getTypeFromProgID(_MatLabProgID, true);
 
                 // Create MATLAB session
                 _MatLabAccess = Activator.CreateInstance(_MatLabType);
@@ -625,6 +625,42 @@ namespace RegMatlabPath
                     }
                 }
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// Type.GetTypeFromProgID; where the platform has no COM activation (Mono throws
+        /// NotImplementedException) the ProgID is looked up instead in the [ProgId] attributes of
+        /// the public classes in the assemblies beside this program, e.g. the MATLAB stand-in.
+        /// </summary>
+        private static Type getTypeFromProgID(string progID, bool throwOnError)
+        {
+            try
+            {
+                return Type.GetTypeFromProgID(progID, throwOnError);
+            }
+            catch (NotImplementedException)
+            {
+                foreach (string dll in Directory.GetFiles(fullPath, "*.dll"))
+                {
+                    try
+                    {
+                        foreach (Type t in System.Reflection.Assembly.LoadFrom(dll).GetExportedTypes())
+                        {
+                            System.Runtime.InteropServices.ProgIdAttribute pa = (System.Runtime.InteropServices.ProgIdAttribute)Attribute.GetCustomAttribute(t, typeof(System.Runtime.InteropServices.ProgIdAttribute));
+                            if (pa != null && String.Equals(pa.Value, progID, StringComparison.OrdinalIgnoreCase))
+                            {
+                                return t;
+                            }
+                        }
+                    }
+                    catch (Exception) { ; }
+                }
+                if (throwOnError)
+                {
+                    throw;
+                }
+                return null;
             }
         }
 
@@ -882,7 +918,12 @@ namespace RegMatlabPath
                     // When the file exists but has no ML_TL_Configuration element, newElement
                     // stays null and RemoveAll throws; the catch then reports FAILED and returns
                     // false.
-                    xDoc.Load(VIRegPath + @"\" + ConfigFileName);
+                    // Loaded through a stream so the same file name as File.Exists is used:
+                    // Load(string) reads it as a URI, which turns '\' into '/' on Mono.
+                    using (FileStream fs = File.OpenRead(VIRegPath + @"\" + ConfigFileName))
+                    {
+                        xDoc.Load(fs);
+                    }
                     XmlNodeList elemList = xDoc.GetElementsByTagName("ML_TL_Configuration");
                     if (elemList != null && elemList.Count > 0)
                     {
@@ -1135,7 +1176,11 @@ namespace RegMatlabPath
                         }
                         Console.Write("load MATLAB integration file...");
 
-                        xDoc.Load(MLIntFile);
+                        // Through a stream, as in UpdateTLRegisterFile.
+                        using (FileStream fs = File.OpenRead(MLIntFile))
+                        {
+                            xDoc.Load(fs);
+                        }
 
                         if (Log)
                         {
