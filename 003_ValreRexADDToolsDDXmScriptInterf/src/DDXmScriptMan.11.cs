@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DDXMScriptInterface;
 using System.Windows.Forms;
 using MELRELOR;
 using System.Xml.Serialization;
@@ -337,7 +336,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 mo_cpx_type.LONG_NAME.Add(lName);
                 mo_cpx_type.SHORT_NAME = sname;
                 mo_cpx_type.ID = "SW.CT." + sname.Value;
-                mo_cpx_type.KIND = SW_COMPLEX_TYPE_KIND_T.SW_ENUM;
+                mo_cpx_type.KIND = SW_COMPLEX_TYPE_KIND_T.ENUM;
 
                 string[] enm_words = reg_sb.Replace(newConversion.Conv_Values, "").Trim().Split(new char[] { ';' });
                 // Split always returns at least one element, so this check never triggers; an

@@ -4,9 +4,8 @@ using System.Web;
 
 using ValreRex.ADD.Tools.DDXmScriptInterface;
 
-using ValreRex.ADD.MELRELOR;
+using MELRELOR;
 
-using ValreRex.ADD.Tools.DDX_MGR_Helper.Interfaces;
 
 namespace ValreRex.ADD.Tools.DDXmScriptInterface
 {

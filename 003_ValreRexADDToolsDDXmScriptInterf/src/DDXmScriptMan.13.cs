@@ -209,7 +209,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
       else mf.Max_Axis_Points = (double)ax.MAX_AXIS_POINTS.Choice;
       // Every value other than the individual category maps to "individual_fixed".
       // setIndividualAxis applies the reverse mapping.
-      mf.Category = ax.CATEGORY == MELRELOR.AXIS_INDIVIDUAL_CATEGORY_T.individual ? "individual" : "individual_fixed";
+      mf.Category = ax.CATEGORY == MELRELOR.AXIS_INDIVIDUAL_CATEGORY_T.EMBEDDED ? "individual" : "individual_fixed";
       if (ax.DATA_DEF_PROPS.VALUES_PHYS != null && ax.DATA_DEF_PROPS.VALUES_PHYS.Choice != null)
       {
         List<object> input = ax.DATA_DEF_PROPS.VALUES_PHYS.Choice;
@@ -295,7 +295,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
       }
       //--
-      ax.CATEGORY = ax_indi.Category == "individual" ? MELRELOR.AXIS_INDIVIDUAL_CATEGORY_T.individual : MELRELOR.AXIS_INDIVIDUAL_CATEGORY_T.individual_fixed;
+      ax.CATEGORY = ax_indi.Category == "individual" ? MELRELOR.AXIS_INDIVIDUAL_CATEGORY_T.EMBEDDED : MELRELOR.AXIS_INDIVIDUAL_CATEGORY_T.VIRTUAL;
       ax.MAX_AXIS_POINTS = new MELRELOR.V_VF_T();
       ax.MAX_AXIS_POINTS.Choice = ax_indi.Max_Axis_Points;
 

@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MELRELOR;
-using ValreRex.AUT.MDB.ExtAccess.MDConvertor.BaseItfDefs;
-using ValreRex.AUT.MDB.ExtAccess.MDConvertor.Executers.HelperUnits;
 using System.Security.Cryptography;
-using ValreRex.ADD.Tools.Backend.Database.STBMan;
-using ValreRex.AUT.MDB.ExtAccess.MDConvertor.Executers.MDB4toDDXConvFW;
-using ValreRex.AUT.MDB.ExtAccess.MDConvertor.Executers.ExportEngineeringStructure;
 using DCMReader;
 
 namespace ValreRex.ADD.Tools.DDXmScriptInterface

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using MELRELOR;
 using System.Linq;
 using System.Security.Cryptography;
-using DCM_ImportExport;
 
 namespace ValreRex.ADD.Tools.DDXmScriptInterface
 {
@@ -324,8 +323,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
         }
 
         /// <summary>
-        /// Overwrites the local predefinition file with the server copy, then records the new
-        /// file's CRC32. The next HasFileChanged call compares against that value. Returns false on
+        /// Overwrites the local predefinition file with the server copy, then records its CRC32 in
+        /// the local copy. The next HasFileChanged call compares against that value. Returns false on
         /// any exception.
         /// </summary>
         public bool updateEmptyDDX(string pathNew, string pathOld)
@@ -339,7 +338,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 oldFile.IsReadOnly = false;
                 FileInfo newFile = new FileInfo(pathNew);
                 newFile.CopyTo(oldFile.FullName, true);
-                checksum.WriteCRC32ToFile(newFile.FullName);
+                checksum.WriteCRC32ToFile(oldFile.FullName);
                 result = true;
             }
             catch
@@ -391,6 +390,28 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             {
                 return result;
             }
+        }
+        /// <summary>
+        /// Returns the "oN" long name of the first project of the loaded function container, or ""
+        /// when it has no project.
+        /// </summary>
+        public string getProject()
+        {
+            if (ddx_fcnCnt == null || ddx_fcnCnt.SYSTEM == null || ddx_fcnCnt.SYSTEM.MODEL == null || ddx_fcnCnt.SYSTEM.MODEL.MO_PROJECT == null || ddx_fcnCnt.SYSTEM.MODEL.MO_PROJECT.Count == 0) { return ""; }
+            return ddx_fcnCnt.SYSTEM.MODEL.MO_PROJECT[0].LONG_NAME.getTiValue("oN");
+        }
+        /// <summary>
+        /// Returns the "oN" long name of the first container of the loaded function container that
+        /// is not the VIT_Ignore_for_ADDS container, or "" when there is none.
+        /// </summary>
+        public string getContainer()
+        {
+            if (ddx_fcnCnt == null || ddx_fcnCnt.SYSTEM == null || ddx_fcnCnt.SYSTEM.MODEL == null || ddx_fcnCnt.SYSTEM.MODEL.MO_CONTAINER == null) { return ""; }
+            foreach (MO_CONTAINER_T cnt in ddx_fcnCnt.SYSTEM.MODEL.MO_CONTAINER)
+            {
+                if (!cnt.ID.ToUpper().StartsWith("MO.CO.VIT_IGNORE_FOR_ADDS")) { return cnt.LONG_NAME.getTiValue("oN"); }
+            }
+            return "";
         }
         /// <summary>
         /// The backup is written next to the file with the prefix "vitBackupFile_" and replaces any

@@ -373,7 +373,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 string cnt_line = "";
                 string cnt_level = "";
                 // using first val
-                DDX ddxTMP = DDXRoot.LoadFromFile(ddxFullPath);
+                DDX ddxTMP = ddx_fcnCnt = DDXRoot.LoadFromFile(ddxFullPath);
                 if (strArr[0] != "")
                 {
                     string[] check_container = strArr[0].Split(new char[] { ' ' });
@@ -539,7 +539,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     ddxTMP.SYSTEM.MODEL.MO_PROJECT.RemoveAt(idxMOP);
                 }
 
-                DDXRoot.WriteToFile(ddxTMP, ddxFullPath, XmlHelper.Encoding.UTF8);
+                DDXRoot.WriteToFile(ddxTMP, ddxFullPath, XmlHelper.Encoding.Utf8);
 
                 return true;
             }
@@ -649,7 +649,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     }
 
                     // we do not check for modifications
-                    DDXRoot.WriteToFile(tmp, ddxfile, XmlHelper.Encoding.UTF8);
+                    DDXRoot.WriteToFile(tmp, ddxfile, XmlHelper.Encoding.Utf8);
                 }
                 else
                 {
@@ -694,7 +694,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                             }
                         }
                     }
-                    DDXRoot.WriteToFile(tmp, ddxfile, XmlHelper.Encoding.UTF8);
+                    DDXRoot.WriteToFile(tmp, ddxfile, XmlHelper.Encoding.Utf8);
 
                     // If the write throws, this line is skipped and the file stays writable.
                     if(attributes)

@@ -3,14 +3,11 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using DCM;
 using MELRELOR;
 
 using System.Collections.Generic;
-using DCM.Objects;
 using File = System.IO.File;
 using Exception = System.Exception;
-using SWInstances = System.Collections.Generic.List<MELRELOR.SINGLE_INSTANCE_DEF_SECTION_T.SW_INSTANCE_REFS>;
 
 namespace ValreRex.ADD.Tools.DDXmScriptInterface
 {
@@ -132,7 +129,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 // the label says "Variable".
                 var counter6 = "Variable #" + ddx_spcCnt.SYSTEM.DATA_DICTIONARY.VARIABLE.FindAll(varT =>
                 {
-                    if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.IDX_INFO)
+                    if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.Normal)
                     {
                         return false;
                     }
@@ -143,7 +140,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 var counter7 = "DiagIdx #" + ddx_spcCnt.SYSTEM.DATA_DICTIONARY.VARIABLE.FindAll(
                     varT =>
                     {
-                        if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.STRING_CHAR_ARRAY) { return false; }
+                        if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.Diag_Idx) { return false; }
                         else return true;
                     }).Count;
 
@@ -215,7 +212,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 var counter5 = "CalPrm #" + ddx_fcnCnt.SYSTEM.DATA_DICTIONARY.CALPRM.Count;
                 var counter6 = "Variable #" + ddx_fcnCnt.SYSTEM.DATA_DICTIONARY.VARIABLE.FindAll(varT =>
                 {
-                    if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.IDX_INFO)
+                    if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.Normal)
                     {
                         return false;
                     }
@@ -225,7 +222,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 var counter7 = "DiagIdx #" + ddx_fcnCnt.SYSTEM.DATA_DICTIONARY.VARIABLE.FindAll(
                     varT =>
                     {
-                        if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.STRING_CHAR_ARRAY) { return false; }
+                        if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.Diag_Idx) { return false; }
                         else return true;
                     }).Count;
 

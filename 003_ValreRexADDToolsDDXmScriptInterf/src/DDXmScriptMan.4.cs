@@ -531,10 +531,10 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             // Later checks override earlier ones, so WriteOnly wins over diagidx, which wins over
             // normal.
             variable.EXT_TYPESpecified = true;
-            variable.EXT_TYPE = EXT_VARIABLE_TYPE_T.normal;
+            variable.EXT_TYPE = EXT_VARIABLE_TYPE_T.Normal;
 
             if (obj.TypeOfObject == ObjType.diag_idx)
-                variable.EXT_TYPE = EXT_VARIABLE_TYPE_T.diagidx;
+                variable.EXT_TYPE = EXT_VARIABLE_TYPE_T.Diag_Idx;
 
             if (obj.IsWriteOnly == true)
                 variable.EXT_TYPE = EXT_VARIABLE_TYPE_T.WriteOnly;
@@ -542,7 +542,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             if (obj.Visible != null)
             {
                 variable.VISIBILITYSpecified = true;
-                variable.VISIBILITY = (obj.Visible == null) ? VISIBILITY_T.invalid : ((bool)obj.Visible ? VISIBILITY_T.visible : VISIBILITY_T.invisible);
+                variable.VISIBILITY = (obj.Visible == null) ? VISIBILITY_T.UNDEFINED : ((bool)obj.Visible ? VISIBILITY_T.VISIBLE : VISIBILITY_T.INVISIBLE);
             }
 
 

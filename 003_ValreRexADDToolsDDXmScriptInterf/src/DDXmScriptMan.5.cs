@@ -13,7 +13,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
         /// do_id means a top-level variable, whose model variable is updated. Otherwise do_id names
         /// a struct instance, and the member datatype inside its struct type is updated instead.
         /// </summary>
-        void updatingVariable(MFileObj obj, VARIABLE_T var, string do_id, bool isStructMember = false)
+        void updatingVariable(MFileObj obj, VARIABLE_T var, string do_id = null, bool isStructMember = false)
         {
             tmpErrStr = "";
 
@@ -51,9 +51,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 {
                     // A write-only object is forced to VIT_CE unless it is already VIT_CE or
                     // VIT_CC. If no EXT_TYPE is specified, nothing is written.
-                    if (var.EXT_TYPE != EXT_VARIABLE_TYPE_T.VIT_CE && var.EXT_TYPE != EXT_VARIABLE_TYPE_T.VIT_CC)
+                    if (var.EXT_TYPE != EXT_VARIABLE_TYPE_T.WriteOnly && var.EXT_TYPE != EXT_VARIABLE_TYPE_T.WriteOnly_ETK)
                     {
-                        var.EXT_TYPE = EXT_VARIABLE_TYPE_T.VIT_CE;
+                        var.EXT_TYPE = EXT_VARIABLE_TYPE_T.WriteOnly;
                     }
                 }
             }
@@ -65,7 +65,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             if (obj.TypeOfObject == ObjType.diag_idx)
             {
                 var.EXT_TYPESpecified = true;
-                var.EXT_TYPE = EXT_VARIABLE_TYPE_T.VIT_DIAG_INDEX;
+                var.EXT_TYPE = EXT_VARIABLE_TYPE_T.Diag_Idx;
             }
             #endregion
 
@@ -74,7 +74,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             if (obj.Visible != null)
             {
                 var.VISIBILITYSpecified = true;
-                var.VISIBILITY = obj.Visible == null ? VISIBILITY_T.VIT_HIDDEN : (obj.Visible.Value == true ? VISIBILITY_T.VIT_SHOW : VISIBILITY_T.VIT_HIDE);
+                var.VISIBILITY = obj.Visible == null ? VISIBILITY_T.UNDEFINED : (obj.Visible.Value == true ? VISIBILITY_T.VISIBLE : VISIBILITY_T.INVISIBLE);
             }
             #endregion
 
@@ -271,7 +271,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             if (obj.Visible != null)
             {
                 var.VISIBILITYSpecified = true;
-                var.VISIBILITY = obj.Visible == null ? VISIBILITY_T.VIT_HIDDEN : (obj.Visible.Value == true ? VISIBILITY_T.VIT_SHOW : VISIBILITY_T.VIT_HIDE);
+                var.VISIBILITY = obj.Visible == null ? VISIBILITY_T.UNDEFINED : (obj.Visible.Value == true ? VISIBILITY_T.VISIBLE : VISIBILITY_T.INVISIBLE);
             }
             #endregion
 
@@ -312,11 +312,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             #region [Visibility]
             if (var.VISIBILITYSpecified)
             {
-                if (var.VISIBILITY == VISIBILITY_T.VIT_SHOW)
+                if (var.VISIBILITY == VISIBILITY_T.VISIBLE)
                 {
                     obj.Visible = true;
                 }
-                else if (var.VISIBILITY == VISIBILITY_T.VIT_HIDE)
+                else if (var.VISIBILITY == VISIBILITY_T.INVISIBLE)
                 {
                     obj.Visible = false;
                 }
@@ -371,7 +371,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             // write-only.
             obj.TypeOfObject = ObjType.measure;
 
-            if (var.EXT_TYPESpecified && var.EXT_TYPE == EXT_VARIABLE_TYPE_T.VIT_DIAG_INDEX)
+            if (var.EXT_TYPESpecified && var.EXT_TYPE == EXT_VARIABLE_TYPE_T.Diag_Idx)
             {
                 obj.TypeOfObject = ObjType.diag_idx;
             }
@@ -379,7 +379,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             {
                 if (var.EXT_TYPESpecified)
                 {
-                    if (var.EXT_TYPE == EXT_VARIABLE_TYPE_T.VIT_CE || var.EXT_TYPE == EXT_VARIABLE_TYPE_T.VIT_CC)
+                    if (var.EXT_TYPE == EXT_VARIABLE_TYPE_T.WriteOnly || var.EXT_TYPE == EXT_VARIABLE_TYPE_T.WriteOnly_ETK)
                     {
                         obj.IsWriteOnly = true;
                     }

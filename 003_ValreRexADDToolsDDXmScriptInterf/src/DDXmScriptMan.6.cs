@@ -14,7 +14,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
         /// member data types are updated. Every failure logs "Failed." and returns early, so later
         /// steps are skipped.
         /// </summary>
-        private void updatingCalprm(MFileObj obj, CALPRM_T prm, string do_id, List<MFileObj> axisList, bool isStructMember = false)
+        private void updatingCalprm(MFileObj obj, CALPRM_T prm, string do_id = null, List<MFileObj> axisList = null, bool isStructMember = false)
         {
             // Clears messages left over from the previous element.
             tmpErrStr = "";
@@ -57,7 +57,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             if (obj.Visible.HasValue)
             {
                 ((NON_INSTR_T)prm).VISIBILITYSpecified = true;
-                ((NON_INSTR_T)prm).VISIBILITY = !obj.Visible.HasValue ? VISIBILITY_T.kAxisLabelOnly: obj.Visible.Value? VISIBILITY_T.kVisible : VISIBILITY_T.kHidden;
+                ((NON_INSTR_T)prm).VISIBILITY = !obj.Visible.HasValue ? VISIBILITY_T.UNDEFINED: obj.Visible.Value? VISIBILITY_T.VISIBLE : VISIBILITY_T.INVISIBLE;
             }
             MFileObj @im = null;
             MFileObj swIm = null;

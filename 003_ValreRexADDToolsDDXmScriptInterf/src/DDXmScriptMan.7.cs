@@ -36,11 +36,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             // visibility is not written back later.
             if (prm.VISIBILITYSpecified)
             {
-                if (prm.VISIBILITY == VISIBILITY_T.T)
+                if (prm.VISIBILITY == VISIBILITY_T.VISIBLE)
                 {
                     obj.Visible = true;
                 }
-                else if (prm.VISIBILITY == VISIBILITY_T.off)
+                else if (prm.VISIBILITY == VISIBILITY_T.INVISIBLE)
                 {
                     obj.Visible = false;
                 }
@@ -165,11 +165,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             }
             if (simDataDef != null)
             {
-                if (!CreateDataType(obj, simDataDef)) return;
+                if (!CreateDataType(obj, simDataDef, true)) return;
                 else
                 {
                     // Further data types are read only from the simulation definition.
-                    if (!readingDataTypes(obj, simDataDef)) return;
+                    if (!readingDataTypes(obj, simDataDef, true)) return;
                 }
             }
 
@@ -206,11 +206,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     tmpErrStr = "";
                     return; //Element-Sintax unknown
 
-                case CALPRM_CATEGORY_T.PHYS_SAMP_PNT:
+                case CALPRM_CATEGORY_T.PARAM:
                     obj.TypeOfObject = ObjType.value;
                     break;
 
-                case CALPRM_CATEGORY_T.PHYS_SAMP_CRV:
+                case CALPRM_CATEGORY_T.CURVE:
                     // Curves and maps listed in _BAElementList are dropped with only a hint, not
                     // an error, and nothing is written to the legacy log.
                     if (_BAElementList.Contains(moDO_id))
@@ -221,7 +221,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     obj.TypeOfObject = ObjType.curve;
                     break;
 
-                case CALPRM_CATEGORY_T.PHYS_SAMP_MAP:
+                case CALPRM_CATEGORY_T.MAP:
                     if (_BAElementList.Contains(moDO_id))
                     {
                         logTXT(_txtSwitch.Hint, "[" + prm.SHORT_NAME.Value + "'] 'DataSpace'-Element detected!", "Element not supported yet!", "Element will be skipped.");
@@ -237,7 +237,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
             switch (prm.CATEGORY)
             {
-                case CALPRM_CATEGORY_T.PHYS_SAMP_CRV: //Curve
+                case CALPRM_CATEGORY_T.CURVE: //Curve
                     // A curve axis that is neither grouped nor individual falls through with no X
                     // axis name and the element is still kept.
                     if (prm.AXIS_SET.AXIS[0].Choice is AXIS_GROUPED_T)
@@ -286,11 +286,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
                         o.Axis_Type = "x_axis";
                         elements.Add(o); //Individual Axis as extra object!!
-                        obj.Category = (prm.AXIS_SET.AXIS[0].Choice as AXIS_INDIVIDUAL_T).CATEGORY == AXIS_INDIVIDUAL_CATEGORY_T.INDIVIDUAL ? "individual" : "individual_fixed";
+                        obj.Category = (prm.AXIS_SET.AXIS[0].Choice as AXIS_INDIVIDUAL_T).CATEGORY == AXIS_INDIVIDUAL_CATEGORY_T.EMBEDDED ? "individual" : "individual_fixed";
                     }
                     break;
 
-                case CALPRM_CATEGORY_T.PHYS_SAMP_MAP: //MAP
+                case CALPRM_CATEGORY_T.MAP: //MAP
                     if (prm.AXIS_SET.AXIS[0].Choice is AXIS_GROUPED_T)
                     {
                         AXIS_GROUPED_T grpdX = prm.AXIS_SET.AXIS[0].Choice as AXIS_GROUPED_T;
@@ -379,8 +379,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         y.Axis_Type = "y_axis";
                         elements.Add(y); //Individual Axis as extra object!!
 
-                        string selAxisCat = axis.CATEGORY == AXIS_INDIVIDUAL_CATEGORY_T.INDIVIDUAL ? "individual" : "individual_fixed";
-                        string selAxisCat2 = axis2.CATEGORY == AXIS_INDIVIDUAL_CATEGORY_T.INDIVIDUAL ? "individual" : "individual_fixed";
+                        string selAxisCat = axis.CATEGORY == AXIS_INDIVIDUAL_CATEGORY_T.EMBEDDED ? "individual" : "individual_fixed";
+                        string selAxisCat2 = axis2.CATEGORY == AXIS_INDIVIDUAL_CATEGORY_T.EMBEDDED ? "individual" : "individual_fixed";
                         // Both axes of a map must share one category, since the map stores a
                         // single Category; on mismatch the map is skipped, but the two axis
                         // elements already added stay.
@@ -470,7 +470,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
         /// model axis and updates containers; otherwise the model data types are queued in
         /// _RTDataTypeList as a struct member.
         /// </summary>
-        private void writingCalaxis(MFileObj obj, string do_id, bool isStructMember = false)
+        private void writingCalaxis(MFileObj obj, string do_id = null, bool isStructMember = false)
         {
             tmpErrStr = "";
             // Individual axes are written as part of their curve or map, so here they are only
@@ -543,7 +543,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             if (obj.Visible != null)
             {
                 da.VISIBILITYSpecified = true;
-                da.VISIBILITY = obj.Visible!= null ? (obj.Visible.Value == true ? VISIBILITY_T.T : VISIBILITY_T.off) : VISIBILITY_T.@default;
+                da.VISIBILITY = obj.Visible!= null ? (obj.Visible.Value == true ? VISIBILITY_T.VISIBLE : VISIBILITY_T.INVISIBLE) : VISIBILITY_T.UNDEFINED;
             }
 
             if (obj.OnlineReference.Trim() != "")

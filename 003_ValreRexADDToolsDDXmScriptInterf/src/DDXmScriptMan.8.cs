@@ -5,13 +5,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ValreRex.ADD;
-using ValreRex.ADD.Models;
 using ValreRex.ADD.Tools;
-using ValreRex.ADD.Tools.DDXLowLevel;
 using ValreRex.ADD.Tools.DDXmScriptInterface;
-using ValreRex.ADD.Tools.DataReaderCommon;
-using ValreRex.ADD.Tools.ScriptFileGenerator;
-using MELRELOR=ValreRex.ADD.Tools.DDXLowLevel;
+using MELRELOR;
 
 namespace ValreRex.ADD.Tools.DDXmScriptInterface
 {
@@ -84,10 +80,10 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 strct.VISIBILITYSpecified = true;
                 // The outer null check means the LOCKED branch cannot be reached here. Null
                 // visibility leaves the stored value unchanged.
-                strct.VISIBILITY = (obj.Visible == null) ? MELRELOR.VISIBILITY_T.VISIBILITY_LOCKED :
+                strct.VISIBILITY = (obj.Visible == null) ? MELRELOR.VISIBILITY_T.UNDEFINED :
                                         ((bool)obj.Visible) ?
-                                            MELRELOR.VISIBILITY_T.VISIBILITY_STD :
-                                                MELRELOR.VISIBILITY_T.VISIBILITY_HIDDEN;
+                                            MELRELOR.VISIBILITY_T.VISIBLE :
+                                                MELRELOR.VISIBILITY_T.INVISIBLE;
             }
             // update Timestamp
             strct.UTM = Manager_Helper_Common.NOW();
@@ -157,7 +153,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         // their axes are separate members of the same instance.
                         if (tmpObj != null && (tmpObj.TypeOfObject == ObjType.curve || tmpObj.TypeOfObject == ObjType.map))
                         {
-                            objList = structObj.RT_Members.FindAll(x => x.TypeOfObject == ObjType.axix);
+                            objList = structObj.RT_Members.FindAll(x => x.TypeOfObject == ObjType.axis);
                         }
                         if (tmpObj != null)
                         {
@@ -186,11 +182,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             // Visibility
             if (si.VISIBILITYSpecified)
             {
-                if (si.VISIBILITY == MELRELOR.VISIBILITY_T.VISIBILITY_STD)
+                if (si.VISIBILITY == MELRELOR.VISIBILITY_T.VISIBLE)
                 {
                     mObj.Visible = true;
                 }
-                else if (si.VISIBILITY == MELRELOR.VISIBILITY_T.VISIBILITY_HIDDEN)
+                else if (si.VISIBILITY == MELRELOR.VISIBILITY_T.INVISIBLE)
                 {
                     mObj.Visible = false;
                 }
@@ -448,7 +444,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             {
                 List<MELRELOR.SW_COMPLEX_TYPE_T> ct_tmpList = sw_base.SW_COMPLEX_TYPE.FindAll(sw_cmpxT =>
                 {
-                    return sw_cmpxT.KIND == MELRELOR.SW_COMPLEX_TYPE_KIND_T.KIND_ENUM_T;
+                    return sw_cmpxT.KIND == MELRELOR.SW_COMPLEX_TYPE_KIND_T.ENUM;
                 });
                 // skip is a one-shot flag: it goes false when an enumerator reference cannot be
                 // resolved and is reset to true once that element has been dropped. This keeps one

@@ -350,9 +350,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 			DatDef.DISPLAY_FORMAT = "%6.3f";
 
 			if (memRegion == "ROM")
-				DatDef.CALIB_ACCESS = CALIB_ACCESS_T.CALIB_ACCESS_READ_ONLY;
+				DatDef.CALIB_ACCESS = CALIB_ACCESS_T.READ_ONLY;
 			else
-				DatDef.CALIB_ACCESS = CALIB_ACCESS_T.CALIB_ACCESS_READ_WRITE;
+				DatDef.CALIB_ACCESS = CALIB_ACCESS_T.READ_WRITE;
 
 			DatDef.VOLATILE = true;
 			DatDef.VOLATILESpecified = true;
@@ -683,17 +683,17 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 							if (isValue.BASE_TYPE_SIZE == 8 && isValue.BASE_TYPE_ENCODING == "NONE")
 							{
 								if (isValue.BASE_TYPE_SIZE == (ulong)num_value && isValue.BASE_TYPE_ENCODING == enc_value && ((!isBT.SHORT_NAME.Value.ToUpper().Contains("BOOL") && !basetype.ToUpper().Contains("BOOL")) || (isBT.SHORT_NAME.Value.ToUpper().Contains("BOOL") && basetype.ToUpper().Contains("BOOL"))))
-									return (isBT as DDX_ROOT_T).ID;
+									return isBT.ID;
 							}
 
 							else if (isValue.BASE_TYPE_SIZE == 32 && isValue.BASE_TYPE_ENCODING == "2C")
 							{
 								if (isValue.BASE_TYPE_SIZE == (ulong)num_value && isValue.BASE_TYPE_ENCODING == enc_value && isBT.SHORT_NAME.Value.ToUpper() != "ENUM" && basetype.ToUpper() != "ENUM")
-									return (isBT as DDX_ROOT_T).ID;
+									return isBT.ID;
 							}
 
 							else if (isValue.BASE_TYPE_SIZE == (ulong)num_value && isValue.BASE_TYPE_ENCODING == enc_value)
-								return (isBT as DDX_ROOT_T).ID;
+								return isBT.ID;
 						}
 
 						// A base type defined as a reference to another type is resolved
@@ -720,7 +720,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 							{
 								ASAM_MCD_BASE_TYPE_DEF isValue = isBT.Choice as ASAM_MCD_BASE_TYPE_DEF;
 								if (isValue.BASE_TYPE_SIZE == (ulong)num_value && isValue.BASE_TYPE_ENCODING == enc_value)
-									return (isBT as DDX_ROOT_T).ID;
+									return isBT.ID;
 							}
 
 							if (isBT.Choice is ASAM_MCD_BASE_TYPE_REF)

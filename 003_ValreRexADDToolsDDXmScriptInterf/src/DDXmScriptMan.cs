@@ -10,14 +10,8 @@ using System.ComponentModel;
 using System.Xml.XPath;
 using ValreRex.ADD.Tools; 
 using MELRELOR;
-using MDF;
-using MDFEnums;
 using Microsoft.Win32;
 using System.Windows.Forms;
-using DataSpace.Interfaces;
-using DataSpace.Scripting;
-using DataSpace.Scripting.Fonda;
-using DataSpace.Scripting.Nino;
 using System.Collections;
 
 namespace ValreRex.ADD.Tools.DDXmScriptInterface
@@ -267,7 +261,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     // entries are counted separately as DiagIdx.
                     vr = "Variable #" + ddx_fcnCnt.SYSTEM.DATA_DICTIONARY.VARIABLE.FindAll(delegate (VARIABLE_T varT)
                     {
-                        if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.VARIABLE)
+                        if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.Normal)
                         {
                             return false;
                         }
@@ -276,7 +270,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     ).Count;
                     did = "DiagIdx #" + ddx_fcnCnt.SYSTEM.DATA_DICTIONARY.VARIABLE.FindAll(delegate (VARIABLE_T varT)
                     {
-                        if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.DIAGINDEX)
+                        if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.Diag_Idx)
                         {
                             return false;
                         }
@@ -291,7 +285,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     append_to_log(true, "\r\n\r\nInfo" + " - " + "[" + cmp + "] [" + unt + "] [" + bty + "] [" + cax + "] [" + cpr + "] [" + vr + "] [" + did + "] [" + cd + "] [" + sts + "]" + " -\r\n", WriteMode.fcnCntOnly);
 
                     // fcn Write Control
-                    DDXRoot.WriteToFile(ddx_fcnCnt, output, XmlHelper.Encoding.EW);
+                    DDXRoot.WriteToFile(ddx_fcnCnt, output, XmlHelper.Encoding.Latin1);
                     append_to_log(false, "DONE.", WriteMode.fcnCntOnly);
 
                     // spc Write control
@@ -344,7 +338,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         int cpr_spc_int = ddx_spcCnt.SYSTEM.DATA_DICTIONARY.CALPRM.Count;
                         int vr_spc_int = ddx_spcCnt.SYSTEM.DATA_DICTIONARY.VARIABLE.FindAll(delegate (VARIABLE_T varT)
                         {
-                            if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.VARIABLE)
+                            if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.Normal)
                             {
                                 return false;
                             }
@@ -353,7 +347,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         ).Count;
                         int did_spc_int = ddx_spcCnt.SYSTEM.DATA_DICTIONARY.VARIABLE.FindAll(delegate (VARIABLE_T varT)
                         {
-                            if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.DIAGINDEX)
+                            if (varT.EXT_TYPE != EXT_VARIABLE_TYPE_T.Diag_Idx)
                             {
                                 return false;
                             }
@@ -383,7 +377,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         {
                             // The special file is written only when its first container holds at
                             // least one LOCAL, INPUT or OUTPUT entry.
-                            DDXRoot.WriteToFile(ddx_spcCnt, output_spcDDX, XmlHelper.Encoding.EW);
+                            DDXRoot.WriteToFile(ddx_spcCnt, output_spcDDX, XmlHelper.Encoding.Latin1);
                         }
                         else
                         {
@@ -758,7 +752,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 string tmp = ddxFullPath.Substring(ddxFullPath.LastIndexOf("\\") + 1).Replace(".ddx", "");
                 DirectoryInfo di = new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
 
-                DDX ddx = new DDX();
+                DDX ddx = ddx_fcnCnt = new DDX();
 
                 ddx.SYSTEM = new SYSTEM_T();
                 ddx.SYSTEM.DATA_DICTIONARY = new DATA_DICTIONARY();
@@ -837,7 +831,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 tmpMO_CONTAINER.CTM = Manager_Helper_Common.NOW();
                 ddx.SYSTEM.MODEL.MO_CONTAINER.Add(tmpMO_CONTAINER);
 
-                DDXRoot.WriteToFile(ddx, ddxFullPath, XmlHelper.Encoding.EW);
+                DDXRoot.WriteToFile(ddx, ddxFullPath, XmlHelper.Encoding.Latin1);
 
                 return "";
             }

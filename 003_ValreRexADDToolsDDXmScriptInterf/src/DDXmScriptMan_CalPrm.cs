@@ -16,7 +16,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
         /// as individual axes. Any early return leaves dd_base.CALPRM without this entry, and
         /// _ArrayAbort is set only by the array check.
         /// </summary>
-        private void writingCalprm(MFileObj obj, string do_id, List<MFileObj> axisList, bool isStructMember = false)
+        private void writingCalprm(MFileObj obj, string do_id = null, List<MFileObj> axisList = null, bool isStructMember = false)
         {
             tmpErrStr = "";
 
@@ -108,7 +108,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             if (obj.Visible != null)
             {
                 toWrite.VISIBILITYSpecified = true;
-                toWrite.VISIBILITY = obj.Visible == null ? VISIBILITY_T.undefined : (bool)obj.Visible ? VISIBILITY_T.read_write : VISIBILITY_T.read_only;
+                toWrite.VISIBILITY = obj.Visible == null ? VISIBILITY_T.UNDEFINED : (bool)obj.Visible ? VISIBILITY_T.VISIBLE : VISIBILITY_T.INVISIBLE;
             }
 
             // Array sizes from explicit flags take precedence, and each dimension is either a
@@ -198,7 +198,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             }
 
             // VALUE is the default for any object type not named in the switch.
-            toWrite.CATEGORY = CALPRM_CATEGORY_T.VALUE;
+            toWrite.CATEGORY = CALPRM_CATEGORY_T.PARAM;
 
             switch (obj.TypeOfObject)
             {
@@ -210,7 +210,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     toWrite.CATEGORY = CALPRM_CATEGORY_T.MAP;
                     break;
                 case ObjType.value:
-                    toWrite.CATEGORY = CALPRM_CATEGORY_T.VALUE;
+                    toWrite.CATEGORY = CALPRM_CATEGORY_T.PARAM;
                     break;
             }
 

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using MELRELOR = ValreRex.ADD.Tools.DDXLowLevel;
+using MELRELOR;
 
 namespace ValreRex.ADD.Tools.DDXmScriptInterface
 {
     internal partial class DDXmScriptMan
     {
-        private void updatingCalaxis(MFileObj obj, MELRELOR.CALAXIS_T ax, string do_id, bool isStructMember = false)
+        private void updatingCalaxis(MFileObj obj, MELRELOR.CALAXIS_T ax, string do_id = null, bool isStructMember = false)
         {
             tmpErrStr = "";
             
@@ -87,7 +87,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 // Always true inside this block; when Visible is null, both visibility fields stay
                 // as they were.
                 ax.VISIBILITYSpecified = obj.Visible != null ? true : false;
-                ax.VISIBILITY = obj.Visible == null ? MELRELOR.VISIBILITY_T.normal : ((bool)obj.Visible) == true ? MELRELOR.VISIBILITY_T.normal : MELRELOR.VISIBILITY_T.hidden;
+                ax.VISIBILITY = obj.Visible == null ? MELRELOR.VISIBILITY_T.VISIBLE : ((bool)obj.Visible) == true ? MELRELOR.VISIBILITY_T.VISIBLE : MELRELOR.VISIBILITY_T.INVISIBLE;
             }
 
             //  Data
@@ -267,11 +267,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             //
             if (ax.VISIBILITYSpecified)
             {
-                if (ax.VISIBILITY == MELRELOR.VISIBILITY_T.normal)
+                if (ax.VISIBILITY == MELRELOR.VISIBILITY_T.VISIBLE)
                 {
                     obj.Visible = true;
                 }
-                else if (ax.VISIBILITY == MELRELOR.VISIBILITY_T.hidden)
+                else if (ax.VISIBILITY == MELRELOR.VISIBILITY_T.INVISIBLE)
                 {
                     obj.Visible = false;
                 }
@@ -614,7 +614,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
             mo_si.DATA_DEF_PROPS = this.setDefaultDataDef(obj.RT_MemReg);
 
-            mo_si.VISIBILITY = MELRELOR.VISIBILITY_T.normal;
+            mo_si.VISIBILITY = MELRELOR.VISIBILITY_T.VISIBLE;
             mo_si.VISIBILITYSpecified = true;
 
             updateMO_CONTAINER("MO.SI." + obj.Name, obj.ContainerRefs, obj.Ignore_For_Adds);

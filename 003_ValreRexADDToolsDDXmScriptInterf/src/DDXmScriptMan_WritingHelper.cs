@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using MELRELOR;
-using ValreRex.ADD.Tools.DDXmScriptInterface.ID_Gen;
 
 namespace ValreRex.ADD.Tools.DDXmScriptInterface
 {

@@ -116,6 +116,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 // .dcm and .cvx branches.
                 logFile = System.Environment.GetEnvironmentVariable("Temp") + "\\" + System.Environment.GetEnvironmentVariable("User") + "\\InitFileService.log";
                 DCMReadLog = System.Environment.GetEnvironmentVariable("Temp") + "\\" + System.Environment.GetEnvironmentVariable("User") + "\\DCMREAD.log";
+                Directory.CreateDirectory(Path.GetDirectoryName(DCMReadLog));
 
 
                 // Fails early on an invalid path; the outer catch then logs to the fallback log
@@ -793,7 +794,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
                     switch (dat.Category)
                     {
-                        case DataObject.ECATEGORY.ecValue://
+                        case DataObject.ECATEGORY.VALUE://
 
                             append_to_log(false, "Processing [ " + dat.Category.ToString() + " ] '" + dat.Name + "'...");
                             try
@@ -880,7 +881,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
 
 
-                        case DataObject.ECATEGORY.ecAxis://
+                        case DataObject.ECATEGORY.AXIS_PTS://
                             append_to_log(false, "Processing [COM_AXI] '" + dat.Name + "'...");
                             try
                             {
@@ -948,7 +949,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                             break;
 
 
-                        case DataObject.ECATEGORY.ecCurve://
+                        case DataObject.ECATEGORY.CURVE://
                             append_to_log(false, "Processing [ " + dat.Category.ToString() + " ] '" + dat.Name + "'...");
                             try
                             {
@@ -1038,7 +1039,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                             break;
 
 
-                        case DataObject.ECATEGORY.ecMap:
+                        case DataObject.ECATEGORY.MAP:
                             append_to_log(false, "Processing [  " + dat.Category.ToString() + "  ] '" + dat.Name + "'...");
                             try
                             {
@@ -1133,6 +1134,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     i += 1;
                 }
 
+                success = true;
                 return success;
             }
             finally
@@ -1151,8 +1153,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     outfile.Write("% -------------------- END OF FILE --------------------");
                     outfile.Flush();
                 outfile.Close();
-            // Set on every run, whether or not an element failed.
-            Error_occured = true;
+            // Set when the conversion stopped before its end; element failures are flagged where they occur.
+            if (!success) Error_occured = true;
             }
         }
         #endregion
@@ -1546,7 +1548,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 {
                     foreach (DataObject dO in _dcm.DataObjectCollection)
                     {
-                        if (dO.Category == DataObject.ECATEGORY.ecAxis && dO.Name == aName)
+                        if (dO.Category == DataObject.ECATEGORY.AXIS_PTS && dO.Name == aName)
                         {
                             _dim[cnt] = dO.PhysValues.Count;
                             cnt++;
@@ -1591,8 +1593,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             int _dimC = 1;
             int _dimR = 1;
 
-            // A Max_Axis_Points of zero makes the division below throw DivideByZeroException.
-            _dimC = Convert.ToInt32(_dat.Max_Axis_Points);
+            // Points per block: the array size the value line was parsed with (axis: its max axis points,
+            // curve: its x axis points, map: x times y points, value: array_size_x times array_size_y).
+            _dimC = _dat.ArrayProps.n_spalten * _dat.ArrayProps.n_zeilen;
             _dim[0] = _dimC;
             _dim[1] = _dat.Values.Count / _dimC;
             if ((_dat.Values.Count % _dimC) == 0)
@@ -1677,12 +1680,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
 
 
-                if (dat.Category == DataObject.ECATEGORY.ecStdAxis)
+                if (dat.Category == DataObject.ECATEGORY.STD_AXIS)
                 {
                     append_to_log(false, "Processing [STA_AXI] '" + dat.Name + "'...");
                     anzStdAxi++;
                 }
-                else if (dat.Category == DataObject.ECATEGORY.ecFixAxis)
+                else if (dat.Category == DataObject.ECATEGORY.FIX_AXIS)
                 {
                     append_to_log(false, "Processing [FIX_AXI] '" + dat.Name + "'...");
                     anzFixAxi++;
@@ -1845,15 +1848,15 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
         {
             foreach (DataObject dO in _dcmr.DataObjectCollection)
             {
-                if (dO.Category == DataObject.ECATEGORY.ecValue)
+                if (dO.Category == DataObject.ECATEGORY.VALUE)
                     anzValue++;
-                else if (dO.Category == DataObject.ECATEGORY.ecAxis)
+                else if (dO.Category == DataObject.ECATEGORY.AXIS_PTS)
                     anzAxiPts++;
-                else if (dO.Category == DataObject.ECATEGORY.ecCurve)
+                else if (dO.Category == DataObject.ECATEGORY.CURVE)
                     anzCurve++;
-                else if (dO.Category == DataObject.ECATEGORY.ecMap)
+                else if (dO.Category == DataObject.ECATEGORY.MAP)
                     anzMap++;
-                else if (dO.Category == DataObject.ECATEGORY.ecValBlk)
+                else if (dO.Category == DataObject.ECATEGORY.VAL_BLK)
                     anzValBlk++;
             }
             return "Info - [Value #" + anzValue + "] [Curve #" + anzCurve + "] [Map #" + anzMap + "] [Axis_COM #" + anzAxiPts + "] [Axis_FIX #" + anzFixAxi + "] [Axis_STD #" + anzStdAxi + "] [Val_BLK #" + anzValBlk + "] -\r\n";

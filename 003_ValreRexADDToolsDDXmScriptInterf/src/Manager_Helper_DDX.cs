@@ -1,6 +1,5 @@
-using DCM;
 using MELRELOR;
-using DDXmScriptMan;
+using static ValreRex.ADD.Tools.DDXmScriptInterface.DDXmScriptMan;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -12,7 +11,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
     {
         #region "---- Helper Functions ----"
         #region "DDX Object functions"
-        public static string getDOName(DDX_ENTITY_T DDXElem)
+        public static string getDOName(this DDX_ENTITY_T DDXElem)
         {
             string longname = null;
             foreach (LONG_NAME ln in DDXElem.LONG_NAME)
@@ -34,7 +33,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             }
             return longname;
         }
-        public static string getTiValue<T>(List<T> list, string ti)
+        public static string getTiValue<T>(this List<T> list, string ti = "En")
         {
             if (list == null) { return ""; }
             Type tType = typeof(T);

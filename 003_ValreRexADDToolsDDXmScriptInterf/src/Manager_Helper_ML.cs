@@ -60,7 +60,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
             mScript_Text = mScript_Text + element_pref + DO.TypeOfObject.ToString().Replace("consta", "const") + "_name = '" + DO.Name + "';\r\n";
             mScript_Text += genDataObjectString_Content(DO, element_pref, _defInTMP, ignoreInits, pValue, pInfo);
-            mScript_Text = mScript_Text + "% END " + (((char)(DO.TypeOfObject.ToString()[0] - 32)).ToString() + (DO.TypeOfObject.ToString().Substring(1))).Replace("consta", "const").Replace("Value", "Parameter") + " " + DO.Name + "\r\n";
+            mScript_Text = mScript_Text + "% END " + (((char)(DO.TypeOfObject.ToString()[0] - 32)).ToString() + (DO.TypeOfObject.ToString().Substring(1))).Replace("Consta", "Constant").Replace("Value", "Parameter") + " " + DO.Name + "\r\n";
             return mScript_Text;
         }
 
@@ -301,6 +301,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 while ((line = reader.ReadLine()) != null)
                 {
                     line = line.Trim();
+                    if (!string.IsNullOrEmpty(ddxMan.prefix) && line.StartsWith(ddxMan.prefix)) line = line.Substring(ddxMan.prefix.Length);
                     _Values = line.Split('.');
 
                     if ((line != "") && (line[0] != '%'))

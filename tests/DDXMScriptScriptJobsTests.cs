@@ -1,0 +1,152 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Microsoft.Win32;
+using ValreRex.ADD.Tools.DDXmScriptInterface;
+using Xunit;
+
+namespace Tests
+{
+    // Jobs 1 (DDXFile2mScript), 2 (mScript2DDXFile) and 6 (sortmSkript) through IDDXMScript, hosted the way MATLAB
+    // hosts them: HideMessageBoxes set, Temp/User set, paths joined with '\' (run with MONO_IOMAP=all).
+    // data/DDXMScriptScriptJobs.ddx is hand-written at Version 2.30: one container with a conversion, a datatype,
+    // a constant, a curve with its axis and a variable.
+    public class DDXMScriptScriptJobsTests : IDisposable
+    {
+        readonly string dir = Path.Combine(Path.GetTempPath(), "ddxm-script-" + Guid.NewGuid().ToString("N"));
+        readonly IDDXMScript api;
+
+        // A .ddx with only the container Main, to import into.
+        const string Fresh = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>\r\n<DDX Version=\"2.30\">\r\n<SHORT-NAME>Service DDX</SHORT-NAME>\r\n" +
+            "<META><KEY>PRODUCER</KEY><VAL>vitMATLABServices</VAL></META>\r\n<SYSTEM ID=\"SYS1\">\r\n<SHORT-NAME>SYSTEM1</SHORT-NAME>\r\n<MODEL>\r\n" +
+            "<MO_PREDEFS>\r\n<MO_STATUS ID=\"MO.PRE.STA.1\"><VT>draft</VT></MO_STATUS>\r\n</MO_PREDEFS>\r\n" +
+            "<MO_CONTAINER ID=\"MO.CO.Main\">\r\n<SHORT-NAME>Main</SHORT-NAME>\r\n<LONG-NAME TI=\"oN\">Main</LONG-NAME>\r\n" +
+            "<STA ID-REF=\"MO.PRE.STA.1\"/>\r\n<VER>1</VER>\r\n<REV>0</REV>\r\n</MO_CONTAINER>\r\n</MODEL>\r\n</SYSTEM>\r\n</DDX>\r\n";
+
+        static readonly string[] Blocks = { "Constant Cylinders", "Measure Speed", "Axis SpeedAxis", "Curve Torque", "Conversion instance_1", "Datatype instance_1" };
+
+        public DDXMScriptScriptJobsTests()
+        {
+            Directory.CreateDirectory(dir);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\ValreRex!\\MATLABServices"))
+                key.SetValue("HideMessageBoxes", "true");
+            Environment.SetEnvironmentVariable("Temp", dir);
+            Environment.SetEnvironmentVariable("TEMP", dir);
+            Environment.SetEnvironmentVariable("User", "tester");
+            api = new DDXMScript();
+        }
+
+        public void Dispose() => Directory.Delete(dir, true);
+
+        static string Data([CallerFilePath] string source = "") => Path.Combine(Path.GetDirectoryName(source), "data", "DDXMScriptScriptJobs.ddx");
+
+        // Copies the hand-written .ddx (or writes the fresh one) to <dir>/<folder>/Main.ddx.
+        string Ddx(string folder, bool fresh = false)
+        {
+            string path = Path.Combine(dir, folder, "Main.ddx");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            if (fresh) File.WriteAllText(path, Fresh); else File.Copy(Data(), path);
+            return path;
+        }
+
+        // The script without the lines that carry times or the folder.
+        static string[] Stable(string script) =>
+            File.ReadAllLines(script).Where(l => !l.Contains("Time") && !l.StartsWith("% Last Update") && !l.StartsWith("% DirPath")).ToArray();
+
+        [Fact]
+        public void DDXFile2mScriptWritesABlockForEachObject()
+        {
+            string ddx = Ddx("a");
+            string[] result = api.DDXFile2mScript(ddx, "", false, false, false, false, false);
+
+            string m = Path.Combine(dir, "a") + "\\Main.m";
+            Assert.Equal(new[] { m, "1" }, result);
+            // the sort writes the lines with the platform's line end
+            string script = File.ReadAllText(m).Replace("\r\n", "\n");
+            foreach (string block in Blocks)
+                Assert.Contains("%% BEGIN " + block + "\n", script);
+            Assert.Contains("% END Constant Cylinders\n", script);
+            Assert.Contains("curve.Torque.x_axis_name = 'SpeedAxis';\ncurve.Torque.category = 'grouped';\ncurve.Torque.value = [100  250.5  180];", script);
+            Assert.Contains("datatype.instance_1.conversion = 'instance_1';", script);
+            Assert.Equal(File.ReadAllText(Data()), File.ReadAllText(ddx));
+        }
+
+        [Fact]
+        public void SortmSkriptPutsEachBlockAfterWhatItNeeds()
+        {
+            string m = Path.Combine(dir, "s.m");
+            File.WriteAllLines(m, new[] { "% header",
+                "%% BEGIN Datatype dt", "datatype.dt.conversion = 'cv';", "% END Datatype dt",
+                "%% BEGIN Curve K", "curve.K.x_axis_name = 'X';", "% END Curve K",
+                "%% BEGIN Conversion cv", "conversion.cv.type = 'RationalFunction';", "% END Conversion cv",
+                "%% BEGIN Axis X", "axis.X.maxaxispoints = 2;", "% END Axis X",
+                "%% BEGIN Constant B", "const.B.value = [2];", "% END Constant B",
+                "%% BEGIN Constant A", "const.A.value = [1];", "% END Constant A" });
+
+            Assert.True(api.sortmSkript(m, false));
+
+            Assert.Equal(new[] { "% header",
+                "%% BEGIN Constant A", "const.A.value = [1];", "% END Constant A",
+                "%% BEGIN Constant B", "const.B.value = [2];", "% END Constant B",
+                "%% BEGIN Axis X", "axis.X.maxaxispoints = 2;", "% END Axis X",
+                "%% BEGIN Curve K", "curve.K.x_axis_name = 'X';", "% END Curve K",
+                "%% BEGIN Conversion cv", "conversion.cv.type = 'RationalFunction';", "% END Conversion cv",
+                "%% BEGIN Datatype dt", "datatype.dt.conversion = 'cv';", "% END Datatype dt",
+                "%%-------------------------END OF FILE-------------------------" }, File.ReadAllLines(Path.Combine(dir, "s_Sort.m")));
+            Assert.Equal("% header", File.ReadAllLines(m)[0]);
+        }
+
+        [Fact]
+        public void MScript2DDXFileImportsAPrefixedScriptIntoTheDdxBesideIt()
+        {
+            api.DDXFile2mScript(Ddx("a"), "ddxm.", false, false, false, false, false);
+            string ddx = Ddx("b", true);
+            string m = Path.Combine(dir, "b", "Main.m");
+            File.Copy(Path.Combine(dir, "a", "Main.m"), m);
+            Assert.Contains("ddxm.const.Cylinders.value = [4];", File.ReadAllText(m));
+
+            string[] result = api.mScript2DDXFile(m, "ddxm.", false, false, "", false, false);
+
+            // "2": the fresh .ddx lacked the conversion, unit and base type, so they were created
+            Assert.Equal(new[] { ddx, "2" }, result);
+            string xml = File.ReadAllText(ddx);
+            foreach (string id in new[] { "DD.CD.Cylinders", "DD.MEA.Speed", "DD.CHA.SpeedAxis", "DD.CHA.Torque", "DD.CM.ident" })
+                Assert.Contains(" ID=\"" + id + "\"", xml);
+            Assert.Contains("<CALAXIS-REF ID-REF=\"DD.CHA.SpeedAxis\"/>", xml);
+            Assert.Contains("<V>250.5</V>", xml);
+            Assert.Equal("Main", api.getMainObjName());
+        }
+
+        [Fact]
+        public void ADdxSurvivesExportSortImportAndExport()
+        {
+            api.DDXFile2mScript(Ddx("a"), "", false, false, false, false, false);
+            string first = Path.Combine(dir, "a", "Main.m");
+            Assert.True(api.sortmSkript(first, false));
+            string ddx = Ddx("b", true);
+            File.Copy(Path.Combine(dir, "a", "Main_Sort.m"), Path.Combine(dir, "b", "Main.m"));
+
+            Assert.Equal("2", api.mScript2DDXFile(Path.Combine(dir, "b", "Main.m"), "", false, false, "", false, false)[1]);
+            Assert.Equal("1", api.DDXFile2mScript(ddx, "", false, false, false, false, false)[1]);
+
+            Assert.Equal(Stable(first), Stable(Path.Combine(dir, "b", "Main.m")));
+            Assert.Equal(Stable(first), Stable(Path.Combine(dir, "a", "Main_Sort.m")));
+        }
+
+        [Fact]
+        public void MScript2DDXFileRejectsAScriptWithABrokenBlock()
+        {
+            api.DDXFile2mScript(Ddx("a"), "", false, false, false, false, false);
+            string ddx = Ddx("b", true);
+            string m = Path.Combine(dir, "b", "Main.m");
+            File.WriteAllText(m, File.ReadAllText(Path.Combine(dir, "a", "Main.m")).Replace("const.Cylinders.value = [4];", "const.Cylinders.value = [4 x];"));
+
+            Exception e = Assert.ThrowsAny<Exception>(() => api.mScript2DDXFile(m, "", false, false, "", false, false));
+
+            Assert.StartsWith("Exception in 'DDXFile2mScript' occurred. \nMessage: ", e.Message);
+            Assert.Contains("Input string was not in a correct format", e.Message);
+            Assert.Equal(Fresh, File.ReadAllText(ddx));
+        }
+    }
+}
