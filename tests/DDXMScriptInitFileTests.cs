@@ -122,8 +122,7 @@ namespace Tests
         public void MissingVerboseMScriptGivesTheCodesErrorAnswer()
         {
             string dcm = Path.Combine(dir, "none.dcm");
-            Exception e = Assert.ThrowsAny<Exception>(() => Api().InitFileHandling(dcm, "", false, false, false, false));
-            Assert.StartsWith("Exception in 'InitFileMan' occurred.", e.Message);
+            Assert.Equal(new[] { "", "0" }, Api().InitFileHandling(dcm, "", false, false, false, false));
             Assert.Contains("Verbose_none.m", File.ReadAllText(Path.Combine(dir, "Verbose_none.log")));
         }
 

@@ -2,6 +2,66 @@ using System.Collections.Generic;
 
 namespace MELRELOR
 {
+#if false // a skeleton of MO_COLLECTION_T; the full class is built from MO_COLLECTION_T.Generated.cs
+  // ##################################################################
+  public class MO_COLLECTION_T : DDX_REF_T   // abstract
+  {
+    /// <summary>
+    /// CT and the other list fields stay null until an element of that kind is read. Writers treat
+    /// null and empty alike.
+    /// </summary>
+    protected List<MO_CT_T> m_CT;        // minOccurs="0" maxOccurs ="unbounded" -> List
+    /// <summary>
+    /// VAR is only meaningful when m_VARSpecified is true. The int alone cannot show absence.
+    /// </summary>
+    protected int m_VAR;         // minOccurs="0", deprecated by Standard
+    /// <summary>
+    /// Read and write both use this flag. Set it together with VAR, or the value is not written.
+    /// </summary>
+    protected bool m_VARSpecified;
+    protected string m_LINE;      // minOccurs="0" 
+    protected string m_LEVEL;     // minOccurs="0" 
+    protected string m_REQUESTOR; // minOccurs="0" 
+    protected List<DDX_REF_T> m_CHANGE_REQUEST;    // minOccurs="0" maxOccurs="unbounded"
+
+    public List<MO_CT_T> CT    // minOccurs="0" maxOccurs ="unbounded" -> List
+    {
+      get { return m_CT; }
+      set { m_CT = value; }
+    }
+    public int VAR
+    {
+      get { return m_VAR; }
+      set { m_VAR = value; }
+    }
+    public bool VARSpecified
+    {
+      get { return m_VARSpecified; }
+      set { m_VARSpecified = value; }
+    }
+    public string LINE
+    {
+      get { return m_LINE; }
+      set { m_LINE = value; }
+    }
+    public string LEVEL
+    {
+      get { return m_LEVEL; }
+      set { m_LEVEL = value; }
+    }
+    public string REQUESTOR
+    {
+      get { return m_REQUESTOR; }
+      set { m_REQUESTOR = value; }
+    }
+    public List<DDX_REF_T> CHANGE_REQUEST    // minOccurs="0" maxOccurs="unbounded"
+    {
+      get { return m_CHANGE_REQUEST; }
+      set { m_CHANGE_REQUEST = value; }
+    }
+  }
+#endif
+
   // ##################################################################
   public class MO_CONFIGURABLE_COLLECTION_T : MO_COLLECTION_T
   {

@@ -622,9 +622,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 // May throws Exception to be handled by caller
                 m_initfileman.processForking(FilePath, prefix, pValue, addInfo, read, verbose);
 
-                // The FileInfo is taken before the manager is released, because OutputFile is not
-                // reachable after the manager is nulled.
-                FileInfo fi = new FileInfo(m_initfileman.OutputFile);
+                // The check is made before the manager is released, because OutputFile is not
+                // reachable after the manager is nulled; an empty OutputFile (nothing written) does not exist.
+                bool outputExists = File.Exists(m_initfileman.OutputFile);
 
                 retVal[0] = m_initfileman.OutputFile; // Output path!
 
@@ -640,7 +640,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 m_initfileman = null;
 
                 // A missing output file overrides the error state with "0" and an empty path.
-                if (fi.Exists)
+                if (outputExists)
                 {
                     return retVal;
                 }
