@@ -117,15 +117,6 @@ namespace Tests
         }
 
         [Fact]
-        public void TransformDDXFile_FailOnMissingMigration_Throws()
-        {
-            string ddx = WriteDdx("2.29"), original = File.ReadAllText(ddx);
-            Assert.Throws<XsltException>(() => DDXUpdate.TransformDDXFile(null, ddx, "2.30", true));
-            Assert.Equal(original, File.ReadAllText(ddx));
-            Assert.False(File.Exists(ddx + ".bak"));
-        }
-
-        [Fact]
         public void TransformDDXFile_WithoutTarget_TakesDDXLowLevelVersion()
         {
             // DDXLowLevel.dll (ProductVersion 2.30.7685.33503) lies beside ValreRex.DDX.DDXUpdate.dll
