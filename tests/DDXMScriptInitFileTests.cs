@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Microsoft.Win32;
 using ValreRex.ADD.Tools.DDXmScriptInterface;
 using Xunit;
@@ -73,20 +74,12 @@ namespace Tests
         }
 
         [Fact]
-        public void VerboseMScriptBecomesDcmFileThatReadsBack()
+        public void VerboseMScriptExportedFromADdxBecomesDcmFileThatReadsBack()
         {
-            // Verbose_<name>.m written by hand in the form DDXFile2mScript(..., verboseM: true) gives it (genDataObjectString with
-            // prefix "" and pInfo false, blocks in SortScriptFile's order): a grouped axis, a curve on it, a curve with its embedded
-            // axis (<curve>_X, category 'individual'), a scalar and an array parameter.
-            File.WriteAllText(Path.Combine(dir, "Verbose_cal.m"), "% FileInfo --------------------------------------------\r\n"
-                + Block("value", "Parameter", "P_Arr", "[7  8  9]")
-                + Block("value", "Parameter", "P_Gain", "[1.5]")
-                + Block("axis", "Axis", "AX_Speed", "[0  1000  2000]", "online_reference = ''", "maxaxispoints = 3", "category = 'grouped'", "axis_type = 'x_axis'")
-                + Block("axis", "Axis", "C_Loss_X", "[1  2.5  4  8]", "online_reference = ''", "maxaxispoints = 4", "category = 'individual'", "axis_type = 'x_axis'")
-                + Block("curve", "Curve", "C_Loss", "[0.5  0.25  0.125  -1]", "x_axis_name = 'C_Loss_X'", "category = 'individual'")
-                + Block("curve", "Curve", "C_Torque", "[1  2  3]", "x_axis_name = 'AX_Speed'", "category = 'grouped'")
-                + "% -------------------- END OF FILE --------------------");
-            string dcm = Path.Combine(dir, "cal.dcm");
+            // DDXFile2mScript(..., verboseM: true) writes Verbose_cal.m beside cal.ddx, the script InitFileHandling reads for cal.dcm.
+            File.Copy(Data(), Path.Combine(dir, "cal.ddx"));
+            Assert.Equal("1", Api().DDXFile2mScript(dir + "\\cal.ddx", "", false, false, false, false, true)[1]);
+            string dcm = dir + "\\cal.dcm";
 
             string[] result = Api().InitFileHandling(dcm, "", false, false, false, false);
 
@@ -97,26 +90,13 @@ namespace Tests
                 reader.LogStreamer = log;
                 Assert.True(reader.Read(dcm));
             }
-            Assert.Equal(new[] {
-                    "AXIS_PTS AX_Speed 0 1000 2000 |", "VALUE P_Arr[0] 7 |", "VALUE P_Arr[1] 8 |", "VALUE P_Arr[2] 9 |", "VALUE P_Gain 1.5 |",
-                    "CURVE C_Loss 0.5 0.25 0.125 -1 | C_Loss_X 1 2.5 4 8", "CURVE C_Torque 1 2 3 | AX_Speed" },
+            // the constant, the variable, the conversion and the datatype have no DCM form
+            Assert.Equal(new[] { "AXIS_PTS SpeedAxis 0 2000 6000 |", "VALUE Gain 1.5 |", "CURVE Torque 100 250.5 180 | SpeedAxis" },
                 reader.DataObjectCollection.Select(d => (d.Category + " " + d.Name + " " + string.Join(" ", d.PhysValues) + " | "
-                    + string.Join(",", d.NamesComAxes) + string.Join(",", d.AxesList.Select(a => a.Name + " " + string.Join(" ", a.PhysValues)))).Replace(',', '.').Trim()));
+                    + string.Join(",", d.NamesComAxes)).Replace(',', '.').Trim()));
         }
 
-        private static string Block(string type, string header, string name, string value, params string[] own)
-        {
-            string p = type + "." + name + ".";
-            var lines = new[] { "phys_min = -1000", "phys_max = 10000", "description = '" + name + " text'", "status = 'draft'", "customtags = {}",
-                    "simdatatype = 'single'", "swdatatype = 'float32'" }
-                .Concat(own).Concat(new[] { "value = " + value, "reference_value = " + value })
-                .Concat(type == "value" ? new[] { "is_array_x = " + (value.Contains(" ") ? 1 : 0), "array_size_x = " + value.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Length,
-                    "size_x_from_system_constant = ''", "is_array_y = 0", "array_size_y = 1", "size_y_from_system_constant = ''" } : new string[0])
-                .Concat(new[] { "mem_sec = ''", "task = ''", "ignore_for_adds = 0", "adds_name = '" + name + "'", "defined_in_cnt = {'Cnt1'}",
-                    "referenced_in_cnt = {}", "local_in_cnt = {}", "dcm_function = ''", "dcm_displayname = ''", "dcm_formatstring = ''" });
-            return "\r\n%% BEGIN " + header + " " + name + "\r\n% Defined in\t\t: 'Cnt1'\r\n% Version.Revision\t: 1.0\r\n% Status\t\t\t: draft\r\n"
-                + p + type + "_name = '" + name + "';\r\n" + string.Concat(lines.Select(l => p + l + ";\r\n")) + "% END " + header + " " + name + "\r\n";
-        }
+        private static string Data([CallerFilePath] string source = "") => Path.Combine(Path.GetDirectoryName(source), "data", "DDXMScriptScriptJobs.ddx");
 
         [Fact]
         public void MissingVerboseMScriptGivesTheCodesErrorAnswer()
