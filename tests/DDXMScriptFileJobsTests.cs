@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using Microsoft.Win32;
 using ValreRex.ADD.Tools.DDXmScriptInterface;
 using Xunit;
 
@@ -13,16 +12,18 @@ namespace Tests
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         readonly IDDXMScript api;
+        readonly MatlabHosting hosting;
 
         public DDXMScriptFileJobsTests()
         {
             Directory.CreateDirectory(dir);
-            Registry.CurrentUser.CreateSubKey(@"SOFTWARE\ValreRex!\MATLABServices").SetValue("HideMessageBoxes", "true");
+            hosting = new MatlabHosting(dir);
             api = new DDXMScript();
         }
 
         public void Dispose()
         {
+            hosting.Dispose();
             foreach (string f in Directory.GetFiles(dir)) File.SetAttributes(f, FileAttributes.Normal);
             Directory.Delete(dir, true);
         }

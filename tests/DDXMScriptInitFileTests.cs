@@ -8,32 +8,22 @@ using Xunit;
 
 namespace Tests
 {
-    // Alone: the tests set the process's Temp/User variables and HKLM\SOFTWARE\ValreRex!\ADD\Paths.
-    [CollectionDefinition(nameof(DDXMScriptInitFileTests), DisableParallelization = true)]
-    public class DDXMScriptInitFileCollection { }
-
     // Jobs 10 (InitFileHandling) and 11 (overhaulEmptyDDX) through IDDXMScript, hosted the way MATLAB hosts them:
     // HideMessageBoxes set, Temp/User set, paths joined with '\' (run with MONO_IOMAP=all).
-    [Collection(nameof(DDXMScriptInitFileTests))]
     public class DDXMScriptInitFileTests : IDisposable
     {
-        private static readonly string[] Variables = { "Temp", "TEMP", "User" };
         private readonly string dir = Path.Combine(Path.GetTempPath(), "ddxm-init-" + Path.GetRandomFileName());
-        private readonly string[] saved = Variables.Select(Environment.GetEnvironmentVariable).ToArray();
+        private readonly MatlabHosting hosting;
 
         public DDXMScriptInitFileTests()
         {
             Directory.CreateDirectory(dir);
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\ValreRex!\\MATLABServices"))
-                key.SetValue("HideMessageBoxes", "true");
-            foreach (string name in Variables)
-                Environment.SetEnvironmentVariable(name, name == "User" ? "tester" : Path.Combine(dir, "temp"));   // temp\tester does not exist yet
+            hosting = new MatlabHosting(Path.Combine(dir, "temp"));   // temp\tester does not exist yet
         }
 
         public void Dispose()
         {
-            for (int i = 0; i < Variables.Length; i++)
-                Environment.SetEnvironmentVariable(Variables[i], saved[i]);
+            hosting.Dispose();
             Directory.Delete(dir, true);
         }
 

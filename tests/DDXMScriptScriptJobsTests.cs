@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Microsoft.Win32;
 using ValreRex.ADD.Tools.DDXmScriptInterface;
 using Xunit;
 
@@ -16,6 +15,7 @@ namespace Tests
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "ddxm-script-" + Guid.NewGuid().ToString("N"));
         readonly IDDXMScript api;
+        readonly MatlabHosting hosting;
 
         // A .ddx with only the container Main, to import into.
         const string Fresh = "<?xml version=\"1.0\" encoding=\"ISO-8859-1\"?>\r\n<DDX Version=\"2.30\">\r\n<SHORT-NAME>Service DDX</SHORT-NAME>\r\n" +
@@ -29,15 +29,15 @@ namespace Tests
         public DDXMScriptScriptJobsTests()
         {
             Directory.CreateDirectory(dir);
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\ValreRex!\\MATLABServices"))
-                key.SetValue("HideMessageBoxes", "true");
-            Environment.SetEnvironmentVariable("Temp", dir);
-            Environment.SetEnvironmentVariable("TEMP", dir);
-            Environment.SetEnvironmentVariable("User", "tester");
+            hosting = new MatlabHosting(dir);
             api = new DDXMScript();
         }
 
-        public void Dispose() => Directory.Delete(dir, true);
+        public void Dispose()
+        {
+            hosting.Dispose();
+            Directory.Delete(dir, true);
+        }
 
         static string Data([CallerFilePath] string source = "") => Path.Combine(Path.GetDirectoryName(source), "data", "DDXMScriptScriptJobs.ddx");
 
