@@ -69,7 +69,9 @@ namespace Tests
             // DDXFile2mScript(..., verboseM: true) writes Verbose_cal.m beside cal.ddx, the script InitFileHandling reads for cal.dcm.
             File.Copy(Data(), Path.Combine(dir, "cal.ddx"));
             Assert.Equal("1", Api().DDXFile2mScript(dir + "\\cal.ddx", "", false, false, false, false, true)[1]);
-            string dcm = dir + "\\cal.dcm";
+            string dcm = dir + "\\cal.dcm", verbose = Path.Combine(dir, "Verbose_cal.m");
+            Assert.Contains("map.Fuel.value = [1  3  5;2  4  9];", File.ReadAllText(verbose));   // a row for each LoadAxis point
+            File.WriteAllText(verbose, File.ReadAllText(verbose).Replace("curve.Torque.value = [100  250.5  180];", "curve.Torque.value = [100  250.5  180;1  2  3];"));
 
             string[] result = Api().InitFileHandling(dcm, "", false, false, false, false);
 
@@ -81,7 +83,8 @@ namespace Tests
                 Assert.True(reader.Read(dcm));
             }
             // the constant, the variable, the conversion and the datatype have no DCM form
-            Assert.Equal(new[] { "AXIS_PTS SpeedAxis 0 2000 6000 |", "VALUE Gain 1.5 |", "CURVE Torque 100 250.5 180 | SpeedAxis" },
+            Assert.Equal(new[] { "AXIS_PTS LoadAxis 10 90 |", "AXIS_PTS SpeedAxis 0 2000 6000 |", "VALUE Gain 1.5 |", "CURVE Torque[0] 100 250.5 180 | SpeedAxis",
+                "CURVE Torque[1] 1 2 3 | SpeedAxis", "MAP Fuel 1 3 5 2 4 9 | SpeedAxis.LoadAxis" },
                 reader.DataObjectCollection.Select(d => (d.Category + " " + d.Name + " " + string.Join(" ", d.PhysValues) + " | "
                     + string.Join(",", d.NamesComAxes)).Replace(',', '.').Trim()));
         }
@@ -89,11 +92,13 @@ namespace Tests
         private static string Data([CallerFilePath] string source = "") => Path.Combine(Path.GetDirectoryName(source), "data", "DDXMScriptScriptJobs.ddx");
 
         [Fact]
-        public void MissingVerboseMScriptGivesTheCodesErrorAnswer()
+        public void MissingInputsGiveTheCodesErrorAnswers()
         {
             string dcm = Path.Combine(dir, "none.dcm");
             Assert.Equal(new[] { "", "0" }, Api().InitFileHandling(dcm, "", false, false, false, false));
             Assert.Contains("Verbose_none.m", File.ReadAllText(Path.Combine(dir, "Verbose_none.log")));
+            // a DCM file the reader cannot read: the empty script is written, done with errors
+            Assert.Equal(new[] { Path.Combine(dir, "none.m"), "2" }, Api().InitFileHandling(dcm, "p.", false, false, true, false));
         }
 
         [Fact]

@@ -155,7 +155,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         logStreamer.AutoFlush = true;
                         dcmReader.LogStreamer = logStreamer;
 
-                        dcmReader.Read(initFilePath);
+                        // A file the reader cannot read counts as an error; its script is still written.
+                        if (!dcmReader.Read(initFilePath)) Error_occured = true;
                         logStreamer.Close();
 
                         // Elements are written in the order they sit in the reader's collection
@@ -446,7 +447,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                                         _singleValue += "\tFUNKTION \"" + mO.DCM_Function + "\"\r\n";
 
                                     _singleValue += "\tEINHEIT_W \"" + mO.Unit + "\"\r\n";
-                                    // Writes the first Max_Axis_Points values of the list.
+                                    // Writes the Max_Axis_Points values of block maC.
                                     _singleValue += "\tST/X\t" + Value2String_dcmFile(mO.Values, _dim, maC, (int)mO.Max_Axis_Points) + "\r\n";
 
                                     _singleValue += "END\r\n\r\n";
@@ -555,11 +556,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                                             _axisNumber = "[" + maC + "]";
                                         else
                                             _axisNumber = "";
-                                        _singleValue = WSDCM_Map_Helper(mObjs, mO, _dim, maC, _axisNumber);
-                                        // null from WSDCM_Map_Helper means the axis category is
-                                        // not grouped, individual_fixed or individual; the curve
-                                        // is skipped and nothing is written.
-                                        if (_singleValue == null)
+                                        _singleValue += WSDCM_Map_Helper(mObjs, mO, _dim, maC, _axisNumber);
+                                        // Each block is appended; nothing (null from WSDCM_Map_Helper)
+                                        // means the axis category is not grouped, individual_fixed or
+                                        // individual; the curve is skipped and nothing is written.
+                                        if (_singleValue == "")
                                         {
                                             append_to_log(true, "Failed");
                                             append_to_log(true, logTXT(_txtSwitch.Error, "X-Axis Error", "X-axis ['" + mO.X_Axis_Name + "'] has an unsupported category ['" + axis.Category + "']!", "Element will be skipped!"));
@@ -625,8 +626,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                                             _axisNumber = "[" + maC + "]";
                                         else
                                             _axisNumber = "";
-                                        _singleValue = WSDCM_Map_Helper(mObjs, mO, _dim, maC, _axisNumber);
-                                        if (_singleValue == null)
+                                        _singleValue += WSDCM_Map_Helper(mObjs, mO, _dim, maC, _axisNumber);
+                                        if (_singleValue == "")
                                         {
                                             append_to_log(true, "Failed");
                                             append_to_log(true, logTXT(_txtSwitch.Error, "Axis Error", "Axes ['" + mO.X_Axis_Name + "'/'" + mO.Y_Axis_Name + "] have unsupported categories!", "Element will be skipped!"));
@@ -1334,8 +1335,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
         }
 
         /// <summary>
-        /// Writes the first count values, tab-separated with dots as the decimal sign; a count
-        /// above the list size throws ArgumentOutOfRangeException.
+        /// Writes row startPos of the script's matrix (count columns, stored column by column),
+        /// tab-separated with dots as the decimal sign.
         /// </summary>
         private string Value2String_dcmFile(List<double> physVals, int[] _dim, int startPos, int count)
         {
@@ -1343,7 +1344,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
             for (int pos = 0; pos < count; pos++)
             {
-                output = output + physVals[pos].ToString().Replace(",",".") + "\t";
+                output = output + physVals[pos * (physVals.Count / count) + startPos].ToString().Replace(",",".") + "\t";
             }
 
             output = output.TrimEnd("\t".ToCharArray());
@@ -1406,7 +1407,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     {
                         _buffer += "\tST/X\t" + Value2String_dcmFile(axisx.Values, _dim, 0, (int)axisx.Max_Axis_Points) + "\r\n";
                         _buffer += "\tST/Y\t" + Value2String_dcmFile(axisy.Values, _dim, 0, (int)axisy.Max_Axis_Points) + "\r\n";
-                        _buffer += "\tWERT\t" + Value2String_dcmFile(obj.Values, _dim, sPos, (int)axisx.Max_Axis_Points) + "\r\n";
+                        _buffer += "\tWERT\t" + Value2String_dcmFile(obj.Values, _dim, sPos * (int)axisy.Max_Axis_Points + sC, (int)axisx.Max_Axis_Points) + "\r\n";
                     }
                 }
                 _buffer += "END\r\n\r\n";
@@ -1441,7 +1442,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     {
                         _buffer += "\tST/X\t" + Value2String_dcmFile(axisx.Values, _dim, 0, (int)axisx.Max_Axis_Points) + "\r\n";
                         _buffer += "\tST/Y\t" + Value2String_dcmFile(axisy.Values, _dim, 0, (int)axisy.Max_Axis_Points) + "\r\n";
-                        _buffer += "\tWERT\t" + Value2String_dcmFile(obj.Values, _dim, sPos, (int)axisx.Max_Axis_Points) + "\r\n";
+                        _buffer += "\tWERT\t" + Value2String_dcmFile(obj.Values, _dim, sPos * (int)axisy.Max_Axis_Points + sC, (int)axisx.Max_Axis_Points) + "\r\n";
                     }
                 }
                 _buffer += "END\r\n\r\n";
@@ -1475,7 +1476,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     {
                         _buffer += "\tST/X\t" + Value2String_dcmFile(axisx.Values, _dim, 0, (int)axisx.Max_Axis_Points) + "\r\n";
                         _buffer += "\tST/Y\t" + Value2String_dcmFile(axisy.Values, _dim, 0, (int)axisy.Max_Axis_Points) + "\r\n";
-                        _buffer += "\tWERT\t" + Value2String_dcmFile(obj.Values, _dim, sPos, (int)axisx.Max_Axis_Points) + "\r\n";
+                        _buffer += "\tWERT\t" + Value2String_dcmFile(obj.Values, _dim, sPos * (int)axisy.Max_Axis_Points + sC, (int)axisx.Max_Axis_Points) + "\r\n";
                     }
                 }
                 _buffer += "END\r\n\r\n";
