@@ -10,7 +10,7 @@ namespace Tests
     // Jobs 1 (DDXFile2mScript), 2 (mScript2DDXFile) and 6 (sortmSkript) through IDDXMScript, hosted the way MATLAB
     // hosts them: HideMessageBoxes set, Temp/User set, paths joined with '\' (run with MONO_IOMAP=all).
     // data/DDXMScriptScriptJobs.ddx is hand-written at Version 2.30: one container with a conversion, a datatype,
-    // a constant, a curve with its axis and a variable.
+    // a constant, a curve with its axis, a map over two axes and a variable.
     public class DDXMScriptScriptJobsTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "ddxm-script-" + Guid.NewGuid().ToString("N"));
@@ -147,6 +147,22 @@ namespace Tests
             Assert.StartsWith("Exception in 'DDXFile2mScript' occurred. \nMessage: ", e.Message);
             Assert.Contains("Input string was not in a correct format", e.Message);
             Assert.Equal(Fresh, File.ReadAllText(ddx));
+        }
+
+        [Fact]
+        public void MScript2DDXFileImportsAScriptWrittenWithPInfo()
+        {
+            // pInfo leaves the conversion and datatype blocks out and puts them on each object
+            string ddx = Ddx("a"), m = Path.Combine(dir, "a") + "\\Main.m";
+            api.DDXFile2mScript(ddx, "", false, false, false, true, false);
+            File.WriteAllText(m, File.ReadAllText(m).Replace("value.Gain.value = [1.5];", "value.Gain.value = [6.5];"));
+
+            Assert.Equal(new[] { Path.Combine(dir, "a") + "\\Main.ddx", "1" }, api.mScript2DDXFile(m, "", false, false, "", true, false));
+
+            api.DDXFile2mScript(ddx, "", false, false, false, true, false);
+            string script = File.ReadAllText(m);
+            foreach (string line in new[] { "value.Gain.value = [6.5];", "map.Fuel.value = [1  3  5;2  4  9];", "axis.LoadAxis.value = [10  90];" })
+                Assert.Contains(line, script);
         }
     }
 }

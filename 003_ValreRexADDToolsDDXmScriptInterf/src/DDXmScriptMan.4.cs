@@ -97,12 +97,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             mo_sysCon.UTM = Manager_Helper_Common.NOW();
 
             MFileObj tmpConv = Manager_Helper_ML.getMFileConv(elements, tmpDT.Conversion);
-            mo_sysCon.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDDPT, mo_base, tmpConv.Conv_Catalog);
+            mo_sysCon.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDDPT, mo_base, tmpConv?.Conv_Catalog);
 
             if (!String.IsNullOrEmpty(obj.SwDatatype))
             {
                 tmpConv = Manager_Helper_ML.getMFileConv(elements, tmpDTSW.Conversion);
-                mo_sysCon.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDDPTSW, mo_base, tmpConv.Conv_Catalog);
+                mo_sysCon.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDDPTSW, mo_base, tmpConv?.Conv_Catalog);
             }
             // The limits are copied from the stored definition, which is the software one when
             // both exist.
@@ -217,11 +217,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             }
 
             MFileObj tmpConv = Manager_Helper_ML.getMFileConv(elements, tmpDT.Conversion);
-            mo_sysCon.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDDPT, mo_base, tmpConv.Conv_Catalog);
+            mo_sysCon.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDDPT, mo_base, tmpConv?.Conv_Catalog);
             if (!String.IsNullOrEmpty(obj.SwDatatype))
             {
                 tmpConv = Manager_Helper_ML.getMFileConv(elements, tmpDTSW.Conversion);
-                mo_sysCon.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDDPTSW, mo_base, tmpConv.Conv_Catalog);
+                mo_sysCon.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDDPTSW, mo_base, tmpConv?.Conv_Catalog);
             }
 
             mo_sysCon.LOWER_LIMITSpecified = true;
@@ -615,12 +615,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
 
                 MFileObj tmpConv = Manager_Helper_ML.getMFileConv(elements, tmpDT.Conversion);
-                mo_variable.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDTSIM, mo_base, tmpConv.Conv_Catalog);
+                mo_variable.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDTSIM, mo_base, tmpConv?.Conv_Catalog);
 
                 if (!String.IsNullOrEmpty(obj.SwDatatype))
                 {
                     tmpConv = Manager_Helper_ML.getMFileConv(elements, tmpDTSW.Conversion);
-                    mo_variable.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDTSW_SIM, mo_base, tmpConv.Conv_Catalog);
+                    mo_variable.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDTSW_SIM, mo_base, tmpConv?.Conv_Catalog);
                 }
 
                 mo_base.MO_VARIABLE.Add(mo_variable);
@@ -630,7 +630,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             else
             {
                 MFileObj tmpConv = Manager_Helper_ML.getMFileConv(elements, tmpDT.Conversion);
-                MO_DATA_DEF_PROPS_T tmpStruct_DDPT = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDTSIM, mo_base, tmpConv.Conv_Catalog);
+                MO_DATA_DEF_PROPS_T tmpStruct_DDPT = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDTSIM, mo_base, tmpConv?.Conv_Catalog);
                 _RTDataTypeList.Add(new KeyValuePair()
                 {
                     key = variable.ID,
@@ -641,7 +641,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 if (!String.IsNullOrEmpty(obj.SwDatatype))
                 {
                     tmpConv = Manager_Helper_ML.getMFileConv(elements, tmpDTSW.Conversion);
-                    tmpStruct_DDPT = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDTSW_SIM, mo_base, tmpConv.Conv_Catalog);
+                    tmpStruct_DDPT = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(tmpDTSW_SIM, mo_base, tmpConv?.Conv_Catalog);
                 }
                 // The "sw" entry is always added; without a software data type it reuses the
                 // simulation properties built above, so every struct member gets both a "sim" and

@@ -182,11 +182,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 }
 
                 MFileObj tmpObj = Manager_Helper_ML.getMFileConv(elements, sim_dt.Conversion);
-                mo_ddx.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(dataDefProps, mo_base, tmpObj.Conv_Catalog);
+                mo_ddx.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(dataDefProps, mo_base, tmpObj?.Conv_Catalog);
                 if (!string.IsNullOrEmpty(obj.SwDatatype))
                 {
                     tmpObj = Manager_Helper_ML.getMFileConv(elements, sw_dt.Conversion);
-                    mo_ddx.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(sw_dataDefProps, mo_base, tmpObj.Conv_Catalog);
+                    mo_ddx.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(sw_dataDefProps, mo_base, tmpObj?.Conv_Catalog);
                 }
 
                 updateMO_CONTAINER(mo_refID, obj.ContainerRefs, obj.Ignore_For_Adds);
@@ -204,11 +204,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 MO_DATATYPE_DEF_T tmpMember = Manager_Helper_DDX.getMO_SI_MemberDT(mo_base, tmpSt, obj.Name);
 
                 MFileObj refObj = Manager_Helper_ML.getMFileConv(elements, sim_dt.Conversion);
-                tmpMember.SIM_DATA_DEF_PROPS = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(dataDefProps, mo_base, refObj.Conv_Catalog);
+                tmpMember.SIM_DATA_DEF_PROPS = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(dataDefProps, mo_base, refObj?.Conv_Catalog);
                 if (!string.IsNullOrEmpty(obj.SwDatatype))
                 {
                     refObj = Manager_Helper_ML.getMFileConv(elements, sw_dt.Conversion);
-                    tmpMember.SW_DATA_DEF_PROPS = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(sw_dataDefProps, mo_base, refObj.Conv_Catalog);
+                    tmpMember.SW_DATA_DEF_PROPS = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(sw_dataDefProps, mo_base, refObj?.Conv_Catalog);
                 }
             }
             #endregion

@@ -348,11 +348,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 // has used im as the type info.
                 im = Manager_Helper_ML.getMFileConv(elements, @im.Conversion);
 
-                /* MO_SIM_DATA_DEF_PROPS */ ((MO_NON_INSTR_T)mo_item).SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(dt, mo_base, im.Conv_Catalog);
+                /* MO_SIM_DATA_DEF_PROPS */ ((MO_NON_INSTR_T)mo_item).SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(dt, mo_base, im?.Conv_Catalog);
                 if (!String.IsNullOrEmpty(obj.SwDatatype))
                 { 
                     im = Manager_Helper_ML.getMFileConv(elements, swIm.Conversion);
-                    /* MO_SW_DATATYPE */ ((MO_NON_INSTR_T)mo_item).SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swdt, mo_base, im.Conv_Catalog);
+                    /* MO_SW_DATATYPE */ ((MO_NON_INSTR_T)mo_item).SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swdt, mo_base, im?.Conv_Catalog);
                 }
                 this.updateMO_CONTAINER(moid, obj.ContainerRefs, obj.Ignore_For_Adds);
             }
@@ -366,11 +366,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 MO_DATATYPE_DEF_T memt = Manager_Helper_DDX.getMO_SI_MemberDT(mo_base, moct, obj.Name);
 
                 im = Manager_Helper_ML.getMFileConv(elements, @im.Conversion);
-                memt.SIM_DATA_DEF_PROPS = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(dt, mo_base, im.Conv_Catalog);
+                memt.SIM_DATA_DEF_PROPS = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(dt, mo_base, im?.Conv_Catalog);
                 if (!String.IsNullOrEmpty(obj.SwDatatype))
                 {
                     im = Manager_Helper_ML.getMFileConv(elements, swIm.Conversion);
-                    memt.SW_DATA_DEF_PROPS = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swdt, mo_base, im.Conv_Catalog);
+                    memt.SW_DATA_DEF_PROPS = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swdt, mo_base, im?.Conv_Catalog);
                 }
             }
             // tmpErrStr is logged even on success so that warnings gathered along the way are

@@ -630,11 +630,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 // The conversion catalog is taken from the conversion element of the data type
                 // chosen above; getMFileConv must find it.
                 MFileObj x = Manager_Helper_ML.getMFileConv(elements, dtFileObj_pi.Conversion);
-                obj_mo.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(simDP, mo_base, x.Conv_Catalog);
+                obj_mo.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(simDP, mo_base, x?.Conv_Catalog);
                 if (!String.IsNullOrEmpty(obj.SwDatatype))
                 {
                     x = Manager_Helper_ML.getMFileConv(elements, dtFileObj_pi_sw.Conversion);
-                    obj_mo.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swDP, mo_base, x.Conv_Catalog);
+                    obj_mo.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swDP, mo_base, x?.Conv_Catalog);
                 }
 
                 mo_base.MO_CALAXIS.Add(obj_mo);               
@@ -644,7 +644,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             else
             {
                 MFileObj x = Manager_Helper_ML.getMFileConv(elements, dtFileObj_pi.Conversion);
-                MO_DATA_DEF_PROPS_T bufSim = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(simDP, mo_base, x.Conv_Catalog);
+                MO_DATA_DEF_PROPS_T bufSim = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(simDP, mo_base, x?.Conv_Catalog);
                 // Two entries are always queued per struct member, "sim" and "sw"; with no
                 // software type the "sw" entry reuses the simulation props.
                 _RTDataTypeList.Add(new KeyValuePair() { key = da.ID, moDataDefProps = bufSim, value2 = "sim" });
@@ -652,7 +652,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 if (!String.IsNullOrEmpty(obj.SwDatatype))
                 {
                     x = Manager_Helper_ML.getMFileConv(elements, dtFileObj_pi_sw.Conversion);
-                    bufSim = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swDP, mo_base, x.Conv_Catalog);
+                    bufSim = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swDP, mo_base, x?.Conv_Catalog);
                 }
                 _RTDataTypeList.Add(new KeyValuePair() { key = da.ID, moDataDefProps = bufSim, value2 = "sw" });
             }

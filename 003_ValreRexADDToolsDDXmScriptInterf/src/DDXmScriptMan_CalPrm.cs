@@ -434,14 +434,14 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 // the metadata needs.
                 subObj1 = Manager_Helper_ML.getMFileConv(this.elements, subObj1.Conversion);
 
-                tmpMO_PRM.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(data_defPropsSim, this.mo_base, subObj1.Conv_Catalog);
+                tmpMO_PRM.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(data_defPropsSim, this.mo_base, subObj1?.Conv_Catalog);
 
                 if (!string.IsNullOrEmpty(obj.SwDatatype))
                 {
                     subObj = Manager_Helper_ML.getMFileConv(this.elements, subObj2.Conversion);
 
                     tmpMO_PRM.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(data_defPropsSw,
-                        this.mo_base, subObj.Conv_Catalog);
+                        this.mo_base, subObj?.Conv_Catalog);
                 }
 
                 this.mo_base.MO_CALPRM.Add(tmpMO_PRM);
@@ -453,7 +453,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 subObj1 = Manager_Helper_ML.getMFileConv(this.elements, subObj1.Conversion);
 
                 MO_DATA_DEF_PROPS_T moDataDefProps = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(data_defPropsSim,
-                    this.mo_base, subObj1.Conv_Catalog);
+                    this.mo_base, subObj1?.Conv_Catalog);
 
                 _RTDataTypeList.Add(new KeyValuePair {key = toWrite.ID, moDataDefProps = moDataDefProps, value2 = "sim"});
 
@@ -461,7 +461,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 {
                     subObj = Manager_Helper_ML.getMFileConv(this.elements, subObj2.Conversion);
 
-                    moDataDefProps = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(data_defPropsSw, this.mo_base, subObj.Conv_Catalog);
+                    moDataDefProps = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(data_defPropsSw, this.mo_base, subObj?.Conv_Catalog);
 
                     _RTDataTypeList.Add(new KeyValuePair { key = toWrite.ID, moDataDefProps = moDataDefProps, value2 = "sw" });
                 }

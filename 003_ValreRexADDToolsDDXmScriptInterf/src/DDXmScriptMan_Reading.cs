@@ -202,14 +202,14 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 MFileObj conv = Manager_Helper_ML.getMFileConv(this.elements, dt_sim.Conversion);
                 // conv is resolved from the SIM datatype's conversion; the SW branch below
                 // resolves its own conversion from the SW datatype.
-                mo_ax.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(simDataProps, this.mo_base, conv.Conv_Catalog);
+                mo_ax.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(simDataProps, this.mo_base, conv?.Conv_Catalog);
 
                 //  Create SW Data Properties
                 //
                 if (!String.IsNullOrEmpty(obj.SwDatatype))
                 {
                     conv = Manager_Helper_ML.getMFileConv(this.elements, (tmpObj as MFileObj).Conversion);
-                    mo_ax.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swDataProps, this.mo_base, conv.Conv_Catalog);
+                    mo_ax.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swDataProps, this.mo_base, conv?.Conv_Catalog);
                 }
 
                 updateMO_CONTAINER(mo_id, obj.ContainerRefs, obj.Ignore_For_Adds);
@@ -222,12 +222,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 MELRELOR.MO_DATATYPE_DEF_T dt_DataProps = Manager_Helper_DDX.getMO_SI_MemberDT(this.mo_base, dt, obj.Name);
 
                 MFileObj conv = Manager_Helper_ML.getMFileConv(this.elements, dt_sim.Conversion);
-                dt_DataProps.SIM_DATA_DEF_PROPS = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(simDataProps, this.mo_base, conv.Conv_Catalog);
+                dt_DataProps.SIM_DATA_DEF_PROPS = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(simDataProps, this.mo_base, conv?.Conv_Catalog);
 
                 if (!String.IsNullOrEmpty(obj.SwDatatype))
                 {
                     conv = Manager_Helper_ML.getMFileConv(this.elements, (tmpObj as MFileObj).Conversion);
-                    dt_DataProps.SW_DATA_DEF_PROPS = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swDataProps, this.mo_base, conv.Conv_Catalog);
+                    dt_DataProps.SW_DATA_DEF_PROPS = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swDataProps, this.mo_base, conv?.Conv_Catalog);
                 }
             }
 
