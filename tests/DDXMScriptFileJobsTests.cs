@@ -66,16 +66,18 @@ namespace Tests
         [Fact]
         public void ModifyDDXRenamesTheContainerOfTheEmptyTemplate()
         {
-            string path = Ddx("empty.ddx",
-                Element("MO_CONTAINER", "MO.CO.emptyCnt.1.1.0", "emptyCnt_1_1_0", "<LONG-NAME TI=\"oN\">emptyCnt.1.1.0</LONG-NAME>\r\n<LONG-NAME TI=\"dN\">emptyCnt</LONG-NAME>\r\n", 1, 1, 0) +
-                Element("MO_PROJECT", "MO.PRJ.emptyPrj", "emptyPrj", "<LONG-NAME TI=\"oN\">emptyPrj</LONG-NAME>\r\n", 1, 1, 0));
+            // a copy of the shipped empty.ddx, as the README's example makes it
+            string path = Path.Combine(dir, "empty.ddx");
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(DDXMScript).Assembly.Location), "Offline", "empty.ddx"), path);
 
             Assert.True(api.modifyDDX(path, "Abc 2.3.4"));
+            Assert.Equal("Abc.2.3.4", api.getMainObjName());
             string xml = File.ReadAllText(path);
             Assert.Contains("<MO_CONTAINER ID=\"MO.CO.Abc.2.3.4\">", xml);
+            Assert.Contains("<LONG-NAME TI=\"oN\">Abc.2.3.4</LONG-NAME>", xml);
             Assert.Contains("<LONG-NAME TI=\"dN\">Abc</LONG-NAME>", xml);
-            Assert.Contains("<VER>3</VER>\r\n<REV>4</REV>\r\n<VAR>2</VAR>", xml);
-            Assert.DoesNotContain("emptyPrj", xml);
+            Assert.Contains("<VER>3</VER>\r\n<REV>4</REV>\r\n", xml);
+            Assert.Contains("<VAR>2</VAR>", xml);
 
             Assert.False(api.modifyDDX(Path.Combine(dir, "missing.ddx"), "Abc 2.3.4"));
         }
