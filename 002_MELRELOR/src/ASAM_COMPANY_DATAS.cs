@@ -21,11 +21,19 @@ public class ASAM_COMPANY_DATAS
 	}
 
 	/// <summary>
-	/// Entries are written in list order; null entries are skipped, and a null or empty list still
-	/// writes an empty element that FromXml would reject.
+	/// Entries are written in list order; null entries are skipped, and a null or empty list
+	/// writes a self-closed element.
 	/// </summary>
 	internal void ToXml(XmlStreamWriter sbXml, string sTag)
 	{
+		if (m_ASAM_COMPANY_DATA == null || m_ASAM_COMPANY_DATA.Count == 0)
+		{
+			sbXml.Ensure((uint)(5+sTag.Length));
+			sbXml.InternalAppend('<');
+			sbXml.InternalAppend(sTag);
+			sbXml.InternalAppend('/', '>', '\r', '\n');
+			return;
+		}
 		int iReqLen = (5+sTag.Length)
 			;
 		sbXml.Ensure((uint)iReqLen);
