@@ -143,9 +143,6 @@ namespace XmlHelper
 		{
 			if( !m_bDisposed )
 			{
-				// Flush content to file:
-				_WriteData();
-
 				// If caller called Dispose:
 				if( bDisposing )
 				{
@@ -174,8 +171,21 @@ namespace XmlHelper
 
 		public void Dispose()
 		{
-			Dispose(true);
-			GC.SuppressFinalize(this);
+			try
+			{
+				// Flush content to file. Only here: the finalizer must not touch the stream,
+				// which may already be finalized.
+				if( !m_bDisposed )
+				{
+					_WriteData();
+				}
+			}
+			finally
+			{
+				// Release also when the flush throws:
+				Dispose(true);
+				GC.SuppressFinalize(this);
+			}
 		} // Dispose()
 
 		/// <summary>
@@ -525,9 +535,16 @@ namespace XmlHelper
 				int nMax = ((int)m_dwBufSizeInChars - 1) / 8;
 				if (nMax < l)
 				{
-					for (int i = 0; i < l; i += nMax)
+					for (int i = 0; i < l; )
 					{
-						EncodeAppend(s.Substring(i, Math.Min(nMax, l - i)));
+						int n = Math.Min(nMax, l - i);
+						// Keep a surrogate pair within one piece:
+						if ((n < l - i) && (n > 1) && char.IsHighSurrogate(s[i + n - 1]))
+						{
+							n--;
+						}
+						EncodeAppend(s.Substring(i, n));
+						i += n;
 					}
 					return;
 				}
@@ -585,6 +602,24 @@ namespace XmlHelper
 						pw[4] = 0x3B /* 59 == ;*/;
 						pw += 5;
 					} // else if
+					else if ((m_encoding == Encoding.Latin1) && char.IsHighSurrogate(w) && (l > 1) && char.IsLowSurrogate(pwSrc2[1]))
+					{
+						// surrogate pair for Latin1-only stream; one reference for the code point:
+						int cp = char.ConvertToUtf32(w, pwSrc2[1]);
+						pw[0] = (ushort)'&';
+						pw[1] = (ushort)'#';
+						pw[2] = (ushort)'x';
+						pw += 3;
+						for (int nShift = (cp >= 0x10_0000) ? 20 : 16; nShift >= 0; nShift -= 4)
+						{
+							*pw = Convert.ToUInt16(m_acHexTab[cp >> nShift & 0x0F]);
+							pw++;
+						}
+						*pw = (ushort)';';
+						pw++;
+						pwSrc2++;
+						l--;
+					}
 					else if ( (w >= 0x100) && (m_encoding == Encoding.Latin1))
 					{
 						// multi-byte char for Latin1-only stream;
