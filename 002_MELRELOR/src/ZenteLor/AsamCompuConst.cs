@@ -71,8 +71,8 @@ namespace ZenteLor
 			// required 0..N binary or of Ref Choice
 			while(true)
 			{
-				// Reset on every pass, so each iteration accepts at most one value. A V followed
-				// by a VT in the same pass is reported as a double assignment.
+				// Reset on every pass, so each iteration accepts at most one value. A VT that
+				// follows a V is left for the next pass.
 				object oChoice=null;
 				s.m_nTOS++;
 				s.m_asTagStack[s.m_nTOS]="V";
@@ -111,7 +111,7 @@ namespace ZenteLor
 				s.m_nTOS++;
 				s.m_asTagStack[s.m_nTOS]="VT";
 				s.Ensure(4);
-				if (((s.m_aw[s.m_dwIdx+0]=='<')&&
+				if ((oChoice==null)&&((s.m_aw[s.m_dwIdx+0]=='<')&&
 				      (*(UInt32*)(s.m_aw+s.m_dwIdx+1)==5505110))&&
 				      (s.bIsEndOfName(3)))
 				{
