@@ -134,7 +134,8 @@ namespace ZenteLor {
         s.m_dwIdx++;
       else
         bScanEndTag = s.bCloseTag();
-      cSHORT_NAME.m_Value = s.GetString();
+      if( bScanEndTag )
+        cSHORT_NAME.m_Value = s.GetString();
       return cSHORT_NAME;
     }  // End of FromXml
   }  // End of class SHORT_NAME
