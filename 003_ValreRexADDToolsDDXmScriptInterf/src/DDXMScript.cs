@@ -141,13 +141,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 m_ddxmscriptman = new DDXmScriptMan();
                 FileInfo fi = new FileInfo(DDXFilePath);
                 // Checked before the name test so that a main container that embeds the ignore
-                // mapping is also rejected below when no stand-alone ignore file exists next to
-                // it.
+                // mapping is treated below as legacy data when no stand-alone ignore file exists
+                // next to it.
                 bool hasIgnFAddS = m_ddxmscriptman.hasIgnForADDSCnt(fi.FullName);
 
-                // The non-short-circuit '|' costs nothing here because both operands are already
-                // evaluated. Either condition on its own aborts the export with code "3".
-                if (fi.Name == "VIT_Ignore_for_ADDS.ddx" | hasIgnFAddS)
+                // Only the special container's own file name aborts the export here with code "3".
+                if (fi.Name == "VIT_Ignore_for_ADDS.ddx")
                 {
                     // Abort because its the special VIT_Ignore_for_ADDS container
                     m_ddxmscriptman = null;
@@ -256,8 +255,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                                 retVal[z * 2 + 1] = lgcyFlg ? "4" : "0"; // scriptnotfound || scriptnotfoundlegacy
                             }
 
-                            // Not advanced on abort, so a later successful container reuses the
-                            // same slot pair.
+                            // Not advanced on abort; the loop stops at the first abort instead.
                             z++;
                         }
                         else
@@ -276,10 +274,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                             {
                                 retVal[1] = "8";
                             }
+                            break;
                         }
                     }
 
-                    // The loop does not stop after an abort; the remaining containers are still
+                    // The loop stops after an abort; the remaining containers are not
                     // exported.
                     m_ddxmscriptman = null;
                     return retVal;
@@ -861,7 +860,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             // The writer is created only after reading has finished, so overwriting the same path
             // that was just read is possible. The file is always written as code page 1252,
             // matching the read.
-            sw = Replace ? new StreamWriter(mScriptPath, false, Encoding.GetEncoding(1252)) : new StreamWriter(mScriptPath.Replace(".m", "_Sort.m"), false, Encoding.GetEncoding(1252));
+            sw = Replace ? new StreamWriter(mScriptPath, false, Encoding.GetEncoding(1252)) : new StreamWriter(Path.ChangeExtension(mScriptPath, null) + "_Sort.m", false, Encoding.GetEncoding(1252));
 
             // header
             foreach (string line in Header)
