@@ -37,7 +37,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                                 // stored {0, 1} matches num {0, 1, 5}.
                                 for (int i = 0; i < num_array.Count; i++)
                                 {
-                                    if (num_array[i] != num[i])
+                                    if (i >= num.Count || num_array[i] != num[i])
                                     {
                                         bn = false;
                                         break;
@@ -65,7 +65,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                             }
                             else if (num_array[0] == 0 && num_array[1] == 1 && den_array[0] == 1 && den_array[1] == 0)
                             {
-                                for (int i = 0; i < num_array.Count; i++)
+                                for (int i = 2; i < num_array.Count; i++)
                                 {
                                     if (num_array[i] != 0)
                                     {
@@ -75,7 +75,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                                 }
                                 if (bn)
                                 {
-                                    for (int i = 0; i < den_array.Count; i++)
+                                    for (int i = 2; i < den_array.Count; i++)
                                     {
                                         if (den_array[i] != 0)
                                         {
@@ -345,7 +345,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     {
                         // Any container whose ID differs from this value counts as an ordinary
                         // container.
-                        if (cont.ID != "MO.CO._VIT__Ignore_for_ADDS")
+                        if (cont.ID != "MO.CO.VIT_Ignore_for_ADDS")
                         {
                             this.normal_container_exists = true;
                             break;
@@ -435,12 +435,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     new_cont.UBY.ID_REF = this.mo_base.MO_PREDEFS.MO_USER[0].ID;
                     this.mo_fcnCnt.MO_CONTAINER.Add(new_cont);
                 }
-                // The ignore container is expected at index 0 or index 1. Index 1 is used without
-                // checking its name once index 0 does not match.
+                // The ignore container is taken from index 0 when its name matches; otherwise it is
+                // looked up by name in the container list.
                 MO_CONTAINER_T ignore_conn = this.mo_base.MO_CONTAINER[0];
                 if (ignore_conn.SHORT_NAME.Value.ToUpper() != "VIT_IGNORE_FOR_ADDS")
                 {
-                    ignore_conn = this.mo_base.MO_CONTAINER[1];
+                    ignore_conn = this.mo_base.MO_CONTAINER.First(c => c.SHORT_NAME != null && c.SHORT_NAME.Value != null && c.SHORT_NAME.Value.ToUpper() == "VIT_IGNORE_FOR_ADDS");
                 }
                 // The update time is refreshed on every filing, not only when the container is
                 // created.
