@@ -322,12 +322,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 // the cast and fails on the next member access.
                 SW_COMPLEX_TYPE_T mo_cpx_type = origConversion as SW_COMPLEX_TYPE_T;
                 LONG_NAME lName = new LONG_NAME();
+                lName.TI = "oN";
                 if (mo_cpx_type.LONG_NAME != null)
                 {
-                    // Find returns null when no "oN" entry exists, and setting Value on the next
-                    // line would then fail. lName is only a fresh object when LONG_NAME itself is
-                    // null.
-                    lName = mo_cpx_type.LONG_NAME.Find(delegate(LONG_NAME lName_t) { return lName_t.TI == "oN"; });
+                    // Find returns null when no "oN" entry exists; the fresh "oN" entry is then
+                    // kept instead.
+                    lName = mo_cpx_type.LONG_NAME.Find(delegate(LONG_NAME lName_t) { return lName_t.TI == "oN"; }) ?? lName;
                 }
                 lName.Value = newConversion.longName;
                 SHORT_NAME sname = new SHORT_NAME();
