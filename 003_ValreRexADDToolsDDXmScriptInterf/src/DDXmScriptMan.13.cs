@@ -308,6 +308,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
         {
           if (obj_Parent.TypeOfObject == ObjType.curve) mcax = this.searchMO_CALAXIS("MO.CHA." + obj_Parent.Name.Replace("_T_", ax_dim.ToUpper() == "X" ? "_X_" : "_Y_"));
           else if (obj_Parent.TypeOfObject == ObjType.map) mcax = this.searchMO_CALAXIS("MO.CHA." + obj_Parent.Name.Replace("_M_", ax_dim.ToUpper() == "X" ? "_X_" : "_Y_"));
+          if (mcax == null)
+          {
+            if (obj_Parent.TypeOfObject == ObjType.curve) mcax = this.searchMO_CALAXIS("MO.CHA." + obj_Parent.Name.Replace("_T", ax_dim.ToUpper() == "X" ? "_X" : "_Y"));
+            else if (obj_Parent.TypeOfObject == ObjType.map) mcax = this.searchMO_CALAXIS("MO.CHA." + obj_Parent.Name.Replace("_M", ax_dim.ToUpper() == "X" ? "_X" : "_Y"));
+          }
         }
         bool newOneGenerated = false;
         if (mcax == null)
