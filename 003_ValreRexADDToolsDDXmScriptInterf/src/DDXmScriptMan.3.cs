@@ -255,9 +255,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             // Strips the "Verbose_" prefix so a verbose script maps back to the same DDX as the
             // plain one.
             string tmp_ddx_path = filepath.Replace("\\Verbose_", "\\"); // M-Script
-            // Replace changes every ".m" in the path, including one inside a directory name such
-            // as "C:\my.models\".
-            tmp_ddx_path = tmp_ddx_path.Replace(".m", ".ddx");
+            // Only the extension is changed; a ".m" inside a directory name such
+            // as "C:\my.models\" stays.
+            tmp_ddx_path = Path.ChangeExtension(tmp_ddx_path, ".ddx");
 
             // 1. Check for a loaded DDX-File
             if (use_TempDir)
@@ -290,7 +290,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
                 ddx_path = predefs;
             }
-            else { ddx_path = tmp_ddx_path.Replace(".m", ".ddx"); }
+            else { ddx_path = Path.ChangeExtension(tmp_ddx_path, ".ddx"); }
 
             try
             {
@@ -413,9 +413,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                                 // here because this branch runs only when the file is missing.
                                 // Errors from the copy are wrapped in a single message.
                                 File.Copy(tmpPredef, ddx_path_ignore);
-                                // fi refers to the template file, not the new copy, so this
-                                // changes the template's read-only flag.
-                                fi.IsReadOnly = false;
+                                // Clears the read-only flag of the new copy, leaving the template as is.
+                                new FileInfo(ddx_path_ignore).IsReadOnly = false;
                             }
                             catch
                             {
