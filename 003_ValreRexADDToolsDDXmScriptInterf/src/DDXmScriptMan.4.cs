@@ -184,16 +184,18 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 tmpDTSW = _pInfo ? obj : Manager_Helper_ML.getMFileDT(elements, obj.SwDatatype);
 
                 tmpDDPTSW = setDataDef(sysconst.DATA_DEF_PROPS, obj, tmpDTSW, false, false);
-                sysconst.DATA_DEF_PROPS = tmpDDPTSW;
+                if (tmpDDPT != null && tmpDDPTSW != null)
+                    sysconst.DATA_DEF_PROPS = tmpDDPTSW;
             }
             else
             {
-                sysconst.DATA_DEF_PROPS = tmpDDPT;
+                if (tmpDDPT != null)
+                    sysconst.DATA_DEF_PROPS = tmpDDPT;
             }
 
             // Failure here returns after the long name may already have been changed above, and
             // before the model entry is touched.
-            if (tmpDDPT == null || sysconst.DATA_DEF_PROPS == null)
+            if (tmpDDPT == null || (!String.IsNullOrEmpty(obj.SwDatatype) && tmpDDPTSW == null) || sysconst.DATA_DEF_PROPS == null)
             {
                 append_to_log(true, "Failed.");
                 append_to_log(true, tmpErrStr);
