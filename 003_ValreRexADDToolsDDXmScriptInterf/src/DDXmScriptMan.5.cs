@@ -97,17 +97,19 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             {
                 sw_dt = _pInfo ? obj : Manager_Helper_ML.getMFileDT(elements, obj.SwDatatype);
                 sw_dataDefProps = setDataDef(var.DATA_DEF_PROPS, obj, sw_dt, false, isStructMember);
-                var.DATA_DEF_PROPS = sw_dataDefProps;
+                if (dataDefProps != null && sw_dataDefProps != null)
+                    var.DATA_DEF_PROPS = sw_dataDefProps;
             }
             else
             {
-                var.DATA_DEF_PROPS = dataDefProps;
+                if (dataDefProps != null)
+                    var.DATA_DEF_PROPS = dataDefProps;
             }
             #endregion
 
             // Either build failing stops here, before the array sizes and the model entries are
             // touched, and the log line reads "Failed." with the gathered error text.
-            if (dataDefProps == null || var.DATA_DEF_PROPS == null)
+            if (dataDefProps == null || var.DATA_DEF_PROPS == null || (!string.IsNullOrEmpty(obj.SwDatatype) && sw_dataDefProps == null))
             {
                 append_to_log(true, "Failed.");
                 append_to_log(true, tmpErrStr);
@@ -335,7 +337,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         foreach (LONG_NAME l_name in tTP.LONG_NAME)
                         {
                             // TI is compared case-insensitively, and the last matching entry wins.
-                            if (l_name.TI.ToLower() == "on")
+                            if (l_name.TI == null || l_name.TI.ToLower() == "on")
                             {
                                 obj.MemorySection = l_name.Value;
                             }
@@ -356,7 +358,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     {
                         foreach (LONG_NAME l_name in tTP.LONG_NAME)
                         {
-                            if (l_name.TI.ToLower() == "on")
+                            if (l_name.TI == null || l_name.TI.ToLower() == "on")
                             {
                                 obj.Task = l_name.Value;
                             }
@@ -553,12 +555,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             #region [Limits]
             // Undeclared limits fall back to the sim datatype's range: index 0 is the minimum,
             // index 1 the maximum.
-            obj.Phys_Min = var.DATA_DEF_PROPS.LOWER_LIMITSpecified ? var.DATA_DEF_PROPS.LOWER_LIMIT : getPhys_Limits(obj.SimDatatype_plain)[0];
-            obj.Phys_Max = var.DATA_DEF_PROPS.UPPER_LIMITSpecified ? var.DATA_DEF_PROPS.UPPER_LIMIT : getPhys_Limits(obj.SimDatatype_plain)[1];
+            obj.Phys_Min = var.DATA_DEF_PROPS != null && var.DATA_DEF_PROPS.LOWER_LIMITSpecified ? var.DATA_DEF_PROPS.LOWER_LIMIT : getPhys_Limits(obj.SimDatatype_plain)[0];
+            obj.Phys_Max = var.DATA_DEF_PROPS != null && var.DATA_DEF_PROPS.UPPER_LIMITSpecified ? var.DATA_DEF_PROPS.UPPER_LIMIT : getPhys_Limits(obj.SimDatatype_plain)[1];
             #endregion
 
             #region [Phys Init Values]
-            if (var.DATA_DEF_PROPS.VALUES_PHYS != null)
+            if (var.DATA_DEF_PROPS != null && var.DATA_DEF_PROPS.VALUES_PHYS != null)
             {
                 // The physical values are expected as a list of objects and converted one by one
                 // to double.
@@ -572,7 +574,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             #endregion
 
             #region [ArrayProps]
-            obj.ArrayProps = get_ArrayProps_fromDDX(var.DATA_DEF_PROPS.VALUES_PHYS, var.ARRAY_PROPS, null);
+            obj.ArrayProps = get_ArrayProps_fromDDX(var.DATA_DEF_PROPS != null ? var.DATA_DEF_PROPS.VALUES_PHYS : null, var.ARRAY_PROPS, null);
             #endregion
 
             #region [Container Association]
