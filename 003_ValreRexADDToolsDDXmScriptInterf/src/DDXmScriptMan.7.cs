@@ -317,10 +317,10 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                             return;
                         }
 
-                        // For a map the y axis is assumed to be the same kind as x; it is cast
-                        // from AXIS[1] without a type check.
+                        // For a map the y axis is expected to be the same kind as x; it is cast
+                        // from AXIS[1] and any other kind is rejected.
                         AXIS_GROUPED_T grpdY = prm.AXIS_SET.AXIS[1].Choice as AXIS_GROUPED_T;
-                        if (grpdY.CALAXIS_REF.ID_REF != null)
+                        if (grpdY != null && grpdY.CALAXIS_REF.ID_REF != null)
                         {
                             obj.Y_Axis_Name = getAxis_ln(grpdY.CALAXIS_REF.ID_REF);
                             if (obj.Y_Axis_Name == null)
@@ -400,10 +400,10 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
             // Limits not given in the dictionary fall back to the range of the plain simulation
             // data type, index 0 being the minimum and 1 the maximum.
-            obj.Phys_Min = prm.DATA_DEF_PROPS.LOWER_LIMITSpecified ? prm.DATA_DEF_PROPS.LOWER_LIMIT : getPhys_Limits(obj.SimDatatype_plain)[0];
-            obj.Phys_Max = prm.DATA_DEF_PROPS.UPPER_LIMITSpecified ? prm.DATA_DEF_PROPS.UPPER_LIMIT : getPhys_Limits(obj.SimDatatype_plain)[1];
+            obj.Phys_Min = prm.DATA_DEF_PROPS != null && prm.DATA_DEF_PROPS.LOWER_LIMITSpecified ? prm.DATA_DEF_PROPS.LOWER_LIMIT : getPhys_Limits(obj.SimDatatype_plain)[0];
+            obj.Phys_Max = prm.DATA_DEF_PROPS != null && prm.DATA_DEF_PROPS.UPPER_LIMITSpecified ? prm.DATA_DEF_PROPS.UPPER_LIMIT : getPhys_Limits(obj.SimDatatype_plain)[1];
 
-            if (prm.DATA_DEF_PROPS.VALUES_PHYS != null)
+            if (prm.DATA_DEF_PROPS != null && prm.DATA_DEF_PROPS.VALUES_PHYS != null)
             {
                 // Reference values are always read; Values shares the same list only when inits
                 // are not ignored.
@@ -412,7 +412,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             }
 
             // Read ARRAY_PROPS
-            obj.ArrayProps = get_ArrayProps_fromDDX(prm.DATA_DEF_PROPS.VALUES_PHYS, prm.ARRAY_PROPS, prm.AXIS_SET);
+            obj.ArrayProps = get_ArrayProps_fromDDX(prm.DATA_DEF_PROPS != null ? prm.DATA_DEF_PROPS.VALUES_PHYS : null, prm.ARRAY_PROPS, prm.AXIS_SET);
 
             // The flag is true only if some container is named VIT_IGNORE_FOR_ADDS,
             // case-insensitively; with no containers it keeps its previous value.
