@@ -201,9 +201,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     {
                         foreach (var item in result.LONG_NAME)
                         {
-                            // When several "on" entries exist, the last one wins. Unlike the
-                            // long-name check in update mode, TI is not tested for null here.
-                            if (item.TI.ToLower() == "on")
+                            // When several "on" entries exist, the last one wins. An entry
+                            // without a TI counts as "oN".
+                            if (item.TI == null || item.TI.ToLower() == "on")
                             {
                                 mObj.MemorySection = item.Value;
                             }
@@ -221,7 +221,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     {
                         foreach (var item in result.LONG_NAME)
                         {
-                            if (item.TI.ToLower() == "on")
+                            if (item.TI == null || item.TI.ToLower() == "on")
                             {
                                 mObj.Task = item.Value;
                             }
