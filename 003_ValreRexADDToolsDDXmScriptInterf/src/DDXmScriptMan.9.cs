@@ -25,11 +25,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 			if (mo_data_def.CONVERSION != null)
             {
                 MO_CONVERSION_T mo_conv = searchMO_CONVERSION(mo_data_def.CONVERSION.ID_REF);
-                // This assumes the conversion's Choice is a reference. The cast to DDX_REF_T
-                // yields null for any other choice type.
-                ASAM_COMPU_METHOD compuMeth = searchASAM_COMPUMETHOD((mo_conv.Choice as DDX_REF_T).ID_REF);
+                // The conversion's Choice must be a reference. The cast to DDX_REF_T yields null
+                // for any other choice type, which leaves the conversion unresolved.
+                DDX_REF_T convRef = (mo_conv != null ? mo_conv.Choice as DDX_REF_T : null);
+                ASAM_COMPU_METHOD compuMeth = (convRef != null ? searchASAM_COMPUMETHOD(convRef.ID_REF) : null);
 
-                if (_ConversionList.Contains(compuMeth.SHORT_NAME.Value))
+                if (compuMeth != null && _ConversionList.Contains(compuMeth.SHORT_NAME.Value))
                 {
                     obj.Conversion = _ConversionList[compuMeth.SHORT_NAME.Value].ToString();
                     obj.Conversion_plain = getConversion_ln(compuMeth.ID);
@@ -39,7 +40,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     convPref = true;
 				}
 
-                if (mo_conv.CATALOGUE != null)
+                if (mo_conv != null && mo_conv.CATALOGUE != null)
                 {
 					conConv = true;
 					string conversion_catalog = Manager_Helper_DDX.searchMO_CONVERSIONCATALOG(mo_base, mo_conv.CATALOGUE);
