@@ -125,9 +125,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
             try
             {
-                // Replace acts on every ".m" in the path, not just the extension. For example,
-                // "C:\my.models\a.m" becomes "C:\my.txtodels\a.txt".
-                log_path = filepath.Replace(".m", ".txt");
+                // Only the extension is changed. For example,
+                // "C:\my.models\a.m" becomes "C:\my.models\a.txt".
+                log_path = Path.ChangeExtension(filepath, ".txt");
                 FileInfo fInfo = new FileInfo(log_path);
                 // A read-only log from an earlier run would make the StreamWriter constructor
                 // throw, so the flag is cleared first.
