@@ -71,6 +71,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 MELRELOR.VARIABLE_T mea = searchDD_VARIABLE("DD.MEA." + obj.OnlineReference);
                 if (mea != null)
                 {
+                    if (ax.VARIABLE_REF == null)
+                        ax.VARIABLE_REF = new MELRELOR.DDX_REF_T();
                     ax.VARIABLE_REF.ID_REF = mea.ID;
                 }
                 else
@@ -132,7 +134,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             if (obj.ArrayProps != null)
             {
                 // ARRAY_PROPS is only created when at least one factor exceeds 1.0; with both
-                // factors at 1.0 or below, any existing ARRAY_PROPS on the axis is left as it was.
+                // factors at 1.0 or below, any existing ARRAY_PROPS on the axis is removed.
                 if (obj.ArrayProps.spalten_faktor > 1.0 || obj.ArrayProps.zeilen_faktor > 1.0)
                 {
                     ax.ARRAY_PROPS = new MELRELOR.ARRAY_PROPS_T();
@@ -159,10 +161,15 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         ax.ARRAY_PROPS.ARRAYSIZE.Add(dim);
                     }
                 }
+                else
+                {
+                    ax.ARRAY_PROPS = null;
+                }
             }
 
             //  Max Points
-            ax.MAX_AXIS_POINTS.Choice = obj.Max_Axis_Points;
+            if (!(ax.MAX_AXIS_POINTS.Choice is MELRELOR.DDX_REF_T) || C_define((ax.MAX_AXIS_POINTS.Choice as MELRELOR.DDX_REF_T).ID_REF) != obj.Max_Axis_Points)
+                ax.MAX_AXIS_POINTS.Choice = obj.Max_Axis_Points;
 
             //  Container
             //
@@ -466,12 +473,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
             //  DataDef properties
             //
-            obj.Phys_Min = ax.DATA_DEF_PROPS.LOWER_LIMITSpecified ? ax.DATA_DEF_PROPS.LOWER_LIMIT : this.getPhys_Limits(obj.SimDatatype_plain)[0];
-            obj.Phys_Max = ax.DATA_DEF_PROPS.UPPER_LIMITSpecified ? ax.DATA_DEF_PROPS.UPPER_LIMIT : this.getPhys_Limits(obj.SimDatatype_plain)[1];
+            obj.Phys_Min = ax.DATA_DEF_PROPS != null && ax.DATA_DEF_PROPS.LOWER_LIMITSpecified ? ax.DATA_DEF_PROPS.LOWER_LIMIT : this.getPhys_Limits(obj.SimDatatype_plain)[0];
+            obj.Phys_Max = ax.DATA_DEF_PROPS != null && ax.DATA_DEF_PROPS.UPPER_LIMITSpecified ? ax.DATA_DEF_PROPS.UPPER_LIMIT : this.getPhys_Limits(obj.SimDatatype_plain)[1];
 
 
             //  DataDef - Reference Values
-            if (ax.DATA_DEF_PROPS.VALUES_PHYS != null)
+            if (ax.DATA_DEF_PROPS != null && ax.DATA_DEF_PROPS.VALUES_PHYS != null)
             {
                 obj.Reference_Values = (ax.DATA_DEF_PROPS.VALUES_PHYS.Choice as List<object>).ConvertAll<double>(ValueObj2Double);
 
@@ -498,7 +505,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             ax_T.Choice = axx;
             ax_list.Add(ax_T);
             axis.AXIS = ax_list;
-            obj.ArrayProps = this.get_ArrayProps_fromDDX(ax.DATA_DEF_PROPS.VALUES_PHYS, ax.ARRAY_PROPS, axis);
+            obj.ArrayProps = this.get_ArrayProps_fromDDX(ax.DATA_DEF_PROPS != null ? ax.DATA_DEF_PROPS.VALUES_PHYS : null, ax.ARRAY_PROPS, axis);
 
             //
             //  Get CONTAINER and SI - Infos
@@ -608,8 +615,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             mo_si.STRUCT_TYPE = new MELRELOR.DDX_REF_T();
             mo_si.STRUCT_TYPE.ID_REF = "MO.ST." + obj.RT_Type;
 
-            // The type is written on every instance write, so instances sharing an RT_Type each
-            // add another MO.ST entry with the same ID.
+            // The type is written once; instances sharing an RT_Type reuse the existing MO.ST
+            // entry.
             writingStructureTypes(obj);
 
             mo_si.DATA_DEF_PROPS = this.setDefaultDataDef(obj.RT_MemReg);
@@ -637,6 +644,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             // This overwrites obj.ID, which writingStructure set to the instance ID just before;
             // after this call obj.ID holds the type ID.
             obj.ID = mo_st.ID;
+            if (this.mo_base.MO_STRUCT_TYPE.Exists(st => st.ID == mo_st.ID))
+                return;
             mo_st.SHORT_NAME = new MELRELOR.SHORT_NAME();
             mo_st.SHORT_NAME.Value = obj.RT_Type;
 
@@ -661,9 +670,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
             //  Process nested structure_types
             //
-            MFileObj tmpObj = obj.RT_Members.Find(mObj => mObj.TypeOfObject == ObjType.structure);
+            List<MFileObj> tmpObjs = obj.RT_Members.FindAll(mObj => mObj.TypeOfObject == ObjType.structure);
 
-            if (tmpObj != null)
+            foreach (MFileObj tmpObj in tmpObjs)
                 writingStructureTypes(tmpObj);
         }
 
