@@ -179,7 +179,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface {
                 // Conversions are skipped here because ".value" also occurs inside their ".values"
                 // member.
                 if (member_str.Contains(".value") && TypeOfObject != ObjType.conversion) {
-                    ArrayProps = new ArrayPropsClass();
+                    if (ArrayProps == null) ArrayProps = new ArrayPropsClass();
                     switch (TypeOfObject) {
                         case ObjType.axis: //-----------AXIS-------------
                             // Axes use Max_Axis_Points, so the ".maxaxispoints" line must come
@@ -195,8 +195,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface {
                             break;
 
                         case ObjType.value: //-----------VALUE-------------
-                            ArrayProps.n_spalten = 1;
-                            ArrayProps.n_zeilen = 1;
+                            // Sizes from ".array_size_x/_y" lines read before this line are kept.
+                            if (ArrayProps.n_spalten == 0) ArrayProps.n_spalten = 1;
+                            if (ArrayProps.n_zeilen == 0) ArrayProps.n_zeilen = 1;
                             break;
 
                         case ObjType.curve: //-----------CURVE-------------
@@ -244,9 +245,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface {
                         char[] delimmitercolumns = new char[] { ',' };
                         string[] rows = valuestmp[1].Split(delimiterrows, StringSplitOptions.RemoveEmptyEntries);
                         //bei array-Werten wird nur so viel befüllt wie angegeben, jedoch muss gesamte Arraybreite angegeben werden
-                        ArrayProps.zeilen_faktor = rows.Length / ArrayProps.n_zeilen;
+                        ArrayProps.zeilen_faktor = (double)rows.Length / ArrayProps.n_zeilen;
                         string[] columns = rows[0].Split(delimmitercolumns, StringSplitOptions.RemoveEmptyEntries);
-                        ArrayProps.spalten_faktor = columns.Length / ArrayProps.n_spalten;
+                        ArrayProps.spalten_faktor = (double)columns.Length / ArrayProps.n_spalten;
 
                         // The array is sized from the expected dimensions times the factors; each
                         // row is parsed with the invariant culture.
@@ -254,7 +255,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface {
 
 
                         foreach (string s in rows) {
-                            columns = s.Split(',');
+                            columns = s.Split(delimmitercolumns, StringSplitOptions.RemoveEmptyEntries);
                             foreach (string t in columns) {
 
                                 vals[ro, co] = double.Parse(t, System.Globalization.CultureInfo.InvariantCulture);
@@ -272,7 +273,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface {
                             }
                         }
 
-                        if (ArrayProps.spalten_faktor < 1 && ArrayProps.zeilen_faktor < 1) { //Wert wird einfach n-mal aufgefüllt
+                        if (ArrayProps.spalten_faktor < 1 || ArrayProps.zeilen_faktor < 1) { //Wert wird einfach n-mal aufgefüllt
                             if (ArrayProps.spalten_faktor < 1) {                              //Kann - muss aber nicht - ins Modell übernommen werden
                                 List<double> valtmp1 = new List<double>();
 
@@ -290,18 +291,13 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface {
                             }
                             if (ArrayProps.zeilen_faktor < 1) {
                                 List<double> valtmp1 = new List<double>();
-                                foreach (double vall in valtmp) {
-                                    valtmp1.Add(vall);
-                                }
-                                double[] valstmp = new double[ArrayProps.n_spalten];
 
-                                for (int x = 0; x < ArrayProps.n_spalten; x++) {
-                                    // Copies the last n_spalten values and appends them once per
-                                    // missing row, up to n_zeilen rows.
-                                    valstmp[x] = valtmp[x + (valtmp.Count - ArrayProps.n_spalten)];
-                                }
-                                for (int x = rows.Length; x < ArrayProps.n_zeilen; x++) {
-                                    valtmp1.AddRange(valstmp.ToList());
+                                for (int x = 0; x < valtmp.Count / rows.Length; x++) {
+                                    // The list goes column by column, so each column keeps its
+                                    // given rows and repeats its last given value up to n_zeilen rows.
+                                    for (int y = 0; y < ArrayProps.n_zeilen; y++) {
+                                        valtmp1.Add(valtmp[x * rows.Length + Math.Min(y, rows.Length - 1)]);
+                                    }
                                 }
 
                                 valtmp = valtmp1;
