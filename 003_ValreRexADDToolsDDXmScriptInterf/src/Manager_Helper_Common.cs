@@ -44,7 +44,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 }
                 // A referenced SystemConstant must hold exactly one value; more than one value is
                 // rejected here.
-                if (SC_Ref_X.Values == null || SC_Ref_X.Values.Count > 1)
+                if (SC_Ref_X.Values == null || SC_Ref_X.Values.Count != 1)
                 {
                     CheckMessage = "X-SystemConstant value is not valid";
                     return false;
@@ -64,7 +64,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     CheckMessage = "Y-SystemConstant definition does not exist";
                     return false;
                 }
-                if (SC_Ref_Y.Values == null || SC_Ref_Y.Values.Count > 1)
+                if (SC_Ref_Y.Values == null || SC_Ref_Y.Values.Count != 1)
                 {
                     CheckMessage = "Y-SystemConstant value is not valid";
                     return false;
