@@ -186,15 +186,15 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                             ID_REF = obj_local.TypeOfObject == ObjType.measure ? "DD.MEA." + parName + "." + obj_local.Name : "DD.CHA." + parName + "." + obj_local.Name,
                             SIM_DATA_DEF_PROPS = new MO_STRUCT_MEMBER_DATA_DEF_PROPS_T()
                             {
-                                CONVERSION = new DDX_REF_T()
+                                CONVERSION = searchASAM_COMPU_METHOD(simdtyp, true, elements, ddict) == null ? null : new DDX_REF_T()
                                 {
                                     ID_REF = createMO_CONV(model, searchASAM_COMPU_METHOD(simdtyp, true, elements, ddict).ID, simdtyp.Conv_Catalog)
                                 },
                                 DISPLAY_FORMAT = new DDX_REF_T()
                                 {
-                                    ID_REF = searchMO_NUMFORMAT(model, simdtyp.Formatstring).ID
+                                    ID_REF = searchMO_NUMFORMAT(model, simdtyp.Formatstring)?.ID ?? createMO_NUMFORMAT(model, simdtyp.Formatstring)
                                 },
-                                UNIT = new DDX_REF_T()
+                                UNIT = searchASAM_UNIT(ddict, simdtyp.Unit) == null ? null : new DDX_REF_T()
                                 {
                                     ID_REF = searchASAM_UNIT(ddict, simdtyp.Unit).Replace("DD.", "MO.")
                                 }
@@ -207,9 +207,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                                 },
                                 DISPLAY_FORMAT = new DDX_REF_T()
                                 {
-                                    ID_REF = searchMO_NUMFORMAT(model, swdtyp.Formatstring).ID
+                                    ID_REF = searchMO_NUMFORMAT(model, swdtyp.Formatstring)?.ID ?? createMO_NUMFORMAT(model, swdtyp.Formatstring)
                                 },
-                                UNIT = new DDX_REF_T()
+                                UNIT = searchASAM_UNIT(ddict, swdtyp.Unit) == null ? null : new DDX_REF_T()
                                 {
                                     ID_REF = searchASAM_UNIT(ddict, swdtyp.Unit).Replace("DD.", "MO.")
                                 }
