@@ -360,6 +360,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     if (ddxMan.object_ok(Obj))
                     {
                         elements.Add(Obj);
+                        ddxMan.collect_mWSCont(Obj);
                     }
                     if ((_specialCnt == false) && (Obj.Ignore_For_Adds == true))
                     {
