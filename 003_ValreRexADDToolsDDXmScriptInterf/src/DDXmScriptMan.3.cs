@@ -338,9 +338,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             dd_fcnCnt = ddx_fcnCnt.SYSTEM.DATA_DICTIONARY;
             mo_fcnCnt = ddx_fcnCnt.SYSTEM.MODEL;
             sw_fcnCnt = ddx_fcnCnt.SYSTEM.SW;
-            // The log sits beside the script with ".txt" in place of ".m". The same
-            // every-occurrence replacement applies here.
-            log_path_fcnCnt = filepath.Replace(".m", ".txt");
+            // The log sits beside the script with ".txt" in place of ".m"; only the extension
+            // is changed.
+            log_path_fcnCnt = Path.ChangeExtension(filepath, ".txt");
 
             #region Removing old logfile
             FileInfo logFile = new FileInfo(log_path_fcnCnt);
