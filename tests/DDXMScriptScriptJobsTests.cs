@@ -135,6 +135,19 @@ namespace Tests
         }
 
         [Fact]
+        public void SortAndImportWorkInAFolderWhoseNameContainsDotM()
+        {
+            // only the extension of the script path is changed, not the ".m" of "my.models"
+            string ddx = Ddx("my.models"), folder = Path.Combine(dir, "my.models"), m = folder + "\\Main.m";
+            Assert.Equal(new[] { m, "1" }, api.DDXFile2mScript(ddx, "", false, false, false, false, false));
+
+            Assert.True(api.sortmSkript(m, false));
+            Assert.Equal(Stable(m), Stable(Path.Combine(folder, "Main_Sort.m")));
+
+            Assert.Equal(new[] { folder + "\\Main.ddx", "1" }, api.mScript2DDXFile(m, "", false, false, "", false, false));
+        }
+
+        [Fact]
         public void MScript2DDXFileRejectsAScriptWithABrokenBlock()
         {
             api.DDXFile2mScript(Ddx("a"), "", false, false, false, false, false);
