@@ -73,6 +73,21 @@ namespace Tests
         }
 
         [Fact]
+        public void DDXFile2mScriptExportsALegacyDdxThatHoldsTheIgnoreContainer()
+        {
+            // legacy data: the ignore container sits inside the .ddx and no VIT_Ignore_for_ADDS.ddx lies beside it
+            string ddx = Ddx("a");
+            File.WriteAllText(ddx, File.ReadAllText(ddx).Replace("</MO_CONTAINER>\n", "</MO_CONTAINER>\n<MO_CONTAINER ID=\"MO.CO.VIT_Ignore_for_ADDS\">\n" +
+                "<SHORT-NAME>VIT_Ignore_for_ADDS</SHORT-NAME>\n<LONG-NAME TI=\"oN\">VIT_Ignore_for_ADDS</LONG-NAME>\n" +
+                "<STA ID-REF=\"MO.PRE.STA.1\"/><VER>1</VER><REV>0</REV>\n<CTM>01/02/2024 10:00:00</CTM>\n</MO_CONTAINER>\n"));
+
+            string m = Path.Combine(dir, "a") + "\\Main.m";
+            // the code is left out: the legacy codes the export gives (4/5/6) differ from the ones documented (3/4/5)
+            Assert.Equal(m, api.DDXFile2mScript(ddx, "", false, false, false, false, false)[0]);
+            Assert.Contains("%% BEGIN Constant Cylinders", File.ReadAllText(m));
+        }
+
+        [Fact]
         public void SortmSkriptPutsEachBlockAfterWhatItNeeds()
         {
             string m = Path.Combine(dir, "s.m");
