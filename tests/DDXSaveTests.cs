@@ -151,6 +151,29 @@ namespace Tests
             }
         }
 
+        // A character outside the 16-bit range is held as a surrogate pair. The second one sits
+        // where EncodeAppend cuts text longer than 65535 characters into pieces.
+        [Theory]
+        [InlineData(XEncoding.Latin1)]
+        [InlineData(XEncoding.Utf8)]
+        [InlineData(XEncoding.Unicode)]
+        public void ASurrogatePairIsWrittenSoThatItLoadsBackEqual(XEncoding encoding)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ddx");
+            try
+            {
+                string text = "\U0001F600 " + new string('x', 65531) + "\U0001F600";
+                DDX ddx = MakeDdx();
+                ddx.LONG_NAME[0].Value = text;
+                DDXRoot.WriteToFile(ddx, path, encoding);
+                Assert.Equal(text, DDXRoot.LoadFromFile(path).LONG_NAME[0].Value);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         [Fact]
         public void AFailureToOpenTheOutputFileIsAnException()
         {
