@@ -15,6 +15,14 @@ public class ROLES{
     }   
     internal void ToXml(XmlHelper.XmlStreamWriter sbXml, String sTag)
     {
+        if (m_ROLE == null || m_ROLE.Count == 0)
+        {
+            sbXml.Ensure((uint)(5 + sTag.Length));
+            sbXml.InternalAppend('<');
+            sbXml.InternalAppend(sTag);
+            sbXml.InternalAppend('/', '>', '\r', '\n');
+            return;
+        }
         int iLength = 5 + sTag.Length;   // <></>
         sbXml.Ensure((uint)iLength);
         sbXml.InternalAppend('<');
