@@ -14,13 +14,19 @@ public class DOC_REVISIONS{
     }   
     internal void ToXml(XmlHelper.XmlStreamWriter sbXml, String sTag)
     {
+        if (m_DOC_REVISION == null || m_DOC_REVISION.Count == 0)
+        {
+            sbXml.Ensure((uint)(5 + sTag.Length));
+            sbXml.InternalAppend('<');
+            sbXml.InternalAppend(sTag);
+            sbXml.InternalAppend('/', '>', '\r', '\n');
+            return;
+        }
         int iLength = 5 + sTag.Length;   // <></>
         sbXml.Ensure((uint)iLength);
         sbXml.InternalAppend('<');
         sbXml.InternalAppend(sTag);
         sbXml.InternalAppend('>','\r','\n');
-        // An empty or null list still writes the wrapper element. That output has no DOC-REVISION,
-        // so reading it back throws.
         if (m_DOC_REVISION != null)
         {
             foreach (DOC_REVISION c in m_DOC_REVISION)
