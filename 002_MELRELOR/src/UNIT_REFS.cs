@@ -15,6 +15,13 @@ namespace MELRELOR {
         }
     
         internal void ToXml(XmlStreamWriter sbXml, string sTag) {
+            if (this.m_UNIT_REF == null || this.m_UNIT_REF.Count == 0) {
+                sbXml.Ensure((uint)(5 + sTag.Length));
+                sbXml.InternalAppend('<');
+                sbXml.InternalAppend(sTag);
+                sbXml.InternalAppend('/', '>', '\r', '\n');
+                return;
+            }
             int iMaxLength = 5 + sTag.Length;
             sbXml.Ensure((uint)iMaxLength);
             sbXml.InternalAppend('<');
