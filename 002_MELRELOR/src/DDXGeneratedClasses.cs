@@ -629,6 +629,14 @@ namespace MELRELOR
     /// <remarks/>
     internal void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag)
     {
+      if (m_ASAM_UNIT == null || m_ASAM_UNIT.Count == 0)
+      {
+        sbXml.Ensure((uint)(5 + sTag.Length));
+        sbXml.InternalAppend('<');
+        sbXml.InternalAppend(sTag);
+        sbXml.InternalAppend('/', '>', '\r', '\n');
+        return;
+      }
       int iLen = 5 + sTag.Length;
 
       sbXml.Ensure((uint)iLen);
@@ -636,8 +644,6 @@ namespace MELRELOR
       sbXml.InternalAppend('<');
       sbXml.InternalAppend(sTag);
       sbXml.InternalAppend('>', '\r', '\n');
-      // A null list writes an empty element, which is not self-closing. Reading that back throws,
-      // because at least one unit is required.
       if (m_ASAM_UNIT != null)
       {
         foreach (ASAM_UNIT a_ASAM_UNIT in m_ASAM_UNIT)
