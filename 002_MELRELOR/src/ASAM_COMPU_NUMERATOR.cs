@@ -11,12 +11,18 @@ namespace MELRELOR {
          set { m_V = value; }
       }
       unsafe internal void ToXml ( XmlStreamWriter sbXml, string sTag ) {
+         if ( m_V == null || m_V . Count == 0 ) {
+            sbXml . Ensure ( 2 + 3 + (uint)sTag.Length );
+            sbXml . InternalAppend ( '<' );
+            sbXml . InternalAppend ( sTag );
+            sbXml . InternalAppend ( '/' , '>' , '\x000d' , '\x000a' );
+            return;
+         }
          uint dwMinBytesNeeded = 2 + 3 + (uint)sTag.Length;
          sbXml . Ensure ( dwMinBytesNeeded );
          sbXml . InternalAppend ( '<' );
          sbXml . InternalAppend ( sTag );
          sbXml . InternalAppend ( '>' , '\x000d' , '\x000a' );
-         // A null list writes an element with no V children, which FromXml would reject.
          if ( m_V != null ) {
             foreach ( double value in m_V ) {
                sbXml . Append ( "<V>" );
