@@ -135,10 +135,19 @@ namespace MELRELOR
         }
 
         /// <summary>
-        /// A null list writes an empty wrapper element; null entries are skipped and never written.
+        /// A null or empty list writes a self-closed wrapper element; null entries are skipped and
+        /// never written.
         /// </summary>
         internal unsafe void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag)
         {
+            if (m_ASAM_COMPU_METHOD == null || m_ASAM_COMPU_METHOD.Count == 0)
+            {
+                sbXml.Ensure((uint)(5 + sTag.Length));
+                sbXml.InternalAppend('<');
+                sbXml.InternalAppend(sTag);
+                sbXml.InternalAppend('/', '>', '\r', '\n');
+                return;
+            }
             // Build result XML string
             var u32MaxStrLen = 5 + sTag.Length;
             sbXml.Ensure((uint)u32MaxStrLen);
