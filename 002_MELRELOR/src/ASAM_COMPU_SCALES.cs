@@ -25,6 +25,14 @@ namespace MELRELOR
     /// </summary>
     internal void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag)
     {
+      if (this.m_ASAM_COMPU_SCALE == null || this.m_ASAM_COMPU_SCALE.Count == 0)
+      {
+        sbXml.Ensure(((uint) (5 + sTag.Length)));
+        sbXml.InternalAppend('<');
+        sbXml.InternalAppend(sTag);
+        sbXml.InternalAppend('/', '>', '\r', '\n');
+        return;
+      }
       int _len = 5 + sTag.Length;
       sbXml.Ensure(((uint) _len));
       sbXml.InternalAppend('<');
