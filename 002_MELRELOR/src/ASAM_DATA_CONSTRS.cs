@@ -27,6 +27,14 @@ namespace MELRELOR
 
 		internal unsafe void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag)
 		{
+			if (m_ASAM_DATA_CONSTR == null || m_ASAM_DATA_CONSTR.Count == 0)
+			{
+				sbXml.Ensure((uint)(5 + sTag.Length));
+				sbXml.InternalAppend('<');
+				sbXml.InternalAppend(sTag);
+				sbXml.InternalAppend('/', '>', '\r', '\n');
+				return;
+			}
 			// '<' + tag + ">\r\n" is 4 + tag length. The extra slot matches the end-tag
 			// reservation below.
 			int cch = 5 + sTag.Length;
@@ -36,8 +44,8 @@ namespace MELRELOR
 			sbXml.InternalAppend(sTag);
 			sbXml.InternalAppend('>', '\r', '\n');
 
-			// A null list writes an empty element, and null entries are skipped. FromXml rejects
-			// an empty element, so such output does not read back.
+			// Null entries are skipped. A list of only nulls writes an empty element, which FromXml
+			// rejects.
 			if (m_ASAM_DATA_CONSTR != null)
 				foreach (ASAM_DATA_CONSTR o in m_ASAM_DATA_CONSTR)
 					if (o != null)
