@@ -251,10 +251,18 @@ namespace MELRELOR
         }
 
         /// <summary>
-        /// A null list writes an empty wrapper; null entries are skipped.
+        /// A null or empty list writes a self-closed wrapper; null entries are skipped.
         /// </summary>
         internal unsafe void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag)
         {
+            if (m_ASAM_DATA_CONSTR_RULE == null || m_ASAM_DATA_CONSTR_RULE.Count == 0)
+            {
+                sbXml.Ensure((uint)(5 + sTag.Length));
+                sbXml.InternalAppend('<');
+                sbXml.InternalAppend(sTag);
+                sbXml.InternalAppend('/', '>', '\r', '\n');
+                return;
+            }
             // Build result XML string
             var u32MaxStrLen = 5 + sTag.Length;
             sbXml.Ensure((uint)u32MaxStrLen);
