@@ -16,6 +16,13 @@ namespace MELRELOR {
         }
     
         internal void ToXml(XmlStreamWriter sbXml, string sTag) {
+            if (this.m_ASAM_DATA_OBJECT_PROP == null || this.m_ASAM_DATA_OBJECT_PROP.Count == 0) {
+                sbXml.Ensure((uint)(5 + sTag.Length));
+                sbXml.InternalAppend('<');
+                sbXml.InternalAppend(sTag);
+                sbXml.InternalAppend('/', '>', '\r', '\n');
+                return;
+            }
             // Reserves room for '<', the tag, '>' and CRLF before the unchecked InternalAppend
             // calls.
             int iMaxLength = 5 + sTag.Length;
