@@ -31,6 +31,14 @@ namespace MELRELOR
 		/// </summary>
 		internal unsafe void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag)
 		{
+			if (m_ASAM_INTERNAL_CONSTR == null || m_ASAM_INTERNAL_CONSTR.Count == 0)
+			{
+				sbXml.Ensure((uint)(5 + sTag.Length));
+				sbXml.InternalAppend('<');
+				sbXml.InternalAppend(sTag);
+				sbXml.InternalAppend('/', '>', '\r', '\n');
+				return;
+			}
 			int cch = 5 + sTag.Length;
 			sbXml.Ensure((uint)cch);
 
@@ -38,7 +46,7 @@ namespace MELRELOR
 			sbXml.InternalAppend(sTag);
 			sbXml.InternalAppend('>', '\r', '\n');
 
-			// A null list or null entries produce an empty element or fewer children. FromXml then
+			// Null entries produce fewer children, or an empty element if all are null. FromXml then
 			// throws on an empty element.
 			if (m_ASAM_INTERNAL_CONSTR != null)
 				foreach (ASAM_INTERNAL_CONSTR o in m_ASAM_INTERNAL_CONSTR)
