@@ -17,6 +17,14 @@ namespace MELRELOR
         }
         internal void ToXml(XmlStreamWriter sbXml, string sTag)
         {
+          if (this.m_ASAM_MCD_BASE_TYPE == null || this.m_ASAM_MCD_BASE_TYPE.Count == 0)
+          {
+            sbXml.Ensure((uint) (5 + sTag.Length));
+            sbXml.InternalAppend('<');
+            sbXml.InternalAppend(sTag);
+            sbXml.InternalAppend('/', '>', '\r', '\n');
+            return;
+          }
           // Five chars cover '<', '>', CRLF and one spare; the same bound is reused for the close
           // tag.
           int nSize = 5 + sTag.Length;
@@ -24,8 +32,7 @@ namespace MELRELOR
           sbXml.InternalAppend('<');
           sbXml.InternalAppend(sTag);
           sbXml.InternalAppend('>', '\r', '\n');
-          // A null list and a list of only null entries both write an empty element, which the
-          // reader then rejects.
+          // A list of only null entries writes an empty element, which the reader then rejects.
           if (this.m_ASAM_MCD_BASE_TYPE != null)
           {
             foreach (ASAM_MCD_BASE_TYPE abt in this.m_ASAM_MCD_BASE_TYPE)
