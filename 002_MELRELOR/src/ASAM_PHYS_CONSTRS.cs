@@ -26,6 +26,14 @@ namespace MELRELOR
 
 internal /* virtual, but internal */ void ToXml( XmlHelper.XmlStreamWriter sbXml, string sTag )
 		{
+			if (m_ASAM_PHYS_CONSTR == null || m_ASAM_PHYS_CONSTR.Count == 0)
+			{
+				sbXml.Ensure((uint)(5 + sTag.Length));
+				sbXml.InternalAppend('<');
+				sbXml.InternalAppend(sTag);
+				sbXml.InternalAppend('/', '>', (char)0x0D, (char)0x0A);
+				return;
+			}
 			// 5 covers '<', '>', CR, LF and one char of slack.
 			uint dwLen = 5;
 
