@@ -18,6 +18,13 @@ namespace MELRELOR
     /// </summary>
     internal void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag)
     {
+      if (m_ASAM_SCALE_CONSTR==null || m_ASAM_SCALE_CONSTR.Count==0) {
+        sbXml.Ensure((uint)(5+sTag.Length));
+        sbXml.InternalAppend('<');
+        sbXml.InternalAppend(sTag);
+        sbXml.InternalAppend('/', '>', '\r', '\n');
+        return;
+      }
       uint uLen = (uint)(5+sTag.Length);
       sbXml.Ensure(uLen);
       sbXml.InternalAppend('<');
