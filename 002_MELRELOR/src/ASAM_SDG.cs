@@ -775,6 +775,13 @@ namespace MELRELOR
 		internal void ToXml(XmlStreamWriter sbXml, String sTag)
 		{
 			int iNeeded = (5 + sTag.Length);
+			if (m_ASAM_SDG == null || m_ASAM_SDG.Count == 0) {
+				sbXml.Ensure((uint)iNeeded);
+				sbXml.InternalAppend('<');
+				sbXml.InternalAppend(sTag);
+				sbXml.InternalAppend('/', '>', '\r', '\n');
+				return;
+			}
 			sbXml.Ensure((uint)iNeeded);
 			sbXml.InternalAppend('<');
 			sbXml.InternalAppend(sTag);
