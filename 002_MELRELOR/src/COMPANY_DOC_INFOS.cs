@@ -25,6 +25,14 @@ namespace MELRELOR
         }
         internal void ToXml(XmlStreamWriter sbXml, string sTag)
         {
+            if (null == m_COMPANY_DOC_INFO || 0 == m_COMPANY_DOC_INFO.Count)
+            {
+                sbXml.Ensure((uint)(5+sTag.Length));
+                sbXml.InternalAppend('<');
+                sbXml.InternalAppend(sTag);
+                sbXml.InternalAppend('/', '>', '\r', '\n');
+                return;
+            }
             uint nLen = (uint)(5+sTag.Length);
 
             sbXml.Ensure(nLen);
@@ -32,8 +40,6 @@ namespace MELRELOR
             sbXml.InternalAppend(sTag);
             sbXml.InternalAppend('>', '\r', '\n');
 
-            // A null or empty list writes an empty wrapper element, and the reader rejects that on
-            // input.
             if (null != m_COMPANY_DOC_INFO)
             {
                 foreach (COMPANY_DOC_INFO xElement in m_COMPANY_DOC_INFO)
