@@ -26,6 +26,11 @@ namespace MELRELOR
         void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag)
         { unsafe {
             uint uiLenName = (uint) (5 + sTag.Length);
+            if (this.m_COMPANY_REVISION_INFO == null || this.m_COMPANY_REVISION_INFO.Count == 0)
+            {
+                sbXml.Ensure(uiLenName); sbXml.InternalAppend('<'); sbXml.InternalAppend(sTag); sbXml.InternalAppend('/', '>', '\r', '\n');
+                return;
+            }
             sbXml.Ensure(uiLenName); sbXml.InternalAppend('<'); sbXml.InternalAppend(sTag); sbXml.InternalAppend('>', '\r', '\n');
 
             if (this.m_COMPANY_REVISION_INFO != null)
