@@ -31,6 +31,14 @@ namespace MELRELOR
         {
             //start tag
             uint MinLength = (uint)(1 + 1 + sTag.Length + 1 + 2);
+            if (this.m_AXIS == null || this.m_AXIS.Count == 0)
+            {
+                sbXml.Ensure(MinLength);
+                sbXml.InternalAppend('<');
+                sbXml.InternalAppend(sTag);
+                sbXml.InternalAppend('/', '>', '\r', '\n');
+                return;
+            }
             // The start tag uses one character less than the reserved count, because the same
             // formula also serves the closing tag, which adds a '/'.
             sbXml.Ensure(MinLength);
