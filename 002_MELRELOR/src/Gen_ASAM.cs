@@ -10,6 +10,14 @@ namespace MELRELOR
 
 		internal void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag)
 		{
+			if (this.m_PHYSICAL_DIMENSION == null || this.m_PHYSICAL_DIMENSION.Count == 0)
+			{
+				sbXml.Ensure((uint)(5 + sTag.Length));
+				sbXml.InternalAppend('<');
+				sbXml.InternalAppend(sTag);
+				sbXml.InternalAppend('/', '>', '\r', '\n');
+				return;
+			}
 			int iLenToAppend = 5 + sTag.Length;
 			sbXml.Ensure((uint)(iLenToAppend));
 			sbXml.InternalAppend('<');
@@ -24,7 +32,7 @@ namespace MELRELOR
             }
 
 			// The close tag needs 5 slots beyond sTag, as the open tag did: "</" plus ">" plus
-			// CRLF. An empty list still writes the open and close pair.
+			// CRLF.
 			sbXml.Ensure((uint)(5 + sTag.Length));
 			sbXml.InternalAppend('<', '/');
 			sbXml.InternalAppend(sTag);
