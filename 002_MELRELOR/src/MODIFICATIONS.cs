@@ -40,6 +40,14 @@ namespace MELRELOR
 
         internal void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag)
         {
+            if (m_MODIFICATION == null || m_MODIFICATION.Count == 0)
+            {
+                sbXml.Ensure((uint)(5 + sTag.Length));
+                sbXml.InternalAppend('<');
+                sbXml.InternalAppend(sTag);
+                sbXml.InternalAppend('/', '>', '\r', '\n');
+                return;
+            }
             // Five covers the longer closing tag as well: '<', '/', the tag, '>', CR and LF add up
             // to the tag length plus 5.
             uint capacity = (uint)(5 + sTag.Length);
@@ -50,8 +58,7 @@ namespace MELRELOR
                                  '\r',
                                  '\n');
 
-            // A null list still writes the start and end tags with nothing between them. Null
-            // items are skipped. Neither case throws.
+            // Null items are skipped.
             if (m_MODIFICATION != null)
             {
                 foreach (MODIFICATION item in m_MODIFICATION)
