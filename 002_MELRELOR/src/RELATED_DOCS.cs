@@ -115,6 +115,14 @@ namespace MELRELOR
 		internal void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag)
 		{
 			uint nTagLen = (uint)sTag.Length;
+			if (this.m_RELATED_DOC == null || this.m_RELATED_DOC.Count == 0)
+			{
+				sbXml.Ensure(5 + nTagLen);
+				sbXml.InternalAppend('<');
+				sbXml.InternalAppend(sTag);
+				sbXml.InternalAppend('/', '>', '\r', '\n');
+				return;
+			}
 			sbXml.Ensure(5 + nTagLen);
 			sbXml.InternalAppend('<');
 			sbXml.InternalAppend(sTag);
@@ -123,8 +131,8 @@ namespace MELRELOR
 			{
 				foreach( var v in this.m_RELATED_DOC)
 				{
-					// Null entries are skipped, so an empty or all-null list writes an element
-					// that the parser will then reject.
+					// Null entries are skipped, so an all-null list writes an element that the
+					// parser will then reject.
 					if (v != null) v.ToXml(sbXml,"RELATED-DOC");
 				}
 			}
