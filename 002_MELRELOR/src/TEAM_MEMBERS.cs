@@ -22,10 +22,19 @@ namespace MELRELOR
 
     /// <summary>
     /// Writes the opening tag, each non-null member in list order, then the closing tag, each tag
-    /// on its own line. A null list or a list of nulls gives an empty element.
+    /// on its own line. A null or empty list gives a self-closed element, a list of nulls an empty
+    /// one.
     /// </summary>
     internal void ToXml(XmlHelper.XmlStreamWriter sbXml, string sTag)
     {
+      if (m_TEAM_MEMBER == null || m_TEAM_MEMBER.Count == 0)
+      {
+        sbXml.Ensure((uint)(5 + sTag.Length));
+        sbXml.InternalAppend('<');
+        sbXml.InternalAppend(sTag);
+        sbXml.InternalAppend('/','>','\r','\n');
+        return;
+      }
       // Reserves room for "<", the tag, ">" and CRLF, so the appends that follow can skip their
       // own capacity checks.
       sbXml.Ensure((uint)(5 + sTag.Length));
