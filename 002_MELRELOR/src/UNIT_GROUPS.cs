@@ -17,6 +17,14 @@ namespace MELRELOR
 
         internal void ToXml(XmlStreamWriter sbXml, String sTag)
         {
+            if (m_UNIT_GROUP == null || m_UNIT_GROUP.Count == 0)
+            {
+                sbXml.Ensure((uint)(5 + sTag.Length));
+                sbXml.InternalAppend('<');
+                sbXml.InternalAppend(sTag);
+                sbXml.InternalAppend('/', '>', '\r', '\n');
+                return;
+            }
             #region Upper limit
             unsafe
             {
