@@ -174,6 +174,26 @@ namespace Tests
             }
         }
 
+        // An optional list wrapper whose list is empty is written so that it loads back.
+        [Fact]
+        public void AnEmptyAsamSdgsListIsSavedSoThatItLoadsBack()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ddx");
+            try
+            {
+                DDX ddx = MakeDdx();
+                ddx.SYSTEM.ASAM_SDGS = new ASAM_SDGS { ASAM_SDG = new List<ASAM_SDG>() };
+                DDXRoot.WriteToFile(ddx, path, XEncoding.Utf8);
+                DDX loaded = DDXRoot.LoadFromFile(path);
+                Assert.NotNull(loaded.SYSTEM.ASAM_SDGS);
+                Assert.Equal("rpm", loaded.SYSTEM.MODEL.MO_UNIT[0].SHORT_NAME);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         [Fact]
         public void AFailureToOpenTheOutputFileIsAnException()
         {
