@@ -201,7 +201,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                             },
                             SW_DATA_DEF_PROPS = new MO_STRUCT_MEMBER_DATA_DEF_PROPS_T()
                             {
-                                CONVERSION = new DDX_REF_T()
+                                CONVERSION = searchASAM_COMPU_METHOD(swdtyp, false, elements, ddict) == null ? null : new DDX_REF_T()
                                 {
                                     ID_REF = createMO_CONV(model, searchASAM_COMPU_METHOD(swdtyp, false, elements, ddict).ID, simdtyp.Conv_Catalog)
                                 },
