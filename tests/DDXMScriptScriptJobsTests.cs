@@ -192,5 +192,40 @@ namespace Tests
             foreach (string line in new[] { "value.Gain.value = [6.5];", "map.Fuel.value = [1  3  5;2  4  9];", "axis.LoadAxis.value = [10  90];" })
                 Assert.Contains(line, script);
         }
+
+        [Fact]
+        public void MScript2DDXFileReadsHandWrittenArrays()
+        {
+            // arrays written with ", ", a map given one row for two, and array lines before the value line
+            string ddx = Ddx("a"), m = Path.Combine(dir, "a") + "\\Main.m";
+            api.DDXFile2mScript(ddx, "", false, false, false, false, false);
+            File.WriteAllText(m, File.ReadAllText(m).Replace("curve.Torque.value = [100  250.5  180];", "curve.Torque.value = [100, 250.5, 180];")
+                .Replace("map.Fuel.value = [1  3  5;2  4  9];", "map.Fuel.value = [1, 3, 5];")
+                .Replace("value.Gain.value = [1.5];", "").Replace("value.Gain.is_array_x = 0;", "value.Gain.is_array_x = 1;")
+                .Replace("value.Gain.array_size_x = 1;", "value.Gain.array_size_x = 3;\nvalue.Gain.value = [1.5, 2, 3];"));
+
+            Assert.Equal("1", api.mScript2DDXFile(m, "", false, false, "", false, false)[1]);
+
+            api.DDXFile2mScript(ddx, "", false, false, false, false, false);
+            string script = File.ReadAllText(m);
+            foreach (string line in new[] { "curve.Torque.value = [100  250.5  180];", "map.Fuel.value = [1  3  5;1  3  5];", "value.Gain.value = [1.5  2  3];", "value.Gain.array_size_x = 3;" })
+                Assert.Contains(line, script);
+        }
+
+        [Fact]
+        public void MScript2DDXFileTakesTheContainerOfTheLastBlock()
+        {
+            // with pInfo the map is the last block; only it names the second container
+            string ddx = Ddx("a"), m = Path.Combine(dir, "a") + "\\Main.m";
+            api.DDXFile2mScript(ddx, "", false, false, false, true, false);
+            File.WriteAllText(m, File.ReadAllText(m).Replace("map.Fuel.defined_in_cnt = {'Main'};", "map.Fuel.defined_in_cnt = {'Other'};"));
+
+            api.mScript2DDXFile(m, "", false, false, "", true, false);
+
+            // two containers make the import project based, the project lists both
+            string xml = File.ReadAllText(ddx);
+            Assert.Contains("<CONTAINER ID-REF=\"MO.CO.Main\"/>", xml);
+            Assert.Contains("<CONTAINER ID-REF=\"MO.CO.Other\"/>", xml);
+        }
     }
 }
