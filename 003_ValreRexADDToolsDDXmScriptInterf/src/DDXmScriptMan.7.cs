@@ -55,7 +55,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     // The last "on" long name wins if the time period has several.
                     foreach (LONG_NAME s in tp.LONG_NAME)
                     {
-                        if (s.TI.ToLower() == "on")
+                        if (s.TI == null || s.TI.ToLower() == "on")
                         {
                             obj.MemorySection = s.Value;
                         }
@@ -70,7 +70,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 {
                     foreach (LONG_NAME s in tp.LONG_NAME)
                     {
-                        if (s.TI.ToLower() == "on")
+                        if (s.TI == null || s.TI.ToLower() == "on")
                         {
                             obj.Task = s.Value;
                         }
