@@ -294,9 +294,9 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 {
                     foreach (MELRELOR.LONG_NAME lName in period.LONG_NAME)
                     {
-                        // TI is lower-cased with no null check here, unlike the long-name loop in
-                        // updatingCalaxis. With several "on" entries the last one wins.
-                        if (lName.TI.ToLower() == "on")
+                        // A long name without TI counts as "oN". With several "on" entries the
+                        // last one wins.
+                        if (lName.TI == null || lName.TI.ToLower() == "on")
                         {
                             obj.MemorySection = lName.Value;
                         }
@@ -312,7 +312,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 {
                     foreach (MELRELOR.LONG_NAME lName in period.LONG_NAME)
                     {
-                        if (lName.TI.ToLower() == "on")
+                        if (lName.TI == null || lName.TI.ToLower() == "on")
                         {
                             obj.Task = lName.Value;
                         }
