@@ -109,19 +109,21 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 
             if (String.IsNullOrEmpty(obj.SwDatatype))   //  no DataDef info for editor defined
             {
-                ax.DATA_DEF_PROPS = simDataProps;
+                if (simDataProps != null)
+                    ax.DATA_DEF_PROPS = simDataProps;
             }
             else
             {
                 tmpObj = _pInfo ? obj : Manager_Helper_ML.getMFileDT(this.elements, obj.SwDatatype);
 
                 swDataProps = setDataDef(ax.DATA_DEF_PROPS, obj, tmpObj as MFileObj, false, isStructMember);
-                ax.DATA_DEF_PROPS = swDataProps;
+                if (simDataProps != null && swDataProps != null)
+                    ax.DATA_DEF_PROPS = swDataProps;
             }
 
             //  Failed to create datadef
             //
-            if (simDataProps == null || ax.DATA_DEF_PROPS == null)
+            if (simDataProps == null || (!String.IsNullOrEmpty(obj.SwDatatype) && swDataProps == null) || ax.DATA_DEF_PROPS == null)
             {
                 append_to_log(true, "Failed.");
                 append_to_log(true, tmpErrStr);
