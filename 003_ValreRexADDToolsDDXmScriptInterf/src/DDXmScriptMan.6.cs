@@ -74,17 +74,19 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             {
                 swIm = _pInfo ? obj : Manager_Helper_ML.getMFileDT(elements, obj.SwDatatype);
                 swdt = this.setDataDef(((NON_INSTR_T)prm).DATA_DEF_PROPS, obj, swIm, false, isStructMember);
-                ((NON_INSTR_T)prm).DATA_DEF_PROPS = swdt;
+                if (dt != null && swdt != null)
+                    ((NON_INSTR_T)prm).DATA_DEF_PROPS = swdt;
             }
             else
             {
-                ((NON_INSTR_T)prm).DATA_DEF_PROPS = dt;
+                if (dt != null)
+                    ((NON_INSTR_T)prm).DATA_DEF_PROPS = dt;
             }
 
             // Checks both the sim definition and the one actually stored on prm, since either can
             // come back null from setDataDef. Array sizes and axes are not touched after this
             // failure.
-            if (dt == null || ((NON_INSTR_T)prm).DATA_DEF_PROPS == null)
+            if (dt == null || (!String.IsNullOrEmpty(obj.SwDatatype) && swdt == null) || ((NON_INSTR_T)prm).DATA_DEF_PROPS == null)
             {
                 append_to_log(true, "Failed.");
                 append_to_log(true, tmpErrStr);
