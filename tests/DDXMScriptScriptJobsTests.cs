@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 using ValreRex.ADD.Tools.DDXmScriptInterface;
 using Xunit;
 
@@ -88,6 +89,23 @@ namespace Tests
         }
 
         [Fact]
+        public void DDXFile2mScriptReadsATimePeriodWhoseLongNameHasNoTI()
+        {
+            // every data definition refers to a TIME-PERIOD whose LONG-NAME has no TI, which counts as "oN"
+            string ddx = Ddx("a"), m = Path.Combine(dir, "a") + "\\Main.m";
+            File.WriteAllText(ddx, File.ReadAllText(ddx)
+                .Replace("</DISPLAY-FORMAT>\n</DATA-DEF-PROPS>", "</DISPLAY-FORMAT>\n<MAX-REFRESH ID-REF=\"DD.TP.10ms\"/>\n</DATA-DEF-PROPS>")
+                .Replace("</ASAM-UNIT>\n", "</ASAM-UNIT>\n<TIME-PERIOD ID=\"DD.TP.10ms\"><SHORT-NAME>T10ms</SHORT-NAME><LONG-NAME>10ms</LONG-NAME>" +
+                    "<SCALINGUNIT>3</SCALINGUNIT><RATE>10</RATE></TIME-PERIOD>\n"));
+
+            Assert.Equal(new[] { m, "1" }, api.DDXFile2mScript(ddx, "", false, false, false, false, false));
+
+            string script = File.ReadAllText(m);
+            foreach (string obj in new[] { "measure.Speed", "value.Gain", "axis.SpeedAxis" })
+                Assert.Contains(obj + ".mem_sec = '10ms';", script);
+        }
+
+        [Fact]
         public void SortmSkriptPutsEachBlockAfterWhatItNeeds()
         {
             string m = Path.Combine(dir, "s.m");
@@ -131,6 +149,35 @@ namespace Tests
             Assert.Contains("<CALAXIS-REF ID-REF=\"DD.CHA.SpeedAxis\"/>", xml);
             Assert.Contains("<V>250.5</V>", xml);
             Assert.Equal("Main", api.getMainObjName());
+        }
+
+        [Fact]
+        public void MScript2DDXFileWritesEachStructureTypeOnce()
+        {
+            // two instances S1 and S2 of type RT, which holds a measure and two nested structures of the types Ri1 and Ri2
+            api.DDXFile2mScript(Ddx("a"), "", false, false, false, false, false);
+            string ddx = Ddx("b", true), m = Path.Combine(dir, "b", "Main.m");
+            string Measure(string p, string name) => string.Concat(new[] { "member_type = 'measure'", "simdatatype = 'instance_1'",
+                "swdatatype = 'instance_1'", "adds_name = '" + name + "'" }.Select(line => p + "member." + name + "." + line + ";\n"));
+            string Type(string p, string type, string members) => p + "record_type = '" + type + "';\n" + p + "record_type_memreg = 'RAM';\n" +
+                p + "member_count = " + members.Split(',').Length + ";\n" + p + "member_list = {" + members + "};\n";
+            string structures = "";
+            foreach (string s in new[] { "S1", "S2" })
+            {
+                string p = "structure." + s + ".";
+                structures += "%% BEGIN Structure " + s + "\n" + Type(p, "RT", "'a', 'i1', 'i2'") + Measure(p, "a");
+                foreach (string inner in new[] { "i1", "i2" })
+                    structures += p + "member." + inner + ".member_type = 'structure';\n" + Type(p + "member." + inner + ".", "R" + inner, "'x'") +
+                        Measure(p + "member." + inner + ".", "x") + p + "member." + inner + ".adds_name = '" + inner + "';\n";
+                structures += p + "adds_name = '" + s + "';\n" + p + "defined_in_cnt = {'Main'};\n% END Structure " + s + "\n";
+            }
+            File.WriteAllText(m, File.ReadAllText(Path.Combine(dir, "a", "Main.m")).Replace("%%-------------------------END OF FILE", structures + "%%-------------------------END OF FILE"));
+
+            Assert.Equal("2", api.mScript2DDXFile(m, "", false, false, "", false, false)[1]);
+
+            string xml = File.ReadAllText(ddx);
+            foreach (string type in new[] { "RT", "Ri1", "Ri2" })
+                Assert.Single(Regex.Matches(xml, "<MO_STRUCT-TYPE ID=\"MO.ST." + type + "\">").Cast<Match>());
         }
 
         [Fact]
