@@ -1,7 +1,7 @@
 /*
  * kernel32.c - a stand-in for the Windows API (kernel32.dll) under Mono on Linux.
  *
- * It is not part of the product. 002_MELRELOR/src/XmlHelper/Win32.cs P/Invokes kernel32.dll;
+ * It is not part of the product. MELRELOR/src/XmlHelper/Win32.cs P/Invokes kernel32.dll;
  * on Linux the build compiles this file into libkernel32.so and DDXLowLevel.dll.config maps
  * kernel32.dll to it for Mono (see kernel32.targets). It has exactly the entry points Win32.cs
  * declares.
