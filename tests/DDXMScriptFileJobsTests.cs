@@ -42,7 +42,7 @@ namespace Tests
             "<" + tag + " ID=\"" + id + "\">\r\n<SHORT-NAME>" + shortName + "</SHORT-NAME>\r\n" + longNames + "<STA ID-REF=\"MO.PRE.STA.1\"/>\r\n" +
             "<VER>" + ver + "</VER>\r\n<REV>" + rev + "</REV>\r\n<VAR>" + var + "</VAR>\r\n</" + tag + ">\r\n";
 
-        // Job 3 writes the file the other tests start from.
+        // createEmptyDDXFile writes the file the other tests start from.
         string Created()
         {
             string path = Path.Combine(dir, "main.ddx");

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs 10 (InitFileHandling) and 11 (overhaulEmptyDDX) through IDDXMScript, hosted the way MATLAB hosts them:
+    // InitFileHandling and overhaulEmptyDDX through IDDXMScript, hosted the way MATLAB hosts them:
     // HideMessageBoxes set, Temp/User set, paths joined with '\' (run with MONO_IOMAP=all).
     public class DDXMScriptInitFileTests : IDisposable
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs 1 (DDXFile2mScript), 2 (mScript2DDXFile) and 6 (sortmSkript) through IDDXMScript, hosted the way MATLAB
+    // DDXFile2mScript, mScript2DDXFile and sortmSkript through IDDXMScript, hosted the way MATLAB
     // hosts them: HideMessageBoxes set, Temp/User set, paths joined with '\' (run with MONO_IOMAP=all).
     // data/DDXMScriptScriptJobs.ddx is hand-written at Version 2.30: one container with a conversion, a datatype,
     // a constant, a curve with its axis, a map over two axes and a variable.

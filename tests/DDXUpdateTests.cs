@@ -31,7 +31,7 @@ namespace Tests
             Directory.Delete(_dir, true);
         }
 
-        // A step from one version to the next as the gaps file (2.3) describes it: the two
+        // A step from one version to the next as DDXUpdate reads it: the sourceversion and version
         // variables, the xmlns:xsl root attribute, and Version rewritten. It also renames OLD-NAME.
         static void WriteTemplate(string folder, string from, string to)
         {
