@@ -541,11 +541,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     }
                     else
                     {
-                        V_VF_T Enus = (axes[0].Choice as AXIS_INDIVIDUAL_T).MAX_AXIS_POINTS;
-                        if (Enus.Choice is double)
-                            x = Convert.ToInt32(Enus.Choice);
+                        V_VF_T maxAxisPoints = (axes[0].Choice as AXIS_INDIVIDUAL_T).MAX_AXIS_POINTS;
+                        if (maxAxisPoints.Choice is double)
+                            x = Convert.ToInt32(maxAxisPoints.Choice);
                         else
-                            x = Convert.ToInt32(C_define((Enus.Choice as DDX_REF_T).ID_REF));
+                            x = Convert.ToInt32(C_define((maxAxisPoints.Choice as DDX_REF_T).ID_REF));
                     }
                     arrayClass.n_spalten = x;
                 }
@@ -565,11 +565,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     }
                     else
                     {
-                        V_VF_T Enus = ((axes[1].Choice as AXIS_INDIVIDUAL_T).MAX_AXIS_POINTS);
-                        if (Enus.Choice is double)
-                            y = Convert.ToInt32(Enus.Choice);
+                        V_VF_T maxAxisPoints = ((axes[1].Choice as AXIS_INDIVIDUAL_T).MAX_AXIS_POINTS);
+                        if (maxAxisPoints.Choice is double)
+                            y = Convert.ToInt32(maxAxisPoints.Choice);
                         else
-                            y = Convert.ToInt32(C_define((Enus.Choice as DDX_REF_T).ID_REF));
+                            y = Convert.ToInt32(C_define((maxAxisPoints.Choice as DDX_REF_T).ID_REF));
                     }
                     arrayClass.n_zeilen = y;
                 }
