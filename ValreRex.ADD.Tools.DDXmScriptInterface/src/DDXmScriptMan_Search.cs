@@ -332,12 +332,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
         // "DD.CHA.K_X".
         ax.ID = mcax.ID.Replace("MO.CHA.", "DD.CHA.");
         mcax.UTM = Manager_Helper_Common.NOW();
-        var xxax = Manager_Helper_ML.getMFileConv(this.elements, mdef.Conversion);
-        mcax.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(axdd, this.mo_base, xxax?.Conv_Catalog);
+        var conv = Manager_Helper_ML.getMFileConv(this.elements, mdef.Conversion);
+        mcax.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(axdd, this.mo_base, conv?.Conv_Catalog);
         if (!string.IsNullOrEmpty(ax_indi.SwDatatype))
         {
-          xxax = Manager_Helper_ML.getMFileConv(this.elements, mdef2.Conversion);
-          mcax.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(axdd2, this.mo_base, xxax?.Conv_Catalog);
+          conv = Manager_Helper_ML.getMFileConv(this.elements, mdef2.Conversion);
+          mcax.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(axdd2, this.mo_base, conv?.Conv_Catalog);
         }
         // The new element is added only after all its fields are built. An exception before this
         // line leaves mo_base unchanged, and the catch returns null.
