@@ -400,8 +400,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                             // reports true. A null result is treated as "no update".
                             if (tmp_info != null)
                             {
-                                var test1 = checkEmptyDDX(tmp_info, tmpPredef);
-                                if (test1 != null && (bool)test1)
+                                var isOutdated = checkEmptyDDX(tmp_info, tmpPredef);
+                                if (isOutdated != null && (bool)isOutdated)
                                 {
                                     updateEmptyDDX(tmp_info, tmpPredef);
                                 }
