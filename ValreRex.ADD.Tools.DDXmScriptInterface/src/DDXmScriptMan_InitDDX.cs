@@ -394,8 +394,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         if (File.Exists(tmpPredef))
                         {
                             fi = new FileInfo(tmpPredef);
-                            string tmp_info=null;
-                            tmp_info = getADDInfo();
+                            string tmp_info = getADDInfo();
                             // Only rewrites the template with the ADD info when checkEmptyDDX
                             // reports true. A null result is treated as "no update".
                             if (tmp_info != null)
