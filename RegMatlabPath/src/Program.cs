@@ -1413,26 +1413,26 @@ namespace RegMatlabPath
         }
 
         /// <summary>
-        /// Returns str repeated (debits - credits) times, or debits times when credits is -1, and
-        /// an empty string when credits is at or past debits; e.g. credits 20 and debits 50 give 30
-        /// copies.
+        /// Returns str repeated (toColumn - fromColumn) times, or toColumn times when fromColumn is
+        /// -1, and an empty string when fromColumn is at or past toColumn; e.g. fromColumn 20 and
+        /// toColumn 50 give 30 copies.
         /// </summary>
-        private static string refillColumn(int credits, int debits, string str)
+        private static string refillColumn(int fromColumn, int toColumn, string str)
         {
             string c = "";
             int f = 0;
 
-            if (credits == -1)
+            if (fromColumn == -1)
             {
-                f = debits;
+                f = toColumn;
             }
             else
             {
-                if (credits < debits)
+                if (fromColumn < toColumn)
                 {
-                    f = debits - credits;
+                    f = toColumn - fromColumn;
                 }
-                else if (credits == debits)
+                else if (fromColumn == toColumn)
                 {
                     return c;
                 }

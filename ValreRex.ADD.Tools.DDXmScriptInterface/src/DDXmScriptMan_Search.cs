@@ -77,22 +77,23 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
       this.log.Close();
     }
     /// <summary>
-    /// Returns debits - credits copies of str when credits &lt; debits, debits copies when credits
-    /// is -1, and an empty string in every other case. refillColumn(5, 8, "-") gives "---".
+    /// Returns toColumn - fromColumn copies of str when fromColumn &lt; toColumn, toColumn copies
+    /// when fromColumn is -1, and an empty string in every other case. refillColumn(5, 8, "-")
+    /// gives "---".
     /// </summary>
-    private string refillColumn(int credits, int debits, string str)
+    private string refillColumn(int fromColumn, int toColumn, string str)
     {
       string rs = "";
       int x = 0;
-      if (credits == -1)
+      if (fromColumn == -1)
       {
-        x = debits;
+        x = toColumn;
       }
-      else if (credits < debits)
+      else if (fromColumn < toColumn)
       {
-        x = debits - credits;
+        x = toColumn - fromColumn;
       }
-      else if (credits == debits) { return rs; }
+      else if (fromColumn == toColumn) { return rs; }
       else x = 0;
 
       for (int i = 0; i < x; i++) rs += str;
