@@ -704,13 +704,13 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
     #endregion
 
     #region standardized message
-    private void logTXT(_txtSwitch swi, string weh, string leg, string pro)
+    private void logTXT(_txtSwitch swi, string message, string legend, string procedure)
     {
       // Appends to tmpErrStr without clearing it. Labels other than "Warning" get an extra tab so
       // the columns line up.
-      this.tmpErrStr += "<" + (swi.ToString() == "Warning" ? swi.ToString() : swi.ToString() + "\t") + ":\t" + weh + " >\r\n";
-      this.tmpErrStr += "<Legend:\t" + leg + " />\r\n";
-      this.tmpErrStr += "<Procedure:\t" + pro + " /> </>\r\n";
+      this.tmpErrStr += "<" + (swi.ToString() == "Warning" ? swi.ToString() : swi.ToString() + "\t") + ":\t" + message + " >\r\n";
+      this.tmpErrStr += "<Legend:\t" + legend + " />\r\n";
+      this.tmpErrStr += "<Procedure:\t" + procedure + " /> </>\r\n";
     }
     #endregion
   }

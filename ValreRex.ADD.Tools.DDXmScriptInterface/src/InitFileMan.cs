@@ -1787,20 +1787,20 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
         /// <summary>
         /// Formats a three-line log entry; Error and Warning entries also set Error_occured.
         /// </summary>
-        private string logTXT(_txtSwitch swi, string weh, string leg, string pro)
+        private string logTXT(_txtSwitch swi, string message, string legend, string procedure)
         {
-            string bla = "";
+            string logEntry = "";
 
             // A tab follows "Error" and "Hint" but not "Warning", so the colons line up in the
             // log.
-            bla += "<" + (swi == _txtSwitch.Warning ? swi.ToString() : swi.ToString()+"\t" )+ ":\t" + weh + " >\r\n";
-            bla += "<Legend:\t" + leg + " />\r\n";
-            bla += "<Procedure:\t" + pro + " /> </>\r\n";
+            logEntry += "<" + (swi == _txtSwitch.Warning ? swi.ToString() : swi.ToString()+"\t" )+ ":\t" + message + " >\r\n";
+            logEntry += "<Legend:\t" + legend + " />\r\n";
+            logEntry += "<Procedure:\t" + procedure + " /> </>\r\n";
 
             if (swi == _txtSwitch.Error || swi == _txtSwitch.Warning)
                 Error_occured = true;
 
-                return bla;
+                return logEntry;
         }
 
         /// <summary>
