@@ -845,16 +845,16 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 }
                 if (this.mo_base.MO_PROJECT[0].CONTAINER == null)
                     this.mo_base.MO_PROJECT[0].CONTAINER = new List<DDX_REF_T>();
-                Boolean appenz = false;
+                Boolean alreadyListed = false;
                 foreach (DDX_REF_T cnt in this.mo_base.MO_PROJECT[0].CONTAINER)
                 {
                     if (cnt.ID_REF == con_ref)
                     {
-                        appenz = true;
+                        alreadyListed = true;
                         break;
                     }
                 }
-                if (!appenz)
+                if (!alreadyListed)
                 {
                     DDX_REF_T cnt = new DDX_REF_T();
                     cnt.ID_REF = con_ref;
