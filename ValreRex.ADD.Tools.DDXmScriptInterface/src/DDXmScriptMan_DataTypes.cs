@@ -491,8 +491,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 								// The "oN" long name is split at its first dot, and the rest
 								// follows the short name. Example: "A.2.0" with short name "S"
 								// gives "S.2.0". A name without a dot gives "S.1.1.0".
-								string[] _i_ = Manager_Helper_DDX.getTiValue<LONG_NAME>((isMO_Container as MO_SIMPLE_ENTITY_T).LONG_NAME, "oN").Split(new char[] { '.' }, 2);
-								refs.refIn.Add(isMO_Container.CNT_SHORT_NAME + "." + (_i_.Length > 1 ? _i_.GetValue(1) : "1.1.0"));
+								string[] nameParts = Manager_Helper_DDX.getTiValue<LONG_NAME>((isMO_Container as MO_SIMPLE_ENTITY_T).LONG_NAME, "oN").Split(new char[] { '.' }, 2);
+								refs.refIn.Add(isMO_Container.CNT_SHORT_NAME + "." + (nameParts.Length > 1 ? nameParts.GetValue(1) : "1.1.0"));
 							}
 						}
 					}
@@ -508,8 +508,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 								refs.defIn.Add((isMO_Container as DDX_ROOT_T).ID.Replace("MO.CO.", ""));
 							else
 							{
-								string[] _i_ = Manager_Helper_DDX.getTiValue<LONG_NAME>((isMO_Container as MO_SIMPLE_ENTITY_T).LONG_NAME, "oN").Split(new char[] { '.' }, 2);
-								refs.defIn.Add(isMO_Container.CNT_SHORT_NAME + "." + (_i_.Length > 1 ? _i_.GetValue(1) : "1.1.0"));
+								string[] nameParts = Manager_Helper_DDX.getTiValue<LONG_NAME>((isMO_Container as MO_SIMPLE_ENTITY_T).LONG_NAME, "oN").Split(new char[] { '.' }, 2);
+								refs.defIn.Add(isMO_Container.CNT_SHORT_NAME + "." + (nameParts.Length > 1 ? nameParts.GetValue(1) : "1.1.0"));
 							}
 						}
 					}
@@ -525,8 +525,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 								refs.locIn.Add((isMO_Container as DDX_ROOT_T).ID.Replace("MO.CO.", ""));
 							else
 							{
-								string[] _i_ = Manager_Helper_DDX.getTiValue<LONG_NAME>((isMO_Container as MO_SIMPLE_ENTITY_T).LONG_NAME, "oN").Split(new char[] { '.' }, 2);
-								refs.locIn.Add(isMO_Container.CNT_SHORT_NAME + "." + (_i_.Length > 1 ? _i_.GetValue(1) : "1.1.0"));
+								string[] nameParts = Manager_Helper_DDX.getTiValue<LONG_NAME>((isMO_Container as MO_SIMPLE_ENTITY_T).LONG_NAME, "oN").Split(new char[] { '.' }, 2);
+								refs.locIn.Add(isMO_Container.CNT_SHORT_NAME + "." + (nameParts.Length > 1 ? nameParts.GetValue(1) : "1.1.0"));
 							}
 						}
 					}
@@ -555,8 +555,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 								refs.refIn.Add((isMO_Container as DDX_ROOT_T).ID.Replace("MO.CO.", ""));
 							else
 							{
-								string[] _i_ = Manager_Helper_DDX.getTiValue<LONG_NAME>((isMO_Container as MO_SIMPLE_ENTITY_T).LONG_NAME, "oN").Split(new char[] { '.' }, 2);
-								refs.refIn.Add(isMO_Container.CNT_SHORT_NAME + "." + (_i_.Length > 1 ? _i_.GetValue(1) : "1.1.0"));
+								string[] nameParts = Manager_Helper_DDX.getTiValue<LONG_NAME>((isMO_Container as MO_SIMPLE_ENTITY_T).LONG_NAME, "oN").Split(new char[] { '.' }, 2);
+								refs.refIn.Add(isMO_Container.CNT_SHORT_NAME + "." + (nameParts.Length > 1 ? nameParts.GetValue(1) : "1.1.0"));
 							}
 						}
 					}
@@ -572,8 +572,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 								refs.defIn.Add((isMO_Container as DDX_ROOT_T).ID.Replace("MO.CO.", ""));
 							else
 							{
-								string[] _i_ = Manager_Helper_DDX.getTiValue<LONG_NAME>((isMO_Container as MO_SIMPLE_ENTITY_T).LONG_NAME, "oN").Split(new char[] { '.' }, 2);
-								refs.defIn.Add(isMO_Container.CNT_SHORT_NAME + "." + (_i_.Length > 1 ? _i_.GetValue(1) : "1.1.0"));
+								string[] nameParts = Manager_Helper_DDX.getTiValue<LONG_NAME>((isMO_Container as MO_SIMPLE_ENTITY_T).LONG_NAME, "oN").Split(new char[] { '.' }, 2);
+								refs.defIn.Add(isMO_Container.CNT_SHORT_NAME + "." + (nameParts.Length > 1 ? nameParts.GetValue(1) : "1.1.0"));
 							}
 						}
 					}
@@ -589,8 +589,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
 								refs.locIn.Add((isMO_Container as DDX_ROOT_T).ID.Replace("MO.CO.", ""));
 							else
 							{
-								string[] _i_ = Manager_Helper_DDX.getTiValue<LONG_NAME>((isMO_Container as MO_SIMPLE_ENTITY_T).LONG_NAME, "oN").Split(new char[] { '.' }, 2);
-								refs.locIn.Add(isMO_Container.CNT_SHORT_NAME + "." + (_i_.Length > 1 ? _i_.GetValue(1) : "1.1.0"));
+								string[] nameParts = Manager_Helper_DDX.getTiValue<LONG_NAME>((isMO_Container as MO_SIMPLE_ENTITY_T).LONG_NAME, "oN").Split(new char[] { '.' }, 2);
+								refs.locIn.Add(isMO_Container.CNT_SHORT_NAME + "." + (nameParts.Length > 1 ? nameParts.GetValue(1) : "1.1.0"));
 							}
 						}
 					}
