@@ -33,7 +33,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     return;
                 }
             }
-            foreach (LONG_NAME _ln in ((DDX_ENTITY_T)prm).LONG_NAME)
+            foreach (LONG_NAME _ln in prm.LONG_NAME)
             {
                 // Only the first English long name is synced, and the "oN" entry is excluded.
                 if (_ln.TI != null && _ln.TI != "oN" && _ln.TI.ToLower() == "en")
@@ -56,8 +56,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             // setting stays.
             if (obj.Visible.HasValue)
             {
-                ((NON_INSTR_T)prm).VISIBILITYSpecified = true;
-                ((NON_INSTR_T)prm).VISIBILITY = !obj.Visible.HasValue ? VISIBILITY_T.UNDEFINED: obj.Visible.Value? VISIBILITY_T.VISIBLE : VISIBILITY_T.INVISIBLE;
+                prm.VISIBILITYSpecified = true;
+                prm.VISIBILITY = !obj.Visible.HasValue ? VISIBILITY_T.UNDEFINED: obj.Visible.Value? VISIBILITY_T.VISIBLE : VISIBILITY_T.INVISIBLE;
             }
             MFileObj @im = null;
             MFileObj swIm = null;
@@ -69,24 +69,24 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             // When a software data type exists, the sim definition is built from scratch (null
             // base). The existing DATA_DEF_PROPS are kept as the base for the software definition
             // instead.
-            dt = this.setDataDef(String.IsNullOrEmpty(obj.SwDatatype) ? ((NON_INSTR_T)prm).DATA_DEF_PROPS : null, obj, im, true, isStructMember);
+            dt = this.setDataDef(String.IsNullOrEmpty(obj.SwDatatype) ? prm.DATA_DEF_PROPS : null, obj, im, true, isStructMember);
             if (!String.IsNullOrEmpty(obj.SwDatatype))
             {
                 swIm = _pInfo ? obj : Manager_Helper_ML.getMFileDT(elements, obj.SwDatatype);
-                swdt = this.setDataDef(((NON_INSTR_T)prm).DATA_DEF_PROPS, obj, swIm, false, isStructMember);
+                swdt = this.setDataDef(prm.DATA_DEF_PROPS, obj, swIm, false, isStructMember);
                 if (dt != null && swdt != null)
-                    ((NON_INSTR_T)prm).DATA_DEF_PROPS = swdt;
+                    prm.DATA_DEF_PROPS = swdt;
             }
             else
             {
                 if (dt != null)
-                    ((NON_INSTR_T)prm).DATA_DEF_PROPS = dt;
+                    prm.DATA_DEF_PROPS = dt;
             }
 
             // Checks both the sim definition and the one actually stored on prm, since either can
             // come back null from setDataDef. Array sizes and axes are not touched after this
             // failure.
-            if (dt == null || (!String.IsNullOrEmpty(obj.SwDatatype) && swdt == null) || ((NON_INSTR_T)prm).DATA_DEF_PROPS == null)
+            if (dt == null || (!String.IsNullOrEmpty(obj.SwDatatype) && swdt == null) || prm.DATA_DEF_PROPS == null)
             {
                 append_to_log(true, "Failed.");
                 append_to_log(true, tmpErrStr);
@@ -99,28 +99,28 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             // reference "DD.CD.<name>" so the size follows that constant.
             if (!this.ignore_Inits && obj.ArrayProps != null && (obj.ArrayProps.is_array_spalten || obj.ArrayProps.is_array_zeilen))
             {
-                ((NON_INSTR_T)prm).ARRAY_PROPS = new ARRAY_PROPS_T();
-                ((NON_INSTR_T)prm).ARRAY_PROPS.ARRAYSIZE = new List<V_VF_T>();
+                prm.ARRAY_PROPS = new ARRAY_PROPS_T();
+                prm.ARRAY_PROPS.ARRAYSIZE = new List<V_VF_T>();
                 if (obj.ArrayProps.is_array_spalten)
                 {
                     if (String.IsNullOrEmpty(obj.ArrayProps.spalten_sc_name.Trim()))
                     {
-                        ((NON_INSTR_T)prm).ARRAY_PROPS.ARRAYSIZE.Add(new V_VF_T() { Choice = (double)obj.ArrayProps.n_spalten });
+                        prm.ARRAY_PROPS.ARRAYSIZE.Add(new V_VF_T() { Choice = (double)obj.ArrayProps.n_spalten });
                     }
                     else
                     {
-                        ((NON_INSTR_T)prm).ARRAY_PROPS.ARRAYSIZE.Add(new V_VF_T() { Choice = new DDX_REF_T { ID_REF = "DD.CD." + obj.ArrayProps.spalten_sc_name } });
+                        prm.ARRAY_PROPS.ARRAYSIZE.Add(new V_VF_T() { Choice = new DDX_REF_T { ID_REF = "DD.CD." + obj.ArrayProps.spalten_sc_name } });
                     }
                 }
                 if (obj.ArrayProps.is_array_zeilen)
                 {
                     if (String.IsNullOrEmpty(obj.ArrayProps.zeilen_sc_name.Trim()))
                     {
-                        ((NON_INSTR_T)prm).ARRAY_PROPS.ARRAYSIZE.Add(new V_VF_T() { Choice = (double)obj.ArrayProps.n_zeilen });
+                        prm.ARRAY_PROPS.ARRAYSIZE.Add(new V_VF_T() { Choice = (double)obj.ArrayProps.n_zeilen });
                     }
                     else
                     {
-                        ((NON_INSTR_T)prm).ARRAY_PROPS.ARRAYSIZE.Add(new V_VF_T() { Choice = new DDX_REF_T { ID_REF = "DD.CD." + obj.ArrayProps.zeilen_sc_name } });
+                        prm.ARRAY_PROPS.ARRAYSIZE.Add(new V_VF_T() { Choice = new DDX_REF_T { ID_REF = "DD.CD." + obj.ArrayProps.zeilen_sc_name } });
                     }
                 }
             }
@@ -134,8 +134,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     // n_spalten 3 with factor 2 gives [6].
                     if (obj.ArrayProps.spalten_faktor > 1 || obj.ArrayProps.zeilen_faktor > 1)
                     {
-                        ((NON_INSTR_T)prm).ARRAY_PROPS = new ARRAY_PROPS_T();
-                        ((NON_INSTR_T)prm).ARRAY_PROPS.ARRAYSIZE = new List<V_VF_T>();
+                        prm.ARRAY_PROPS = new ARRAY_PROPS_T();
+                        prm.ARRAY_PROPS.ARRAYSIZE = new List<V_VF_T>();
                         V_VF_T item = null;
                         if (obj.ArrayProps.zeilen_faktor > 1)
                         {
@@ -149,10 +149,10 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                                 // A column size of 1 keeps the row size in the second position.
                                 item.Choice = 1d;
                             }
-                            ((NON_INSTR_T)prm).ARRAY_PROPS.ARRAYSIZE.Add(item);
+                            prm.ARRAY_PROPS.ARRAYSIZE.Add(item);
                             item = new V_VF_T();
                             item.Choice = obj.ArrayProps.n_zeilen * obj.ArrayProps.zeilen_faktor;
-                            ((NON_INSTR_T)prm).ARRAY_PROPS.ARRAYSIZE.Add(item);
+                            prm.ARRAY_PROPS.ARRAYSIZE.Add(item);
                         }
                         else
                         {
@@ -160,7 +160,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                             {
                                 item = new V_VF_T();
                                 item.Choice = obj.ArrayProps.n_spalten * obj.ArrayProps.spalten_faktor;
-                                ((NON_INSTR_T)prm).ARRAY_PROPS.ARRAYSIZE.Add(item);
+                                prm.ARRAY_PROPS.ARRAYSIZE.Add(item);
                             }
                         }
                     }
@@ -175,7 +175,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     if (axis == null)
                     {
                         tmpErrStr = "";
-                        logTXT(_txtSwitch.Error, "Unable to process " + obj.TypeOfObject.ToString().ToLower() + " '" + ((DDX_ENTITY_T)prm).SHORT_NAME.Value + "'!", "No proper axis found in MATLAB Workspace!", "Element update stopped.");
+                        logTXT(_txtSwitch.Error, "Unable to process " + obj.TypeOfObject.ToString().ToLower() + " '" + prm.SHORT_NAME.Value + "'!", "No proper axis found in MATLAB Workspace!", "Element update stopped.");
                         append_to_log(true, "Failed.");
                         append_to_log(tmpErrStr, true);
                         tmpErrStr = "";
@@ -193,7 +193,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         if (calaxis == null)
                         {
                             tmpErrStr = "";
-                            logTXT(_txtSwitch.Error, "Failed to set x-Axis-Reference at '" + ((DDX_ENTITY_T)prm).SHORT_NAME.Value + "'!", "Axis named '" + obj.X_Axis_Name + "' doesn't exist or axis category may not set to 'GROUPED'!", "Element update stopped.");
+                            logTXT(_txtSwitch.Error, "Failed to set x-Axis-Reference at '" + prm.SHORT_NAME.Value + "'!", "Axis named '" + obj.X_Axis_Name + "' doesn't exist or axis category may not set to 'GROUPED'!", "Element update stopped.");
                             append_to_log(true, "Failed.");
                             append_to_log(tmpErrStr, true);
                             tmpErrStr = "";
@@ -205,7 +205,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         if (calaxis != null)
                         {
                             tmpErrStr = "";
-                            logTXT(_txtSwitch.Error, "Failed to set '" + axis.Category + "' axis at '" + ((DDX_ENTITY_T)prm).SHORT_NAME.Value + "'!", "Axis named '" + obj.X_Axis_Name + "' already exist with category 'grouped'!", "Element update stopped.");
+                            logTXT(_txtSwitch.Error, "Failed to set '" + axis.Category + "' axis at '" + prm.SHORT_NAME.Value + "'!", "Axis named '" + obj.X_Axis_Name + "' already exist with category 'grouped'!", "Element update stopped.");
                             append_to_log(true, "Failed.");
                             append_to_log(tmpErrStr, true);
                             tmpErrStr = "";
@@ -217,7 +217,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         prm.AXIS_SET.AXIS[0].Choice = tmpAx;
                         if (tmpAx == null)
                         {
-                            logTXT(_txtSwitch.Error, "Failed to create 'AXIS_INDIVIDUAL - MO' section of object " + ((DDX_ENTITY_T)prm).SHORT_NAME.Value + ".", "???", "Going on with processing.");
+                            logTXT(_txtSwitch.Error, "Failed to create 'AXIS_INDIVIDUAL - MO' section of object " + prm.SHORT_NAME.Value + ".", "???", "Going on with processing.");
                             append_to_log(true, "Failed.");
                             append_to_log(tmpErrStr, true);
                             tmpErrStr = "";
@@ -233,7 +233,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     if (yaxis == null)
                     {
                         tmpErrStr = "";
-                        logTXT(_txtSwitch.Error, "Update AXIS_INDIVIDUAL of map '" + ((DDX_ROOT_T)prm).ID + "' failed", "No proper y-axis found in MATLAB Workspace!", "Element update stopped.");
+                        logTXT(_txtSwitch.Error, "Update AXIS_INDIVIDUAL of map '" + prm.ID + "' failed", "No proper y-axis found in MATLAB Workspace!", "Element update stopped.");
                         append_to_log(true, "Failed.");
                         append_to_log(tmpErrStr, true);
                         tmpErrStr = "";
@@ -242,7 +242,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     if (xaxis == null)
                     {
                         tmpErrStr = "";
-                        logTXT(_txtSwitch.Error, "Update AXIS_INDIVIDUAL of map '" + ((DDX_ROOT_T)prm).ID + "' failed", "No proper x-axis found in MATLAB Workspace!", "Element update stopped.");
+                        logTXT(_txtSwitch.Error, "Update AXIS_INDIVIDUAL of map '" + prm.ID + "' failed", "No proper x-axis found in MATLAB Workspace!", "Element update stopped.");
                         append_to_log(true, "Failed.");
                         append_to_log(tmpErrStr, true);
                         tmpErrStr = "";
@@ -254,7 +254,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         if (calaxisx == null)
                         {
                             tmpErrStr = "";
-                            logTXT(_txtSwitch.Error, "Failed to set x-Axis-Reference at '" + ((DDX_ENTITY_T)prm).SHORT_NAME.Value + "'!", "Axis named '" + obj.X_Axis_Name + "' doesn't exist or axis category may not set to 'GROUPED'!", "Element update stopped.");
+                            logTXT(_txtSwitch.Error, "Failed to set x-Axis-Reference at '" + prm.SHORT_NAME.Value + "'!", "Axis named '" + obj.X_Axis_Name + "' doesn't exist or axis category may not set to 'GROUPED'!", "Element update stopped.");
                             append_to_log(true, "Failed.");
                             append_to_log(tmpErrStr, true);
                             tmpErrStr = "";
@@ -266,7 +266,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         if (calaxisx != null)
                         {
                             tmpErrStr = "";
-                            logTXT(_txtSwitch.Error, "Failed to set '" + xaxis.Category + "' axis at '" + ((DDX_ENTITY_T)prm).SHORT_NAME.Value + "'!", "Axis named '" + obj.X_Axis_Name + "' already exist with category 'grouped'!", "Element update stopped.");
+                            logTXT(_txtSwitch.Error, "Failed to set '" + xaxis.Category + "' axis at '" + prm.SHORT_NAME.Value + "'!", "Axis named '" + obj.X_Axis_Name + "' already exist with category 'grouped'!", "Element update stopped.");
                             append_to_log(true, "Failed.");
                             append_to_log(tmpErrStr, true);
                             tmpErrStr = "";
@@ -276,7 +276,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         prm.AXIS_SET.AXIS[0].Choice = tmpAx;
                         if (tmpAx == null)
                         {
-                            logTXT(_txtSwitch.Error, "Failed to create 'AXIS_INDIVIDUAL - MO' section of object " + ((DDX_ENTITY_T)prm).SHORT_NAME.Value + ".", "???", "Going on with processing");
+                            logTXT(_txtSwitch.Error, "Failed to create 'AXIS_INDIVIDUAL - MO' section of object " + prm.SHORT_NAME.Value + ".", "???", "Going on with processing");
                             append_to_log(true, "Failed.");
                             append_to_log(tmpErrStr, true);
                             tmpErrStr = "";
@@ -289,7 +289,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         if (calaxisy == null)
                         {
                             tmpErrStr = "";
-                            logTXT(_txtSwitch.Error, "Failed to set y-Axis-Reference at '" + ((DDX_ENTITY_T)prm).SHORT_NAME.Value + "'!", "Axis named '" + obj.Y_Axis_Name + "' doesn't exist or axis category may not set to 'GROUPED'!", "Element update stopped.");
+                            logTXT(_txtSwitch.Error, "Failed to set y-Axis-Reference at '" + prm.SHORT_NAME.Value + "'!", "Axis named '" + obj.Y_Axis_Name + "' doesn't exist or axis category may not set to 'GROUPED'!", "Element update stopped.");
                             append_to_log(true, "Failed.");
                             append_to_log(tmpErrStr, true);
                             tmpErrStr = "";
@@ -301,7 +301,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         if (calaxisy != null)
                         {
                             tmpErrStr = "";
-                            logTXT(_txtSwitch.Error, "Failed to set '" + yaxis.Category + "' axis at '" + ((DDX_ENTITY_T)prm).SHORT_NAME.Value + "'!", "Axis named '" + obj.Y_Axis_Name + "' already exist with category 'GROUPED'!", "Element update stopped.");
+                            logTXT(_txtSwitch.Error, "Failed to set '" + yaxis.Category + "' axis at '" + prm.SHORT_NAME.Value + "'!", "Axis named '" + obj.Y_Axis_Name + "' already exist with category 'GROUPED'!", "Element update stopped.");
                             append_to_log(true, "Failed.");
                             append_to_log(tmpErrStr, true);
                             tmpErrStr = "";
@@ -312,7 +312,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                         prm.AXIS_SET.AXIS[1].Choice = tmpAx;
                         if (tmpAx == null)
                         {
-                            logTXT(_txtSwitch.Error, "Failed to create 'AXIS_INDIVIDUAL - MO' section of object " + ((DDX_ENTITY_T)prm).SHORT_NAME.Value + ".", "???", "Going on with processing.");
+                            logTXT(_txtSwitch.Error, "Failed to create 'AXIS_INDIVIDUAL - MO' section of object " + prm.SHORT_NAME.Value + ".", "???", "Going on with processing.");
                             append_to_log(true, "Failed.");
                             append_to_log(tmpErrStr, true);
                             tmpErrStr = "";
@@ -325,24 +325,24 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             {
                 // The model entry ID is derived by swapping the prefix, e.g. "DD.CHA.P" gives
                 // "MO.CHA.P". A missing model entry means the file is inconsistent.
-                String moid = ((DDX_ROOT_T)prm).ID.Replace("DD.CHA.", "MO.CHA.");
+                String moid = prm.ID.Replace("DD.CHA.", "MO.CHA.");
                 MO_CALPRM_T mo_item = searchMO_CALPRM(moid);
                 if (mo_item == null)
                 {
                     append_to_log(true, "Failed. Invalid *.ddx file detected!");
                     return;
                 }
-                ((MO_BASE_T)mo_item).UTM = Manager_Helper_Common.NOW();
+                mo_item.UTM = Manager_Helper_Common.NOW();
                 if (mo_fcnCnt.MO_PREDEFS.MO_USER != null)
                 {
                     foreach (MO_PREDEF_BASE_USER_T mem in mo_base.MO_PREDEFS.MO_USER)
                     {
                         // The user entry whose VT equals the Windows login name becomes UBY. If
                         // several match, the last one wins.
-                        if (((MO_PREDEF_BASE_T)mem).VT == Environment.UserName)
+                        if (mem.VT == Environment.UserName)
                         {
-                            ((MO_BASE_T)mo_item).UBY = new DDX_REF_T();
-                            ((MO_BASE_T)mo_item).UBY.ID_REF = ((DDX_ROOT_T)mem).ID;
+                            mo_item.UBY = new DDX_REF_T();
+                            mo_item.UBY.ID_REF = mem.ID;
                         }
                     }
                 }
@@ -350,11 +350,11 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 // has used im as the type info.
                 im = Manager_Helper_ML.getMFileConv(elements, @im.Conversion);
 
-                /* MO_SIM_DATA_DEF_PROPS */ ((MO_NON_INSTR_T)mo_item).SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(dt, mo_base, im?.Conv_Catalog);
+                /* MO_SIM_DATA_DEF_PROPS */ mo_item.SIM_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(dt, mo_base, im?.Conv_Catalog);
                 if (!String.IsNullOrEmpty(obj.SwDatatype))
                 { 
                     im = Manager_Helper_ML.getMFileConv(elements, swIm.Conversion);
-                    /* MO_SW_DATATYPE */ ((MO_NON_INSTR_T)mo_item).SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swdt, mo_base, im?.Conv_Catalog);
+                    /* MO_SW_DATATYPE */ mo_item.SW_DATATYPE = Manager_Helper_DDX.CreateMO_DATA_DEF_PROPS_T(swdt, mo_base, im?.Conv_Catalog);
                 }
                 this.updateMO_CONTAINER(moid, obj.ContainerRefs, obj.Ignore_For_Adds);
             }
