@@ -268,8 +268,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     }
                     else if (prm.AXIS_SET.AXIS[0].Choice is AXIS_INDIVIDUAL_T) // individual axis
                     {
-                        string axisN = obj.Name;
-                        obj.X_Axis_Name = axisN + "_X";
+                        obj.X_Axis_Name = obj.Name + "_X";
                         // An individual axis becomes its own element named "<name>_X", added to
                         // elements before the parent, so a later failure still leaves the axis in
                         // the list.
