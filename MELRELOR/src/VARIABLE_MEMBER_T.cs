@@ -5,10 +5,10 @@ namespace MELRELOR {
         
         internal override void ToXml(XmlStreamWriter sbXml, string sTag, string sType) {
             // Checking the worst-case-size for writing this element's opening tag.
-            uint zzdw = (uint)(5+sTag.Length + 6+ ((m_ID!=null)? (m_ID.Length * 8): 0) + 17+ 12);
+            uint dwLen = (uint)(5+sTag.Length + 6+ ((m_ID!=null)? (m_ID.Length * 8): 0) + 17+ 12);
             // Every InternalAppend up to the first child relies on this reserve. Any text added to
             // the opening tag must also be counted in the sum above.
-            sbXml.Ensure(zzdw);
+            sbXml.Ensure(dwLen);
             sbXml.InternalAppend('<');
             sbXml.InternalAppend(sTag);
             // The xsi:type attribute is written only when the caller's declared type differs from
@@ -32,18 +32,18 @@ namespace MELRELOR {
                 this.m_SHORT_NAME.ToXml(sbXml, "SHORT-NAME");
             }
             if ((this.m_LONG_NAME != null)) {
-                foreach (MELRELOR.LONG_NAME zzi in this.m_LONG_NAME) {
+                foreach (MELRELOR.LONG_NAME item in this.m_LONG_NAME) {
                     // Null entries in the lists are dropped, so a list read back can be shorter
                     // than the one written.
-                    if ((zzi != null)) {
-                        zzi.ToXml(sbXml, "LONG-NAME");
+                    if ((item != null)) {
+                        item.ToXml(sbXml, "LONG-NAME");
                     }
                 }
             }
             if ((this.m_DESC != null)) {
-                foreach (MELRELOR.DESC zzi in this.m_DESC) {
-                    if ((zzi != null)) {
-                        zzi.ToXml(sbXml, "DESC");
+                foreach (MELRELOR.DESC item in this.m_DESC) {
+                    if ((item != null)) {
+                        item.ToXml(sbXml, "DESC");
                     }
                 }
             }
@@ -51,9 +51,9 @@ namespace MELRELOR {
                 this.m_ASAM_SDGS.ToXml(sbXml, "ASAM-SDGS");
             }
             if ((this.m_CHANGE_REQUEST != null)) {
-                foreach (MELRELOR.DDX_REF_T zzi in this.m_CHANGE_REQUEST) {
-                    if ((zzi != null)) {
-                        zzi.ToXml(sbXml, "CHANGE-REQUEST", "DDX_REF_T");
+                foreach (MELRELOR.DDX_REF_T item in this.m_CHANGE_REQUEST) {
+                    if ((item != null)) {
+                        item.ToXml(sbXml, "CHANGE-REQUEST", "DDX_REF_T");
                     }
                 }
             }
@@ -121,8 +121,8 @@ namespace MELRELOR {
         /// the element was self-closing.
         /// </summary>
         internal static VARIABLE_MEMBER_T FromXml(XmlScanner s, out bool bScanEndTag) {
-            VARIABLE_MEMBER_T zzobj = new VARIABLE_MEMBER_T();
-            bool zzbIDDefined = false;
+            VARIABLE_MEMBER_T obj = new VARIABLE_MEMBER_T();
+            bool bIDDefined = false;
             unsafe {
                 while (true) {
                     // The attribute loop ends at the end of the start tag or at the self-closing
@@ -146,11 +146,11 @@ namespace MELRELOR {
                                 == 61))) {
                         s.m_dwIdx += 3;
                         // A repeated ID is an error and is not overwritten.
-                        if (zzbIDDefined) {
+                        if (bIDDefined) {
                             throw new XmlScanException(Error.AttributeAlreadyDefined, "ID");
                         }
-                        zzobj.m_ID = s.GetAttrString();
-                        zzbIDDefined = true;
+                        obj.m_ID = s.GetAttrString();
+                        bIDDefined = true;
                     }
                     else {
                         if (((*(((ushort*)(((byte*)(s.m_aw)) 
@@ -174,7 +174,7 @@ namespace MELRELOR {
                 s.m_sCurAttr = null;
                 // ID is the only required attribute, and its absence is fatal even for an empty
                 // element.
-                if ((zzbIDDefined == false)) {
+                if ((bIDDefined == false)) {
                     throw new XmlScanException(Error.MissingAttributeInClass, "VARIABLE-MEMBER_T");
                 }
                 // The flag starts true and is replaced by bCloseTag when the start tag is not a
@@ -216,10 +216,10 @@ namespace MELRELOR {
                         // This steps past the opening bracket and the name only. The child's own
                         // FromXml reads its attributes.
                         s.m_dwIdx += 11;
-                        bool zzb;
-                        zzobj.m_SHORT_NAME = MELRELOR.SHORT_NAME.FromXml(s, out zzb);
+                        bool bScanEndTagChild;
+                        obj.m_SHORT_NAME = MELRELOR.SHORT_NAME.FromXml(s, out bScanEndTagChild);
                         // The closing tag is checked only when the child was not self-closing.
-                        if ((zzb == true)) {
+                        if ((bScanEndTagChild == true)) {
                             s.Ensure(13u);
                             // If the text is not the expected closing tag, unknown child elements
                             // are skipped until it is. The index is then advanced over it
@@ -277,12 +277,12 @@ namespace MELRELOR {
                         s.m_dwIdx += 10;
                         // The list is created only on the first match, so a null list means the
                         // element was absent, not empty.
-                        if ((zzobj.m_LONG_NAME == null)) {
-                            zzobj.m_LONG_NAME = new System.Collections.Generic.List<MELRELOR.LONG_NAME>();
+                        if ((obj.m_LONG_NAME == null)) {
+                            obj.m_LONG_NAME = new System.Collections.Generic.List<MELRELOR.LONG_NAME>();
                         }
-                        bool zzb;
-                        zzobj.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out zzb));
-                        if ((zzb == true)) {
+                        bool bScanEndTagChild;
+                        obj.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out bScanEndTagChild));
+                        if ((bScanEndTagChild == true)) {
                             s.Ensure(12u);
                             if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                         | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 5177420)
@@ -310,8 +310,8 @@ namespace MELRELOR {
                     }
                     // Capacity is trimmed once the list is final, to release growth slack in large
                     // documents.
-                    if ((zzobj.m_LONG_NAME != null)) {
-                        zzobj.m_LONG_NAME.TrimExcess();
+                    if ((obj.m_LONG_NAME != null)) {
+                        obj.m_LONG_NAME.TrimExcess();
                     }
                     s.m_nTOS += -1;
                     s.m_nTOS += 1;
@@ -328,12 +328,12 @@ namespace MELRELOR {
                             break;
                         }
                         s.m_dwIdx += 5;
-                        if ((zzobj.m_DESC == null)) {
-                            zzobj.m_DESC = new System.Collections.Generic.List<MELRELOR.DESC>();
+                        if ((obj.m_DESC == null)) {
+                            obj.m_DESC = new System.Collections.Generic.List<MELRELOR.DESC>();
                         }
-                        bool zzb;
-                        zzobj.m_DESC.Add(MELRELOR.DESC.FromXml(s, out zzb));
-                        if ((zzb == true)) {
+                        bool bScanEndTagChild;
+                        obj.m_DESC.Add(MELRELOR.DESC.FromXml(s, out bScanEndTagChild));
+                        if ((bScanEndTagChild == true)) {
                             s.Ensure(7u);
                             if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                         | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 4522052)
@@ -356,8 +356,8 @@ namespace MELRELOR {
                             s.SkipWhitespace();
                         }
                     }
-                    if ((zzobj.m_DESC != null)) {
-                        zzobj.m_DESC.TrimExcess();
+                    if ((obj.m_DESC != null)) {
+                        obj.m_DESC.TrimExcess();
                     }
                     s.m_nTOS += -1;
                     s.m_nTOS += 1;
@@ -374,9 +374,9 @@ namespace MELRELOR {
                                     | ((uint)((*(((ushort*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 9) * 2))))) - 83))) == 0)
                                 && s.bIsEndOfName(10)) {
                         s.m_dwIdx += 10;
-                        bool zzb;
-                        zzobj.m_ASAM_SDGS = MELRELOR.ASAM_SDGS.FromXml(s, out zzb);
-                        if ((zzb == true)) {
+                        bool bScanEndTagChild;
+                        obj.m_ASAM_SDGS = MELRELOR.ASAM_SDGS.FromXml(s, out bScanEndTagChild);
+                        if ((bScanEndTagChild == true)) {
                             s.Ensure(12u);
                             if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                         | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 5439553)
@@ -422,62 +422,62 @@ namespace MELRELOR {
                             break;
                         }
                         s.m_dwIdx += 15;
-                        if ((zzobj.m_CHANGE_REQUEST == null)) {
-                            zzobj.m_CHANGE_REQUEST = new System.Collections.Generic.List<MELRELOR.DDX_REF_T>();
+                        if ((obj.m_CHANGE_REQUEST == null)) {
+                            obj.m_CHANGE_REQUEST = new System.Collections.Generic.List<MELRELOR.DDX_REF_T>();
                         }
                         // The flag starts true, so a type that matches no branch still has its
                         // closing tag checked. In that case nothing is added to the list.
-                        bool zzb = true;
-                        string zzs1 = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
-                        if ((zzs1 == "DDX_REF_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.DDX_REF_T.FromXml(s, out zzb));
+                        bool bScanEndTagChild = true;
+                        string sXmlType = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
+                        if ((sXmlType == "DDX_REF_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_CT_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CT_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_CT_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CT_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_STRUCT-INSTANCE-MEMBER-DATA_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_ACTION-MEMBER-T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_ACTION-MEMBER-T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_CNT-ELEM-REF_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_CNT-ELEM-REF_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_IF-ELEM-REF_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_IF-ELEM-REF_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_CIP-CONFIGURATION_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_CIP-CONFIGURATION_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_CONFIGURATION-BASE-VALUE_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_CONFIGURATION-BASE-VALUE_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_CONFIGURATION-VALUE_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_CONFIGURATION-VALUE_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_CONTAINER-SPECIFIC-VALUE_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_CONTAINER-SPECIFIC-VALUE_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_DATA-VARIANT-CONFIG_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_DATA-VARIANT-CONFIG_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_DATA-VARIANT_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_DATA-VARIANT_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_CRITERION-VALUE_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_CRITERION-VALUE_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "MO_ENUM-TYPE-REF_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "MO_ENUM-TYPE-REF_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "CONNECTION-POINT-REF_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "CONNECTION-POINT-REF_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTagChild));
                         }
-                        else if ((zzs1 == "RASTER-SETUP_T")) {
-                            zzobj.m_CHANGE_REQUEST.Add(MELRELOR.RASTER_SETUP_T.FromXml(s, out zzb));
+                        else if ((sXmlType == "RASTER-SETUP_T")) {
+                            obj.m_CHANGE_REQUEST.Add(MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTagChild));
                         }
-                        if ((zzb == true)) {
+                        if ((bScanEndTagChild == true)) {
                             s.Ensure(17u);
                             if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                         | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 4718659)
@@ -505,8 +505,8 @@ namespace MELRELOR {
                             s.SkipWhitespace();
                         }
                     }
-                    if ((zzobj.m_CHANGE_REQUEST != null)) {
-                        zzobj.m_CHANGE_REQUEST.TrimExcess();
+                    if ((obj.m_CHANGE_REQUEST != null)) {
+                        obj.m_CHANGE_REQUEST.TrimExcess();
                     }
                     s.m_nTOS += -1;
                     s.m_nTOS += 1;
@@ -526,48 +526,48 @@ namespace MELRELOR {
                                     | ((uint)((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 15) * 2))))) - 4587589))) == 0)
                                 && s.bIsEndOfName(17)) {
                         s.m_dwIdx += 17;
-                        bool zzb = true;
-                        string zzs1 = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
-                        if ((zzs1 == "DDX_REF_T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.DDX_REF_T.FromXml(s, out zzb);
+                        bool bScanEndTagChild = true;
+                        string sXmlType = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
+                        if ((sXmlType == "DDX_REF_T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CT_T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.MO_CT_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CT_T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.MO_CT_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_STRUCT-INSTANCE-MEMBER-DATA_T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_ACTION-MEMBER-T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_ACTION-MEMBER-T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CNT-ELEM-REF_T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CNT-ELEM-REF_T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CIP-CONFIGURATION_T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CIP-CONFIGURATION_T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CONFIGURATION-BASE-VALUE_T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CONFIGURATION-BASE-VALUE_T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_DATA-VARIANT-CONFIG_T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_DATA-VARIANT-CONFIG_T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_DATA-VARIANT_T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_DATA-VARIANT_T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CRITERION-VALUE_T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CRITERION-VALUE_T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_ENUM-TYPE-REF_T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_ENUM-TYPE-REF_T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "CONNECTION-POINT-REF_T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "CONNECTION-POINT-REF_T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "RASTER-SETUP_T")) {
-                            zzobj.m_COMPU_METHOD_REF = MELRELOR.RASTER_SETUP_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "RASTER-SETUP_T")) {
+                            obj.m_COMPU_METHOD_REF = MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTagChild);
                         }
-                        if ((zzb == true)) {
+                        if ((bScanEndTagChild == true)) {
                             s.Ensure(19u);
                             if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                         | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 5177411)
@@ -608,48 +608,48 @@ namespace MELRELOR {
                                     | ((uint)((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 7) * 2))))) - 4587589))) == 0)
                                 && s.bIsEndOfName(9)) {
                         s.m_dwIdx += 9;
-                        bool zzb = true;
-                        string zzs1 = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
-                        if ((zzs1 == "DDX_REF_T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.DDX_REF_T.FromXml(s, out zzb);
+                        bool bScanEndTagChild = true;
+                        string sXmlType = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
+                        if ((sXmlType == "DDX_REF_T")) {
+                            obj.m_UNIT_REF = MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CT_T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.MO_CT_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CT_T")) {
+                            obj.m_UNIT_REF = MELRELOR.MO_CT_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_STRUCT-INSTANCE-MEMBER-DATA_T")) {
+                            obj.m_UNIT_REF = MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_ACTION-MEMBER-T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_ACTION-MEMBER-T")) {
+                            obj.m_UNIT_REF = MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CNT-ELEM-REF_T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CNT-ELEM-REF_T")) {
+                            obj.m_UNIT_REF = MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CIP-CONFIGURATION_T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CIP-CONFIGURATION_T")) {
+                            obj.m_UNIT_REF = MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CONFIGURATION-BASE-VALUE_T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CONFIGURATION-BASE-VALUE_T")) {
+                            obj.m_UNIT_REF = MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_DATA-VARIANT-CONFIG_T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_DATA-VARIANT-CONFIG_T")) {
+                            obj.m_UNIT_REF = MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_DATA-VARIANT_T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_DATA-VARIANT_T")) {
+                            obj.m_UNIT_REF = MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CRITERION-VALUE_T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CRITERION-VALUE_T")) {
+                            obj.m_UNIT_REF = MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_ENUM-TYPE-REF_T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_ENUM-TYPE-REF_T")) {
+                            obj.m_UNIT_REF = MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "CONNECTION-POINT-REF_T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "CONNECTION-POINT-REF_T")) {
+                            obj.m_UNIT_REF = MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "RASTER-SETUP_T")) {
-                            zzobj.m_UNIT_REF = MELRELOR.RASTER_SETUP_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "RASTER-SETUP_T")) {
+                            obj.m_UNIT_REF = MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTagChild);
                         }
-                        if ((zzb == true)) {
+                        if ((bScanEndTagChild == true)) {
                             s.Ensure(11u);
                             if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                         | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 5111893)
@@ -692,10 +692,10 @@ namespace MELRELOR {
                                 && s.bIsEndOfName(12)) {
                         s.m_dwIdx += 12;
                         s.SkipAttributes();
-                        zzobj.m_LOWER_LIMIT = s.GetDouble();
+                        obj.m_LOWER_LIMIT = s.GetDouble();
                         // The Specified flag is what ToXml tests, so it must be set together with
                         // the value.
-                        zzobj.m_LOWER_LIMITSpecified = true;
+                        obj.m_LOWER_LIMITSpecified = true;
                         // The lookahead is 2 closing-tag characters plus the 11-character name
                         // plus 1 for the terminator: 14.
                         s.Ensure(14u);
@@ -737,8 +737,8 @@ namespace MELRELOR {
                                 && s.bIsEndOfName(12)) {
                         s.m_dwIdx += 12;
                         s.SkipAttributes();
-                        zzobj.m_UPPER_LIMIT = s.GetDouble();
-                        zzobj.m_UPPER_LIMITSpecified = true;
+                        obj.m_UPPER_LIMIT = s.GetDouble();
+                        obj.m_UPPER_LIMITSpecified = true;
                         s.Ensure(14u);
                         if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                     | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 5242965)
@@ -775,9 +775,9 @@ namespace MELRELOR {
                                     | ((uint)((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 11) * 2))))) - 4456517))) == 0)
                                 && s.bIsEndOfName(13)) {
                         s.m_dwIdx += 13;
-                        bool zzb;
-                        zzobj.m_VALUES_CODED = MELRELOR.VALUES_CODED_T.FromXml(s, out zzb);
-                        if ((zzb == true)) {
+                        bool bScanEndTagChild;
+                        obj.m_VALUES_CODED = MELRELOR.VALUES_CODED_T.FromXml(s, out bScanEndTagChild);
+                        if ((bScanEndTagChild == true)) {
                             s.Ensure(15u);
                             if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                         | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 4259926)
@@ -818,9 +818,9 @@ namespace MELRELOR {
                                     | ((uint)((*(((ushort*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 11) * 2))))) - 83))) == 0)
                                 && s.bIsEndOfName(12)) {
                         s.m_dwIdx += 12;
-                        bool zzb;
-                        zzobj.m_VALUES_PHYS = MELRELOR.VALUES_PHYS_T.FromXml(s, out zzb);
-                        if ((zzb == true)) {
+                        bool bScanEndTagChild;
+                        obj.m_VALUES_PHYS = MELRELOR.VALUES_PHYS_T.FromXml(s, out bScanEndTagChild);
+                        if ((bScanEndTagChild == true)) {
                             s.Ensure(14u);
                             if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                         | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 4259926)
@@ -865,7 +865,7 @@ namespace MELRELOR {
                         s.SkipAttributes();
                         // A missing DISPLAY-FORMAT leaves the field null. ToXml then omits it, so
                         // absence round-trips.
-                        zzobj.m_DISPLAY_FORMAT = s.GetString();
+                        obj.m_DISPLAY_FORMAT = s.GetString();
                         s.Ensure(17u);
                         if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                     | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 4784196)
@@ -904,8 +904,8 @@ namespace MELRELOR {
                         s.SkipAttributes();
                         // The mask is read as an unsigned 64-bit value, to match how ToXml writes
                         // it.
-                        zzobj.m_BITMASK = s.GetUInt64();
-                        zzobj.m_BITMASKSpecified = true;
+                        obj.m_BITMASK = s.GetUInt64();
+                        obj.m_BITMASKSpecified = true;
                         s.Ensure(10u);
                         if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                     | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 4784194)
@@ -940,48 +940,48 @@ namespace MELRELOR {
                                     | ((uint)((*(((ushort*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 11) * 2))))) - 72))) == 0)
                                 && s.bIsEndOfName(12)) {
                         s.m_dwIdx += 12;
-                        bool zzb = true;
-                        string zzs1 = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
-                        if ((zzs1 == "DDX_REF_T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.DDX_REF_T.FromXml(s, out zzb);
+                        bool bScanEndTagChild = true;
+                        string sXmlType = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
+                        if ((sXmlType == "DDX_REF_T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CT_T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.MO_CT_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CT_T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.MO_CT_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_STRUCT-INSTANCE-MEMBER-DATA_T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_ACTION-MEMBER-T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_ACTION-MEMBER-T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CNT-ELEM-REF_T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CNT-ELEM-REF_T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CIP-CONFIGURATION_T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CIP-CONFIGURATION_T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CONFIGURATION-BASE-VALUE_T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CONFIGURATION-BASE-VALUE_T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_DATA-VARIANT-CONFIG_T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_DATA-VARIANT-CONFIG_T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_DATA-VARIANT_T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_DATA-VARIANT_T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_CRITERION-VALUE_T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_CRITERION-VALUE_T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "MO_ENUM-TYPE-REF_T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "MO_ENUM-TYPE-REF_T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "CONNECTION-POINT-REF_T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "CONNECTION-POINT-REF_T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTagChild);
                         }
-                        else if ((zzs1 == "RASTER-SETUP_T")) {
-                            zzobj.m_MAX_REFRESH = MELRELOR.RASTER_SETUP_T.FromXml(s, out zzb);
+                        else if ((sXmlType == "RASTER-SETUP_T")) {
+                            obj.m_MAX_REFRESH = MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTagChild);
                         }
-                        if ((zzb == true)) {
+                        if ((bScanEndTagChild == true)) {
                             s.Ensure(14u);
                             if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                         | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 4259917)
@@ -1024,8 +1024,8 @@ namespace MELRELOR {
                         s.SkipAttributes();
                         // The text is matched against the same label table ToXml uses. Reordering
                         // that table changes both reading and writing.
-                        zzobj.m_VISIBILITY = ((VISIBILITY_T)(s.GetEnumValue(EnumLabels.aVISIBILITY_T)));
-                        zzobj.m_VISIBILITYSpecified = true;
+                        obj.m_VISIBILITY = ((VISIBILITY_T)(s.GetEnumValue(EnumLabels.aVISIBILITY_T)));
+                        obj.m_VISIBILITYSpecified = true;
                         s.Ensure(13u);
                         if ((((*(((uint*)(((byte*)(s.m_aw)) + (s.m_dwIdx * 2))))) - 3080252)
                                     | ((*(((uint*)(((byte*)(s.m_aw)) + ((s.m_dwIdx + 2) * 2))))) - 4784214)
@@ -1053,7 +1053,7 @@ namespace MELRELOR {
                 }
             }
             // On a self-closing element the object holds only the ID.
-            return zzobj;
+            return obj;
         }
     }
 }
