@@ -43,7 +43,7 @@ namespace MELRELOR {
       /// </summary>
       unsafe internal static ASAM_COMPU_GENERIC_MATH FromXml (  XmlScanner s, out bool bScanEndTag ) {
          ASAM_COMPU_GENERIC_MATH thiz = new ASAM_COMPU_GENERIC_MATH ();
-         bool attrFoundOret12 = false;
+         bool bAttrFound = false;
          for ( ; ; ) {
             s . SkipWhitespace ();
             s . Ensure ( 6 );
@@ -51,9 +51,9 @@ namespace MELRELOR {
             if ( ( ( *((char*) s . m_aw + s . m_dwIdx) ) == 'L' ) &&  ( ( ( ( *((uint*) ( (char*) s . m_aw + s . m_dwIdx ) ) ) ) -  4522060  ) | ( ( ( *((uint*) ( (char*) s . m_aw + ( s . m_dwIdx + 2 ) ) ) ) ) -  4522070  ) | ( ( ( *((uint*) ( (char*) s . m_aw + ( s . m_dwIdx + 4 ) ) ) ) ) -  3997772  ) ) == 0 ) {
                s . m_dwIdx += 6;
                // A second LEVEL attribute is an error.
-               if ( attrFoundOret12 ) throw new XmlScanException ( Error . AttributeAlreadyDefined , "LEVEL" );
+               if ( bAttrFound ) throw new XmlScanException ( Error . AttributeAlreadyDefined , "LEVEL" );
                thiz . m_LEVEL = s . GetAttrString ();
-               attrFoundOret12 = true;
+               bAttrFound = true;
             } else if ( ( ( *((char*) s . m_aw + s . m_dwIdx) ) == '>' ) || ( ( ( ( *((char*) s . m_aw + s . m_dwIdx) ) == '/' ) ) && ( ( ( *((char*) s . m_aw + ( s . m_dwIdx + 1 )) ) == '>' ) ) ) ) {
                break;
             } else {

@@ -50,7 +50,7 @@ namespace MELRELOR {
       /// </summary>
       unsafe internal static LOWER_LIMIT FromXml (  XmlScanner s, out bool bScanEndTag ) {
          LOWER_LIMIT thiz = new LOWER_LIMIT ();
-         bool attrFoundOret12 = false;
+         bool bAttrFound = false;
          for ( ; ; ) {
             s . SkipWhitespace ();
             s . Ensure ( 14 );
@@ -58,10 +58,10 @@ namespace MELRELOR {
             if ( ( ( *((char*) s . m_aw + s . m_dwIdx) ) == 'I' ) &&  ( ( ( ( *((uint*) ( (char*) s . m_aw + s . m_dwIdx ) ) ) ) -  5111881  ) | ( ( ( *((uint*) ( (char*) s . m_aw + ( s . m_dwIdx + 2 ) ) ) ) ) -  4522068  ) | ( ( ( *((uint*) ( (char*) s . m_aw + ( s . m_dwIdx + 4 ) ) ) ) ) -  5636178  ) | ( ( ( *((uint*) ( (char*) s . m_aw + ( s . m_dwIdx + 6 ) ) ) ) ) -  4980801  ) | ( ( ( *((uint*) ( (char*) s . m_aw + ( s . m_dwIdx + 8 ) ) ) ) ) -  5505069  ) | ( ( ( *((uint*) ( (char*) s . m_aw + ( s . m_dwIdx + 10 ) ) ) ) ) -  5242969  ) | ( ( ( *((uint*) ( (char*) s . m_aw + ( s . m_dwIdx + 12 ) ) ) ) ) -  3997765  ) ) == 0 ) {
                s . m_dwIdx += 14;
                // A repeated INTERVAL-TYPE attribute is rejected.
-               if ( attrFoundOret12 ) throw new XmlScanException ( Error . AttributeAlreadyDefined , "INTERVAL-TYPE" );
+               if ( bAttrFound ) throw new XmlScanException ( Error . AttributeAlreadyDefined , "INTERVAL-TYPE" );
                thiz . m_INTERVAL_TYPE = (INTERVAL_TYPE) s . GetAttrEnumValue ( EnumLabels.aINTERVAL_TYPE );
                thiz . m_INTERVAL_TYPESpecified = true;
-               attrFoundOret12 = true;
+               bAttrFound = true;
             } else if ( ( ( *((char*) s . m_aw + s . m_dwIdx) ) == '>' ) || ( ( ( ( *((char*) s . m_aw + s . m_dwIdx) ) == '/' ) ) && ( ( ( *((char*) s . m_aw + ( s . m_dwIdx + 1 )) ) == '>' ) ) ) ) {
                break;
             } else {
