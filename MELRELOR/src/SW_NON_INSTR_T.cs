@@ -267,12 +267,12 @@ namespace MELRELOR
 						(s.m_aw[s.m_dwIdx+10] == 'E') &&
 						s.bIsEndOfName(11)) {
 						s.m_dwIdx += 11;
-						bool __b;
-						obj.m_SHORT_NAME = MELRELOR.SHORT_NAME.FromXml(s, out __b);
-						// __b reports whether the child had content and therefore an explicit
+						bool bScanEndTag_SHORT_NAME;
+						obj.m_SHORT_NAME = MELRELOR.SHORT_NAME.FromXml(s, out bScanEndTag_SHORT_NAME);
+						// bScanEndTag_SHORT_NAME reports whether the child had content and therefore an explicit
 						// close tag. When it is false the child has already ended, and only
 						// whitespace remains to skip.
-						if (__b) {
+						if (bScanEndTag_SHORT_NAME) {
 							s.Ensure(13);
 							if ((s.m_aw[s.m_dwIdx+0] != '<') ||
 								(s.m_aw[s.m_dwIdx+1] != '/') ||
@@ -343,9 +343,9 @@ namespace MELRELOR
 						if (obj.m_LONG_NAME == null) {
 							obj.m_LONG_NAME = new System.Collections.Generic.List<MELRELOR.LONG_NAME>();
 						}
-						bool Ab;
-						obj.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out Ab));
-						if (Ab) {
+						bool bScanEndTag_LONG_NAME;
+						obj.m_LONG_NAME.Add(MELRELOR.LONG_NAME.FromXml(s, out bScanEndTag_LONG_NAME));
+						if (bScanEndTag_LONG_NAME) {
 							s.Ensure(12);
 							if ((s.m_aw[s.m_dwIdx+0] != '<') ||
 								(s.m_aw[s.m_dwIdx+1] != '/') ||
@@ -401,9 +401,9 @@ namespace MELRELOR
 						if (obj.m_DESC == null) {
 							obj.m_DESC = new System.Collections.Generic.List<MELRELOR.DESC>();
 						}
-						bool Ac;
-						obj.m_DESC.Add(MELRELOR.DESC.FromXml(s, out Ac));
-						if (Ac) {
+						bool bScanEndTag_DESC;
+						obj.m_DESC.Add(MELRELOR.DESC.FromXml(s, out bScanEndTag_DESC));
+						if (bScanEndTag_DESC) {
 							s.Ensure(7);
 							if ((s.m_aw[s.m_dwIdx+0] != '<') ||
 								(s.m_aw[s.m_dwIdx+1] != '/') ||
@@ -451,9 +451,9 @@ namespace MELRELOR
 						(s.m_aw[s.m_dwIdx+9] == 'S') &&
 						s.bIsEndOfName(10)) {
 						s.m_dwIdx += 10;
-						bool Ad;
-						obj.m_ASAM_SDGS = MELRELOR.ASAM_SDGS.FromXml(s, out Ad);
-						if (Ad) {
+						bool bScanEndTag_ASAM_SDGS;
+						obj.m_ASAM_SDGS = MELRELOR.ASAM_SDGS.FromXml(s, out bScanEndTag_ASAM_SDGS);
+						if (bScanEndTag_ASAM_SDGS) {
 							s.Ensure(12);
 							if ((s.m_aw[s.m_dwIdx+0] != '<') ||
 								(s.m_aw[s.m_dwIdx+1] != '/') ||
@@ -609,64 +609,64 @@ namespace MELRELOR
 						if (obj.m_DECL_SRCSEC == null) {
 							obj.m_DECL_SRCSEC = new System.Collections.Generic.List<MELRELOR.DDX_REF_T>();
 						}
-						// Ae starts as true because, if GetXmlType returns a name that matches no
+						// bScanEndTag_DECL_SRCSEC starts as true because, if GetXmlType returns a name that matches no
 						// branch, nothing is read or added. The code then still expects a close
 						// tag here.
-						bool Ae = true;
+						bool bScanEndTag_DECL_SRCSEC = true;
 						string asType0;
 						// The xsi:type of the child selects which concrete class parses it.
 						// "DDX_REF_T" is the default when no type attribute is given. Each branch
 						// adds the derived instance to the list of the base type.
 						asType0 = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
 						if (asType0 == "DDX_REF_T") {
-							obj.m_DECL_SRCSEC.Add(MELRELOR.DDX_REF_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CT_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CT_T)MELRELOR.MO_CT_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CT_T)MELRELOR.MO_CT_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T)MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T)MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_ACTION-MEMBER-T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_ACTION_MEMBER_T)MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_ACTION_MEMBER_T)MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CNT-ELEM-REF_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CNT_ELEM_REF_T)MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CNT_ELEM_REF_T)MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_IF-ELEM-REF_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_IF_ELEM_REF_T)MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_IF_ELEM_REF_T)MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CIP-CONFIGURATION_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CIP_CONFIGURATION_T)MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CIP_CONFIGURATION_T)MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CONFIGURATION-BASE-VALUE_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CONFIGURATION_BASE_VALUE_T)MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CONFIGURATION_BASE_VALUE_T)MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CONFIGURATION-VALUE_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CONFIGURATION_VALUE_T)MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CONFIGURATION_VALUE_T)MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CONTAINER-SPECIFIC-VALUE_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T)MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T)MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_DATA-VARIANT-CONFIG_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_DATA_VARIANT_CONFIG_T)MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_DATA_VARIANT_CONFIG_T)MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_DATA-VARIANT_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_DATA_VARIANT_T)MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_DATA_VARIANT_T)MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CRITERION-VALUE_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CRITERION_VALUE_T)MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CRITERION_VALUE_T)MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_ENUM-TYPE-REF_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_ENUM_TYPE_REF_T)MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_ENUM_TYPE_REF_T)MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "CONNECTION-POINT-REF_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.CONNECTION_POINT_REF_T)MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.CONNECTION_POINT_REF_T)MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "RASTER-SETUP_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.RASTER_SETUP_T)MELRELOR.RASTER_SETUP_T.FromXml(s, out Ae));
+							obj.m_DECL_SRCSEC.Add((MELRELOR.RASTER_SETUP_T)MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
-						if (Ae) {
+						if (bScanEndTag_DECL_SRCSEC) {
 							s.Ensure(14);
 							if ((s.m_aw[s.m_dwIdx+0] != '<') ||
 								(s.m_aw[s.m_dwIdx+1] != '/') ||
@@ -728,58 +728,58 @@ namespace MELRELOR
 						if (obj.m_DEF_SRCSEC == null) {
 							obj.m_DEF_SRCSEC = new System.Collections.Generic.List<MELRELOR.DDX_REF_T>();
 						}
-						bool Af = true;
+						bool bScanEndTag_DEF_SRCSEC = true;
 						string asType1;
 						asType1 = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
 						if (asType1 == "DDX_REF_T") {
-							obj.m_DEF_SRCSEC.Add(MELRELOR.DDX_REF_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CT_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CT_T)MELRELOR.MO_CT_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CT_T)MELRELOR.MO_CT_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T)MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T)MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_ACTION-MEMBER-T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_ACTION_MEMBER_T)MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_ACTION_MEMBER_T)MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CNT-ELEM-REF_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CNT_ELEM_REF_T)MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CNT_ELEM_REF_T)MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_IF-ELEM-REF_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_IF_ELEM_REF_T)MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_IF_ELEM_REF_T)MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CIP-CONFIGURATION_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CIP_CONFIGURATION_T)MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CIP_CONFIGURATION_T)MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CONFIGURATION-BASE-VALUE_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CONFIGURATION_BASE_VALUE_T)MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CONFIGURATION_BASE_VALUE_T)MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CONFIGURATION-VALUE_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CONFIGURATION_VALUE_T)MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CONFIGURATION_VALUE_T)MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CONTAINER-SPECIFIC-VALUE_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T)MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T)MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_DATA-VARIANT-CONFIG_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_DATA_VARIANT_CONFIG_T)MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_DATA_VARIANT_CONFIG_T)MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_DATA-VARIANT_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_DATA_VARIANT_T)MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_DATA_VARIANT_T)MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CRITERION-VALUE_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CRITERION_VALUE_T)MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CRITERION_VALUE_T)MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_ENUM-TYPE-REF_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_ENUM_TYPE_REF_T)MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_ENUM_TYPE_REF_T)MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "CONNECTION-POINT-REF_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.CONNECTION_POINT_REF_T)MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.CONNECTION_POINT_REF_T)MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "RASTER-SETUP_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.RASTER_SETUP_T)MELRELOR.RASTER_SETUP_T.FromXml(s, out Af));
+							obj.m_DEF_SRCSEC.Add((MELRELOR.RASTER_SETUP_T)MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
-						if (Af) {
+						if (bScanEndTag_DEF_SRCSEC) {
 							s.Ensure(13);
 							if ((s.m_aw[s.m_dwIdx+0] != '<') ||
 								(s.m_aw[s.m_dwIdx+1] != '/') ||
@@ -836,52 +836,52 @@ namespace MELRELOR
 						s.bIsEndOfName(12)) {
 						s.m_dwIdx += 12;
 						// This single-valued slot accepts only the type names listed below. Any
-						// other name leaves m_ACCESS_FREQ null while Ag stays true.
-						bool Ag = true;
+						// other name leaves m_ACCESS_FREQ null while bScanEndTag_ACCESS_FREQ stays true.
+						bool bScanEndTag_ACCESS_FREQ = true;
 						string asType2;
 						// The same type table is passed as for the list children. Which names are
 						// actually handled is decided by the branches that follow.
 						asType2 = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
 						if (asType2 == "DDX_REF_T") {
-							obj.m_ACCESS_FREQ = MELRELOR.DDX_REF_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
 						else if (asType2 == "MO_CT_T") {
-							obj.m_ACCESS_FREQ = MELRELOR.MO_CT_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.MO_CT_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
 						else if (asType2 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T") {
-							obj.m_ACCESS_FREQ = MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
 						else if (asType2 == "MO_ACTION-MEMBER-T") {
-							obj.m_ACCESS_FREQ = MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
 						else if (asType2 == "MO_CNT-ELEM-REF_T") {
-							obj.m_ACCESS_FREQ = MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
 						else if (asType2 == "MO_CIP-CONFIGURATION_T") {
-							obj.m_ACCESS_FREQ = MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
 						else if (asType2 == "MO_CONFIGURATION-BASE-VALUE_T") {
-							obj.m_ACCESS_FREQ = MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
 						else if (asType2 == "MO_DATA-VARIANT-CONFIG_T") {
-							obj.m_ACCESS_FREQ = MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
 						else if (asType2 == "MO_DATA-VARIANT_T") {
-							obj.m_ACCESS_FREQ = MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
 						else if (asType2 == "MO_CRITERION-VALUE_T") {
-							obj.m_ACCESS_FREQ = MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
 						else if (asType2 == "MO_ENUM-TYPE-REF_T") {
-							obj.m_ACCESS_FREQ = MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
 						else if (asType2 == "CONNECTION-POINT-REF_T") {
-							obj.m_ACCESS_FREQ = MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
 						else if (asType2 == "RASTER-SETUP_T") {
-							obj.m_ACCESS_FREQ = MELRELOR.RASTER_SETUP_T.FromXml(s, out Ag);
+							obj.m_ACCESS_FREQ = MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTag_ACCESS_FREQ);
 						}
-						if (Ag) {
+						if (bScanEndTag_ACCESS_FREQ) {
 							s.Ensure(14);
 							if ((s.m_aw[s.m_dwIdx+0] != '<') ||
 								(s.m_aw[s.m_dwIdx+1] != '/') ||
@@ -933,51 +933,51 @@ namespace MELRELOR
 						(s.m_aw[s.m_dwIdx+9] == 'L') &&
 						s.bIsEndOfName(10)) {
 						s.m_dwIdx += 10;
-						bool Ah = true;
+						bool bScanEndTag_REP_MODEL = true;
 						string asType3;
 						// The dispatch for REP-MODEL is the same as for ACCESS-FREQ. A name
 						// without a branch leaves the field null.
 						asType3 = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
 						if (asType3 == "DDX_REF_T") {
-							obj.m_REP_MODEL = MELRELOR.DDX_REF_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
 						else if (asType3 == "MO_CT_T") {
-							obj.m_REP_MODEL = MELRELOR.MO_CT_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.MO_CT_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
 						else if (asType3 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T") {
-							obj.m_REP_MODEL = MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
 						else if (asType3 == "MO_ACTION-MEMBER-T") {
-							obj.m_REP_MODEL = MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
 						else if (asType3 == "MO_CNT-ELEM-REF_T") {
-							obj.m_REP_MODEL = MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
 						else if (asType3 == "MO_CIP-CONFIGURATION_T") {
-							obj.m_REP_MODEL = MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
 						else if (asType3 == "MO_CONFIGURATION-BASE-VALUE_T") {
-							obj.m_REP_MODEL = MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
 						else if (asType3 == "MO_DATA-VARIANT-CONFIG_T") {
-							obj.m_REP_MODEL = MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
 						else if (asType3 == "MO_DATA-VARIANT_T") {
-							obj.m_REP_MODEL = MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
 						else if (asType3 == "MO_CRITERION-VALUE_T") {
-							obj.m_REP_MODEL = MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
 						else if (asType3 == "MO_ENUM-TYPE-REF_T") {
-							obj.m_REP_MODEL = MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
 						else if (asType3 == "CONNECTION-POINT-REF_T") {
-							obj.m_REP_MODEL = MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
 						else if (asType3 == "RASTER-SETUP_T") {
-							obj.m_REP_MODEL = MELRELOR.RASTER_SETUP_T.FromXml(s, out Ah);
+							obj.m_REP_MODEL = MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTag_REP_MODEL);
 						}
-						if (Ah) {
+						if (bScanEndTag_REP_MODEL) {
 							s.Ensure(12);
 							if ((s.m_aw[s.m_dwIdx+0] != '<') ||
 								(s.m_aw[s.m_dwIdx+1] != '/') ||
@@ -1037,60 +1037,60 @@ namespace MELRELOR
 						if (obj.m_VAR_CRITERION == null) {
 							obj.m_VAR_CRITERION = new System.Collections.Generic.List<MELRELOR.DDX_REF_T>();
 						}
-						bool Ai = true;
+						bool bScanEndTag_VAR_CRITERION = true;
 						string asType4;
 						// VAR-CRITERION uses the full set of list branches, the same ones as
 						// DECL-SRCSEC and DEF-SRCSEC.
 						asType4 = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
 						if (asType4 == "DDX_REF_T") {
-							obj.m_VAR_CRITERION.Add(MELRELOR.DDX_REF_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add(MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CT_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CT_T)MELRELOR.MO_CT_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CT_T)MELRELOR.MO_CT_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T)MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T)MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_ACTION-MEMBER-T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_ACTION_MEMBER_T)MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_ACTION_MEMBER_T)MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CNT-ELEM-REF_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CNT_ELEM_REF_T)MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CNT_ELEM_REF_T)MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_IF-ELEM-REF_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_IF_ELEM_REF_T)MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_IF_ELEM_REF_T)MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CIP-CONFIGURATION_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CIP_CONFIGURATION_T)MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CIP_CONFIGURATION_T)MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CONFIGURATION-BASE-VALUE_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CONFIGURATION_BASE_VALUE_T)MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CONFIGURATION_BASE_VALUE_T)MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CONFIGURATION-VALUE_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CONFIGURATION_VALUE_T)MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CONFIGURATION_VALUE_T)MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CONTAINER-SPECIFIC-VALUE_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T)MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T)MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_DATA-VARIANT-CONFIG_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_DATA_VARIANT_CONFIG_T)MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_DATA_VARIANT_CONFIG_T)MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_DATA-VARIANT_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_DATA_VARIANT_T)MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_DATA_VARIANT_T)MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CRITERION-VALUE_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CRITERION_VALUE_T)MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CRITERION_VALUE_T)MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_ENUM-TYPE-REF_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_ENUM_TYPE_REF_T)MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.MO_ENUM_TYPE_REF_T)MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "CONNECTION-POINT-REF_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.CONNECTION_POINT_REF_T)MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.CONNECTION_POINT_REF_T)MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "RASTER-SETUP_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.RASTER_SETUP_T)MELRELOR.RASTER_SETUP_T.FromXml(s, out Ai));
+							obj.m_VAR_CRITERION.Add((MELRELOR.RASTER_SETUP_T)MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
-						if (Ai) {
+						if (bScanEndTag_VAR_CRITERION) {
 							s.Ensure(16);
 							if ((s.m_aw[s.m_dwIdx+0] != '<') ||
 								(s.m_aw[s.m_dwIdx+1] != '/') ||
@@ -1149,10 +1149,10 @@ namespace MELRELOR
 						(s.m_aw[s.m_dwIdx+11] == 'K') &&
 						s.bIsEndOfName(12)) {
 						s.m_dwIdx += 12;
-						bool Aj;
+						bool bScanEndTag_SYMBOL_LINK;
 						// The symbol link has its own class and is parsed without a type lookup.
-						obj.m_SYMBOL_LINK = MELRELOR.SW_SYMBOL_LINK_T.FromXml(s, out Aj);
-						if (Aj) {
+						obj.m_SYMBOL_LINK = MELRELOR.SW_SYMBOL_LINK_T.FromXml(s, out bScanEndTag_SYMBOL_LINK);
+						if (bScanEndTag_SYMBOL_LINK) {
 							s.Ensure(14);
 							if ((s.m_aw[s.m_dwIdx+0] != '<') ||
 								(s.m_aw[s.m_dwIdx+1] != '/') ||
@@ -1295,51 +1295,51 @@ namespace MELRELOR
 						(s.m_aw[s.m_dwIdx+12] == 'F') &&
 						s.bIsEndOfName(13)) {
 						s.m_dwIdx += 13;
-						bool Ak = true;
+						bool bScanEndTag_DATATYPE_REF = true;
 						string asType5;
 						// The dispatch for DATATYPE-REF matches the other single-valued
 						// references. Unmatched type names leave m_DATATYPE_REF null.
 						asType5 = s.GetXmlType("DDX_REF_T", TypeArrays.aTypesDDX_REF_T);
 						if (asType5 == "DDX_REF_T") {
-							obj.m_DATATYPE_REF = MELRELOR.DDX_REF_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
 						else if (asType5 == "MO_CT_T") {
-							obj.m_DATATYPE_REF = MELRELOR.MO_CT_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.MO_CT_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
 						else if (asType5 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T") {
-							obj.m_DATATYPE_REF = MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
 						else if (asType5 == "MO_ACTION-MEMBER-T") {
-							obj.m_DATATYPE_REF = MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
 						else if (asType5 == "MO_CNT-ELEM-REF_T") {
-							obj.m_DATATYPE_REF = MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
 						else if (asType5 == "MO_CIP-CONFIGURATION_T") {
-							obj.m_DATATYPE_REF = MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
 						else if (asType5 == "MO_CONFIGURATION-BASE-VALUE_T") {
-							obj.m_DATATYPE_REF = MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
 						else if (asType5 == "MO_DATA-VARIANT-CONFIG_T") {
-							obj.m_DATATYPE_REF = MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
 						else if (asType5 == "MO_DATA-VARIANT_T") {
-							obj.m_DATATYPE_REF = MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
 						else if (asType5 == "MO_CRITERION-VALUE_T") {
-							obj.m_DATATYPE_REF = MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
 						else if (asType5 == "MO_ENUM-TYPE-REF_T") {
-							obj.m_DATATYPE_REF = MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
 						else if (asType5 == "CONNECTION-POINT-REF_T") {
-							obj.m_DATATYPE_REF = MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
 						else if (asType5 == "RASTER-SETUP_T") {
-							obj.m_DATATYPE_REF = MELRELOR.RASTER_SETUP_T.FromXml(s, out Ak);
+							obj.m_DATATYPE_REF = MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTag_DATATYPE_REF);
 						}
-						if (Ak) {
+						if (bScanEndTag_DATATYPE_REF) {
 							s.Ensure(15);
 							if ((s.m_aw[s.m_dwIdx+0] != '<') ||
 								(s.m_aw[s.m_dwIdx+1] != '/') ||
