@@ -105,11 +105,11 @@ namespace ZenteLor
                 && s.bIsEndOfName(12))
             {
 	            s.m_dwIdx += 12;	// Skip open tag name
-                bool bScanEndTag_tnd = false;
-                obj.m_TBaseMember = ExTBase.FromXml(s, out bScanEndTag_tnd);
+                bool bScanEndTag_TBaseMember = false;
+                obj.m_TBaseMember = ExTBase.FromXml(s, out bScanEndTag_TBaseMember);
                 // The close tag is consumed only when the child reported that one is still
                 // pending.
-                if(bScanEndTag_tnd)
+                if(bScanEndTag_TBaseMember)
                 {
                    // 14 is "</TBaseMember" (13 chars) plus the char after it.
                    s.Ensure(14);
