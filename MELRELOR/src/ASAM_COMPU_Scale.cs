@@ -379,9 +379,9 @@ if (bScanEndTag)
         }
         // This flag reports whether ASAM-COMPU-CONST had content and an end tag, just like the
         // flags of the other children.
-        bool bScanEndTag_AbsColIdx;
-        Choice = MELRELOR . ASAM_COMPU_CONST . FromXml (s, out bScanEndTag_AbsColIdx);
-        if (bScanEndTag_AbsColIdx)
+        bool bScanEndTag_ASAM_COMPU_CONST;
+        Choice = MELRELOR . ASAM_COMPU_CONST . FromXml (s, out bScanEndTag_ASAM_COMPU_CONST);
+        if (bScanEndTag_ASAM_COMPU_CONST)
         {
 // </ ASAM-COMPU-CONST >
             s . Ensure (19);
