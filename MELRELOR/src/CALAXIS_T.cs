@@ -94,7 +94,7 @@ namespace MELRELOR
         // The opening tag is closed with CRLF; every child writer also ends its line with CRLF.
         sbXml.InternalAppend('>', '\r', '\n');
 
-        if (m_SHORT_NAME is not null) // nullable check due to a [Nullable=new string[] {"ddx.native(nillable=true)"}] or it is in an invalid XDD file.
+        if (m_SHORT_NAME is not null) // nullable check due to a [Nullable=new string[] {"ddx.native(nillable=true)"}] or it is in an invalid DDX file.
         {
           // Children are written in the same order FromXml reads them, so written output can be
           // read back.
@@ -161,7 +161,7 @@ namespace MELRELOR
           m_ADDR_INFO.ToXml(sbXml, "ADDR-INFO");
         }
 
-        if (m_MAX_AXIS_POINTS is not null) // nullable check due to a [Nullable=new string[] {"ddx.native(nillable=true)"}] or it is in an invalid XDD file.
+        if (m_MAX_AXIS_POINTS is not null) // nullable check due to a [Nullable=new string[] {"ddx.native(nillable=true)"}] or it is in an invalid DDX file.
         {
           m_MAX_AXIS_POINTS.ToXml(sbXml, "MAX-AXIS-POINTS");
         }
