@@ -12,9 +12,6 @@ namespace MELRELOR
 		Curve,
 		Map,
 		Cuboid,
-		///<summary>
-		///Added see CraneBlaster3100058/Neptun00104497
-		///</summary>
 		Com_Axis,
 		Std_Axis,
 		Fix_Axis,
