@@ -452,7 +452,7 @@ namespace MELRELOR
 					// that closing tag.
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'S') || (s.m_aw[s.m_dwIdx + 3] != 'H') || (s.m_aw[s.m_dwIdx + 4] != 'O') || (s.m_aw[s.m_dwIdx + 5] != 'R') || (s.m_aw[s.m_dwIdx + 6] != 'T') || (s.m_aw[s.m_dwIdx + 7] != '-') || (s.m_aw[s.m_dwIdx + 8] != 'N') || (s.m_aw[s.m_dwIdx + 9] != 'A') || (s.m_aw[s.m_dwIdx + 10] != 'M') || (s.m_aw[s.m_dwIdx + 11] != 'E'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					// 12 is the length of "</SHORT-NAME" without the '>'.
 					s.m_dwIdx += 12;
@@ -499,7 +499,7 @@ namespace MELRELOR
 					s.Ensure("</LONG-NAME>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'L') || (s.m_aw[s.m_dwIdx + 3] != 'O') || (s.m_aw[s.m_dwIdx + 4] != 'N') || (s.m_aw[s.m_dwIdx + 5] != 'G') || (s.m_aw[s.m_dwIdx + 6] != '-') || (s.m_aw[s.m_dwIdx + 7] != 'N') || (s.m_aw[s.m_dwIdx + 8] != 'A') || (s.m_aw[s.m_dwIdx + 9] != 'M') || (s.m_aw[s.m_dwIdx + 10] != 'E'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 11;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -541,7 +541,7 @@ namespace MELRELOR
 					s.Ensure("</DESC>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'D') || (s.m_aw[s.m_dwIdx + 3] != 'E') || (s.m_aw[s.m_dwIdx + 4] != 'S') || (s.m_aw[s.m_dwIdx + 5] != 'C'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 6;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -633,7 +633,7 @@ namespace MELRELOR
 					s.Ensure("</STA>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'S') || (s.m_aw[s.m_dwIdx + 3] != 'T') || (s.m_aw[s.m_dwIdx + 4] != 'A'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 5;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -666,7 +666,7 @@ namespace MELRELOR
 	        	s.Ensure("</VER>".Length);
 				if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'V') || (s.m_aw[s.m_dwIdx + 3] != 'E') || (s.m_aw[s.m_dwIdx + 4] != 'R'))
 				{
-					s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+					s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 				}
 				s.m_dwIdx += 5;
 		        if('>' == s.m_aw[s.m_dwIdx])
@@ -693,7 +693,7 @@ namespace MELRELOR
 	        	s.Ensure("</REV>".Length);
 				if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'R') || (s.m_aw[s.m_dwIdx + 3] != 'E') || (s.m_aw[s.m_dwIdx + 4] != 'V'))
 				{
-					s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+					s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 				}
 				s.m_dwIdx += 5;
 		        if('>' == s.m_aw[s.m_dwIdx])
@@ -773,7 +773,7 @@ namespace MELRELOR
 					s.Ensure("</CBY>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'C') || (s.m_aw[s.m_dwIdx + 3] != 'B') || (s.m_aw[s.m_dwIdx + 4] != 'Y'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 5;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -801,7 +801,7 @@ namespace MELRELOR
 	        	s.Ensure("</CTM>".Length);
 				if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'C') || (s.m_aw[s.m_dwIdx + 3] != 'T') || (s.m_aw[s.m_dwIdx + 4] != 'M'))
 				{
-					s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+					s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 				}
 				s.m_dwIdx += 5;
 		        if('>' == s.m_aw[s.m_dwIdx])
@@ -876,7 +876,7 @@ namespace MELRELOR
 					s.Ensure("</UBY>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'U') || (s.m_aw[s.m_dwIdx + 3] != 'B') || (s.m_aw[s.m_dwIdx + 4] != 'Y'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 5;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -902,7 +902,7 @@ namespace MELRELOR
 	        	s.Ensure("</UTM>".Length);
 				if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'U') || (s.m_aw[s.m_dwIdx + 3] != 'T') || (s.m_aw[s.m_dwIdx + 4] != 'M'))
 				{
-					s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+					s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 				}
 				s.m_dwIdx += 5;
 		        if('>' == s.m_aw[s.m_dwIdx])
@@ -977,7 +977,7 @@ namespace MELRELOR
 					s.Ensure("</PRE_STA>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'P') || (s.m_aw[s.m_dwIdx + 3] != 'R') || (s.m_aw[s.m_dwIdx + 4] != 'E') || (s.m_aw[s.m_dwIdx + 5] != '_') || (s.m_aw[s.m_dwIdx + 6] != 'S') || (s.m_aw[s.m_dwIdx + 7] != 'T') || (s.m_aw[s.m_dwIdx + 8] != 'A'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 9;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -1013,7 +1013,7 @@ namespace MELRELOR
 					s.Ensure("</REM>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'R') || (s.m_aw[s.m_dwIdx + 3] != 'E') || (s.m_aw[s.m_dwIdx + 4] != 'M'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 5;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -1045,7 +1045,7 @@ namespace MELRELOR
 					s.Ensure("</ASAM-SDGS>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'A') || (s.m_aw[s.m_dwIdx + 3] != 'S') || (s.m_aw[s.m_dwIdx + 4] != 'A') || (s.m_aw[s.m_dwIdx + 5] != 'M') || (s.m_aw[s.m_dwIdx + 6] != '-') || (s.m_aw[s.m_dwIdx + 7] != 'S') || (s.m_aw[s.m_dwIdx + 8] != 'D') || (s.m_aw[s.m_dwIdx + 9] != 'G') || (s.m_aw[s.m_dwIdx + 10] != 'S'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 11;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -1081,7 +1081,7 @@ namespace MELRELOR
 					s.Ensure("</CT>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'C') || (s.m_aw[s.m_dwIdx + 3] != 'T'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 4;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -1116,7 +1116,7 @@ namespace MELRELOR
 	        	s.Ensure("</VAR>".Length);
 				if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'V') || (s.m_aw[s.m_dwIdx + 3] != 'A') || (s.m_aw[s.m_dwIdx + 4] != 'R'))
 				{
-					s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+					s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 				}
 				s.m_dwIdx += 5;
 		        if('>' == s.m_aw[s.m_dwIdx])
@@ -1137,7 +1137,7 @@ namespace MELRELOR
 	        	s.Ensure("</LINE>".Length);
 				if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'L') || (s.m_aw[s.m_dwIdx + 3] != 'I') || (s.m_aw[s.m_dwIdx + 4] != 'N') || (s.m_aw[s.m_dwIdx + 5] != 'E'))
 				{
-					s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+					s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 				}
 				s.m_dwIdx += 6;
 		        if('>' == s.m_aw[s.m_dwIdx])
@@ -1158,7 +1158,7 @@ namespace MELRELOR
 	        	s.Ensure("</LEVEL>".Length);
 				if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'L') || (s.m_aw[s.m_dwIdx + 3] != 'E') || (s.m_aw[s.m_dwIdx + 4] != 'V') || (s.m_aw[s.m_dwIdx + 5] != 'E') || (s.m_aw[s.m_dwIdx + 6] != 'L'))
 				{
-					s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+					s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 				}
 				s.m_dwIdx += 7;
 		        if('>' == s.m_aw[s.m_dwIdx])
@@ -1179,7 +1179,7 @@ namespace MELRELOR
 	        	s.Ensure("</REQUESTOR>".Length);
 				if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'R') || (s.m_aw[s.m_dwIdx + 3] != 'E') || (s.m_aw[s.m_dwIdx + 4] != 'Q') || (s.m_aw[s.m_dwIdx + 5] != 'U') || (s.m_aw[s.m_dwIdx + 6] != 'E') || (s.m_aw[s.m_dwIdx + 7] != 'S') || (s.m_aw[s.m_dwIdx + 8] != 'T') || (s.m_aw[s.m_dwIdx + 9] != 'O') || (s.m_aw[s.m_dwIdx + 10] != 'R'))
 				{
-					s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+					s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 				}
 				s.m_dwIdx += 11;
 		        if('>' == s.m_aw[s.m_dwIdx])
@@ -1278,7 +1278,7 @@ namespace MELRELOR
 					s.Ensure("</CHANGE-REQUEST>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'C') || (s.m_aw[s.m_dwIdx + 3] != 'H') || (s.m_aw[s.m_dwIdx + 4] != 'A') || (s.m_aw[s.m_dwIdx + 5] != 'N') || (s.m_aw[s.m_dwIdx + 6] != 'G') || (s.m_aw[s.m_dwIdx + 7] != 'E') || (s.m_aw[s.m_dwIdx + 8] != '-') || (s.m_aw[s.m_dwIdx + 9] != 'R') || (s.m_aw[s.m_dwIdx + 10] != 'E') || (s.m_aw[s.m_dwIdx + 11] != 'Q') || (s.m_aw[s.m_dwIdx + 12] != 'U') || (s.m_aw[s.m_dwIdx + 13] != 'E') || (s.m_aw[s.m_dwIdx + 14] != 'S') || (s.m_aw[s.m_dwIdx + 15] != 'T'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 16;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -1384,7 +1384,7 @@ namespace MELRELOR
 					s.Ensure("</CONTAINER>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'C') || (s.m_aw[s.m_dwIdx + 3] != 'O') || (s.m_aw[s.m_dwIdx + 4] != 'N') || (s.m_aw[s.m_dwIdx + 5] != 'T') || (s.m_aw[s.m_dwIdx + 6] != 'A') || (s.m_aw[s.m_dwIdx + 7] != 'I') || (s.m_aw[s.m_dwIdx + 8] != 'N') || (s.m_aw[s.m_dwIdx + 9] != 'E') || (s.m_aw[s.m_dwIdx + 10] != 'R'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 11;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -1488,7 +1488,7 @@ namespace MELRELOR
 					s.Ensure("</COMPOSITION>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'C') || (s.m_aw[s.m_dwIdx + 3] != 'O') || (s.m_aw[s.m_dwIdx + 4] != 'M') || (s.m_aw[s.m_dwIdx + 5] != 'P') || (s.m_aw[s.m_dwIdx + 6] != 'O') || (s.m_aw[s.m_dwIdx + 7] != 'S') || (s.m_aw[s.m_dwIdx + 8] != 'I') || (s.m_aw[s.m_dwIdx + 9] != 'T') || (s.m_aw[s.m_dwIdx + 10] != 'I') || (s.m_aw[s.m_dwIdx + 11] != 'O') || (s.m_aw[s.m_dwIdx + 12] != 'N'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 13;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -1592,7 +1592,7 @@ namespace MELRELOR
 					s.Ensure("</CONFIG-PACKAGE>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'C') || (s.m_aw[s.m_dwIdx + 3] != 'O') || (s.m_aw[s.m_dwIdx + 4] != 'N') || (s.m_aw[s.m_dwIdx + 5] != 'F') || (s.m_aw[s.m_dwIdx + 6] != 'I') || (s.m_aw[s.m_dwIdx + 7] != 'G') || (s.m_aw[s.m_dwIdx + 8] != '-') || (s.m_aw[s.m_dwIdx + 9] != 'P') || (s.m_aw[s.m_dwIdx + 10] != 'A') || (s.m_aw[s.m_dwIdx + 11] != 'C') || (s.m_aw[s.m_dwIdx + 12] != 'K') || (s.m_aw[s.m_dwIdx + 13] != 'A') || (s.m_aw[s.m_dwIdx + 14] != 'G') || (s.m_aw[s.m_dwIdx + 15] != 'E'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 16;
 			        if('>' == s.m_aw[s.m_dwIdx])
@@ -1634,7 +1634,7 @@ namespace MELRELOR
 					s.Ensure("</CONFIGURATION>".Length);
 					if((s.m_aw[s.m_dwIdx] != '<') || (s.m_aw[s.m_dwIdx + 1] != '/') || (s.m_aw[s.m_dwIdx + 2] != 'C') || (s.m_aw[s.m_dwIdx + 3] != 'O') || (s.m_aw[s.m_dwIdx + 4] != 'N') || (s.m_aw[s.m_dwIdx + 5] != 'F') || (s.m_aw[s.m_dwIdx + 6] != 'I') || (s.m_aw[s.m_dwIdx + 7] != 'G') || (s.m_aw[s.m_dwIdx + 8] != 'U') || (s.m_aw[s.m_dwIdx + 9] != 'R') || (s.m_aw[s.m_dwIdx + 10] != 'A') || (s.m_aw[s.m_dwIdx + 11] != 'T') || (s.m_aw[s.m_dwIdx + 12] != 'I') || (s.m_aw[s.m_dwIdx + 13] != 'O') || (s.m_aw[s.m_dwIdx + 14] != 'N'))
 					{
-						s.SkipUnknownElements((string) s.m_asTagStack[s.m_nTOS]);
+						s.SkipUnknownElements(s.m_asTagStack[s.m_nTOS]);
 					}
 					s.m_dwIdx += 15;
 			        if('>' == s.m_aw[s.m_dwIdx])

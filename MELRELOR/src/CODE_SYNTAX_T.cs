@@ -12,7 +12,7 @@ namespace MELRELOR {
 			int dwLen = 5
 							+sTag.Length		// element tag
 							+6							// string literal " ID=\"": 6
-							+(null != m_ID ? m_ID.Length*(int) 8 : 0)
+							+(null != m_ID ? m_ID.Length*8 : 0)
 							+13
 							+12;
 
@@ -27,7 +27,7 @@ namespace MELRELOR {
 				sbXml.InternalAppend(" xsi:type=\"CODE-SYNTAX_T\"");
 			}
 			sbXml.InternalAppend(" ID=\"");
-			sbXml.EncodeAppend((string) m_ID);
+			sbXml.EncodeAppend(m_ID);
 			sbXml.InternalAppend('\"');
 			sbXml.InternalAppend('>', '\r', '\n');
 
