@@ -495,7 +495,7 @@ namespace MELRELOR
                 s.m_dwIdx += (uint)(sTAG.Length + 1);
                 if (p.m_Choice != null) throw new XmlScanException(Error.ChoiceMemberAlreadyAssigned, sTAG);
                 bool bScanEndTag;
-                p.m_Choice = (DDX_REF_T)DDX_REF_T.FromXml(s, out bScanEndTag);
+                p.m_Choice = DDX_REF_T.FromXml(s, out bScanEndTag);
                 if (bScanEndTag) s._CloseTag(sTAG);
             }
             s.PopTag();

@@ -622,49 +622,49 @@ namespace MELRELOR
 							obj.m_DECL_SRCSEC.Add(MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CT_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CT_T)MELRELOR.MO_CT_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_CT_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T)MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_ACTION-MEMBER-T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_ACTION_MEMBER_T)MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CNT-ELEM-REF_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CNT_ELEM_REF_T)MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_IF-ELEM-REF_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_IF_ELEM_REF_T)MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CIP-CONFIGURATION_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CIP_CONFIGURATION_T)MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CONFIGURATION-BASE-VALUE_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CONFIGURATION_BASE_VALUE_T)MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CONFIGURATION-VALUE_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CONFIGURATION_VALUE_T)MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CONTAINER-SPECIFIC-VALUE_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T)MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_DATA-VARIANT-CONFIG_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_DATA_VARIANT_CONFIG_T)MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_DATA-VARIANT_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_DATA_VARIANT_T)MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_CRITERION-VALUE_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_CRITERION_VALUE_T)MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "MO_ENUM-TYPE-REF_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.MO_ENUM_TYPE_REF_T)MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "CONNECTION-POINT-REF_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.CONNECTION_POINT_REF_T)MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						else if (asType0 == "RASTER-SETUP_T") {
-							obj.m_DECL_SRCSEC.Add((MELRELOR.RASTER_SETUP_T)MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
+							obj.m_DECL_SRCSEC.Add(MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTag_DECL_SRCSEC));
 						}
 						if (bScanEndTag_DECL_SRCSEC) {
 							s.Ensure(14);
@@ -735,49 +735,49 @@ namespace MELRELOR
 							obj.m_DEF_SRCSEC.Add(MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CT_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CT_T)MELRELOR.MO_CT_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_CT_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T)MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_ACTION-MEMBER-T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_ACTION_MEMBER_T)MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CNT-ELEM-REF_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CNT_ELEM_REF_T)MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_IF-ELEM-REF_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_IF_ELEM_REF_T)MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CIP-CONFIGURATION_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CIP_CONFIGURATION_T)MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CONFIGURATION-BASE-VALUE_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CONFIGURATION_BASE_VALUE_T)MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CONFIGURATION-VALUE_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CONFIGURATION_VALUE_T)MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CONTAINER-SPECIFIC-VALUE_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T)MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_DATA-VARIANT-CONFIG_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_DATA_VARIANT_CONFIG_T)MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_DATA-VARIANT_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_DATA_VARIANT_T)MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_CRITERION-VALUE_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_CRITERION_VALUE_T)MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "MO_ENUM-TYPE-REF_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.MO_ENUM_TYPE_REF_T)MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "CONNECTION-POINT-REF_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.CONNECTION_POINT_REF_T)MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						else if (asType1 == "RASTER-SETUP_T") {
-							obj.m_DEF_SRCSEC.Add((MELRELOR.RASTER_SETUP_T)MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
+							obj.m_DEF_SRCSEC.Add(MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTag_DEF_SRCSEC));
 						}
 						if (bScanEndTag_DEF_SRCSEC) {
 							s.Ensure(13);
@@ -1046,49 +1046,49 @@ namespace MELRELOR
 							obj.m_VAR_CRITERION.Add(MELRELOR.DDX_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CT_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CT_T)MELRELOR.MO_CT_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_CT_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_STRUCT-INSTANCE-MEMBER-DATA_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T)MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_ACTION-MEMBER-T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_ACTION_MEMBER_T)MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_ACTION_MEMBER_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CNT-ELEM-REF_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CNT_ELEM_REF_T)MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_CNT_ELEM_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_IF-ELEM-REF_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_IF_ELEM_REF_T)MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_IF_ELEM_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CIP-CONFIGURATION_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CIP_CONFIGURATION_T)MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_CIP_CONFIGURATION_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CONFIGURATION-BASE-VALUE_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CONFIGURATION_BASE_VALUE_T)MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CONFIGURATION-VALUE_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CONFIGURATION_VALUE_T)MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_CONFIGURATION_VALUE_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CONTAINER-SPECIFIC-VALUE_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T)MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_DATA-VARIANT-CONFIG_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_DATA_VARIANT_CONFIG_T)MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_DATA-VARIANT_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_DATA_VARIANT_T)MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_DATA_VARIANT_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_CRITERION-VALUE_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_CRITERION_VALUE_T)MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_CRITERION_VALUE_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "MO_ENUM-TYPE-REF_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.MO_ENUM_TYPE_REF_T)MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.MO_ENUM_TYPE_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "CONNECTION-POINT-REF_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.CONNECTION_POINT_REF_T)MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.CONNECTION_POINT_REF_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						else if (asType4 == "RASTER-SETUP_T") {
-							obj.m_VAR_CRITERION.Add((MELRELOR.RASTER_SETUP_T)MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
+							obj.m_VAR_CRITERION.Add(MELRELOR.RASTER_SETUP_T.FromXml(s, out bScanEndTag_VAR_CRITERION));
 						}
 						if (bScanEndTag_VAR_CRITERION) {
 							s.Ensure(16);

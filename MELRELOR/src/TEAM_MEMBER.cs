@@ -210,7 +210,7 @@ namespace MELRELOR {
 				if (s.m_aw[s.m_dwIdx] == '<' && s.m_aw[s.m_dwIdx + 1] == 'S' && *(uint *)(s.m_aw + s.m_dwIdx + 1) == ('S' | ('H' << 16)) && *(uint *)(s.m_aw + s.m_dwIdx + 3) == ('O' | ('R' << 16)) && *(uint *)(s.m_aw + s.m_dwIdx + 5) == ('T' | ('-' << 16)) && *(uint *)(s.m_aw + s.m_dwIdx + 7) == ('N' | ('A' << 16)) && *(uint *)(s.m_aw + s.m_dwIdx + 9) == ('M' | ('E' << 16)) && s.bIsEndOfName(11)) {
 					s.m_dwIdx += 11;
 					bool bScanEndTag2;
-					obj.m_SHORT_NAME = (MELRELOR.SHORT_NAME)SHORT_NAME.FromXml(s, out bScanEndTag2);
+					obj.m_SHORT_NAME = SHORT_NAME.FromXml(s, out bScanEndTag2);
 					// When the child was written as an empty-element tag, its FromXml already
 					// consumed it and returns false, so no closing tag is expected here.
 					if (bScanEndTag2) {
@@ -247,7 +247,7 @@ namespace MELRELOR {
 				if (s.m_aw[s.m_dwIdx] == '<' && s.m_aw[s.m_dwIdx + 1] == 'L' && *(uint *)(s.m_aw + s.m_dwIdx + 1) == ('L' | ('O' << 16)) && *(uint *)(s.m_aw + s.m_dwIdx + 3) == ('N' | ('G' << 16)) && *(uint *)(s.m_aw + s.m_dwIdx + 5) == ('-' | ('N' << 16)) && *(uint *)(s.m_aw + s.m_dwIdx + 7) == ('A' | ('M' << 16)) && s.m_aw[s.m_dwIdx+9] == 'E' && s.bIsEndOfName(10)) {
 					s.m_dwIdx += 10;
 					bool bScanEndTag2;
-					obj.m_LONG_NAME = (MELRELOR.LONG_NAME)LONG_NAME.FromXml(s, out bScanEndTag2);
+					obj.m_LONG_NAME = LONG_NAME.FromXml(s, out bScanEndTag2);
 					if (bScanEndTag2) {
 						s.Ensure(12);
 						if (*(uint *)(s.m_aw + s.m_dwIdx + 0) != ('<' | ('/' << 16)) || *(uint *)(s.m_aw + s.m_dwIdx + 2) != ('L' | ('O' << 16)) || *(uint *)(s.m_aw + s.m_dwIdx + 4) != ('N' | ('G' << 16)) || *(uint *)(s.m_aw + s.m_dwIdx + 6) != ('-' | ('N' << 16)) || *(uint *)(s.m_aw + s.m_dwIdx + 8) != ('A' | ('M' << 16)) || s.m_aw[s.m_dwIdx+10] != 'E') {
@@ -273,7 +273,7 @@ namespace MELRELOR {
 				if (s.m_aw[s.m_dwIdx] == '<' && s.m_aw[s.m_dwIdx + 1] == 'D' && *(uint *)(s.m_aw + s.m_dwIdx + 1) == ('D' | ('E' << 16)) && *(uint *)(s.m_aw + s.m_dwIdx + 3) == ('S' | ('C' << 16)) && s.bIsEndOfName(5)) {
 					s.m_dwIdx += 5;
 					bool bScanEndTag2;
-					obj.m_DESC = (MELRELOR.DESC)DESC.FromXml(s, out bScanEndTag2);
+					obj.m_DESC = DESC.FromXml(s, out bScanEndTag2);
 					if (bScanEndTag2) {
 						s.Ensure(7);
 						if (*(uint *)(s.m_aw + s.m_dwIdx + 0) != ('<' | ('/' << 16)) || *(uint *)(s.m_aw + s.m_dwIdx + 2) != ('D' | ('E' << 16)) || *(uint *)(s.m_aw + s.m_dwIdx + 4) != ('S' | ('C' << 16))) {
@@ -299,7 +299,7 @@ namespace MELRELOR {
 				if (s.m_aw[s.m_dwIdx] == '<' && s.m_aw[s.m_dwIdx + 1] == 'R' && *(uint *)(s.m_aw + s.m_dwIdx + 1) == ('R' | ('O' << 16)) && *(uint *)(s.m_aw + s.m_dwIdx + 3) == ('L' | ('E' << 16)) && s.m_aw[s.m_dwIdx+5] == 'S' && s.bIsEndOfName(6)) {
 					s.m_dwIdx += 6;
 					bool bScanEndTag2;
-					obj.m_ROLES = (MELRELOR.ROLES)ROLES.FromXml(s, out bScanEndTag2);
+					obj.m_ROLES = ROLES.FromXml(s, out bScanEndTag2);
 					if (bScanEndTag2) {
 						s.Ensure(8);
 						if (*(uint *)(s.m_aw + s.m_dwIdx + 0) != ('<' | ('/' << 16)) || *(uint *)(s.m_aw + s.m_dwIdx + 2) != ('R' | ('O' << 16)) || *(uint *)(s.m_aw + s.m_dwIdx + 4) != ('L' | ('E' << 16)) || s.m_aw[s.m_dwIdx+6] != 'S') {

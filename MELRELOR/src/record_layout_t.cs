@@ -372,35 +372,35 @@ namespace MELRELOR
                         if (sType == "DDX_REF_T")
                             _this.m_CHANGE_REQUEST.Add(DDX_REF_T.FromXml(s, out bAdded));
                         else if (sType == "MO_CT_T")
-                            _this.m_CHANGE_REQUEST.Add((MO_CT_T)MO_CT_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_CT_T.FromXml(s, out bAdded));
                         else if (sType == "MO_STRUCT-INSTANCE-MEMBER-DATA_T")
-                            _this.m_CHANGE_REQUEST.Add((MO_STRUCT_INSTANCE_MEMBER_DATA_T)MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_STRUCT_INSTANCE_MEMBER_DATA_T.FromXml(s, out bAdded));
                         else if (sType == "MO_ACTION-MEMBER-T")
-                            _this.m_CHANGE_REQUEST.Add((MO_ACTION_MEMBER_T)MO_ACTION_MEMBER_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_ACTION_MEMBER_T.FromXml(s, out bAdded));
                         else if (sType == "MO_CNT-ELEM-REF_T")
-                            _this.m_CHANGE_REQUEST.Add((MO_CNT_ELEM_REF_T)MO_CNT_ELEM_REF_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_CNT_ELEM_REF_T.FromXml(s, out bAdded));
                         else if (sType == "MO_IF-ELEM-REF_T")
-                            _this.m_CHANGE_REQUEST.Add((MO_IF_ELEM_REF_T)MO_IF_ELEM_REF_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_IF_ELEM_REF_T.FromXml(s, out bAdded));
                         else if (sType == "MO_CIP-CONFIGURATION_T")
-                            _this.m_CHANGE_REQUEST.Add((MO_CIP_CONFIGURATION_T)MO_CIP_CONFIGURATION_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_CIP_CONFIGURATION_T.FromXml(s, out bAdded));
                         else if (sType == "MO_CONFIGURATION-BASE-VALUE_T")
-                            _this.m_CHANGE_REQUEST.Add((MO_CONFIGURATION_BASE_VALUE_T)MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_CONFIGURATION_BASE_VALUE_T.FromXml(s, out bAdded));
                         else if (sType == "MO_CONFIGURATION-VALUE_T")
-                            _this.m_CHANGE_REQUEST.Add((MO_CONFIGURATION_VALUE_T)MO_CONFIGURATION_VALUE_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_CONFIGURATION_VALUE_T.FromXml(s, out bAdded));
                         else if (sType == "MO_CONTAINER-SPECIFIC-VALUE_T")
-                            _this.m_CHANGE_REQUEST.Add((MO_CONTAINER_SPECIFIC_VALUE_T)MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_CONTAINER_SPECIFIC_VALUE_T.FromXml(s, out bAdded));
                         else if (sType == "MO_DATA-VARIANT-CONFIG_T")
-                            _this.m_CHANGE_REQUEST.Add((MO_DATA_VARIANT_CONFIG_T)MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_DATA_VARIANT_CONFIG_T.FromXml(s, out bAdded));
                         else if (sType == "MO_DATA-VARIANT_T")
-                            _this.m_CHANGE_REQUEST.Add((MO_DATA_VARIANT_T)MO_DATA_VARIANT_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_DATA_VARIANT_T.FromXml(s, out bAdded));
                         else if (sType == "MO_CRITERION-VALUE_T")
-                            _this.m_CHANGE_REQUEST.Add((MO_CRITERION_VALUE_T)MO_CRITERION_VALUE_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_CRITERION_VALUE_T.FromXml(s, out bAdded));
                         else if (sType == "MO_ENUM-TYPE-REF_T")
-                            _this.m_CHANGE_REQUEST.Add((MO_ENUM_TYPE_REF_T)MO_ENUM_TYPE_REF_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(MO_ENUM_TYPE_REF_T.FromXml(s, out bAdded));
                         else if (sType == "CONNECTION-POINT-REF_T")
-                            _this.m_CHANGE_REQUEST.Add((CONNECTION_POINT_REF_T)CONNECTION_POINT_REF_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(CONNECTION_POINT_REF_T.FromXml(s, out bAdded));
                         else if (sType == "RASTER-SETUP_T")
-                            _this.m_CHANGE_REQUEST.Add((RASTER_SETUP_T)RASTER_SETUP_T.FromXml(s, out bAdded));
+                            _this.m_CHANGE_REQUEST.Add(RASTER_SETUP_T.FromXml(s, out bAdded));
 
                         // bAdded reports whether the child has a separate end tag to consume, like
                         // bEndTag above.
