@@ -114,8 +114,8 @@ namespace XmlHelper
 			m_sPathName = sPathName;
 
 			// open the file:
-			IntPtr hFile = Win32.CreateFileW(m_sPathName, 0x4000_0000 /*GENERIC_WRITE*/, 0x0001 /*FILE_SHARE_READ*/,
-				IntPtr.Zero, 0x0002 /*CREATE_ALWAYS*/, 0, IntPtr.Zero);
+			IntPtr hFile = Win32.CreateFileW(m_sPathName, Win32.GENERIC_WRITE, Win32.FILE_SHARE_READ,
+				IntPtr.Zero, Win32.CREATE_ALWAYS, 0, IntPtr.Zero);
 			m_hFile = new SafeHandlesNamespace.SafeFileHandle(hFile, true);
 			if (m_hFile.IsInvalid)
 			{
