@@ -194,6 +194,27 @@ namespace Tests
             }
         }
 
+        // A base type may give both its size and its maximum size; the writer writes both.
+        [Fact]
+        public void ABaseTypeWithBothSizesIsSavedSoThatItLoadsBack()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ddx");
+            try
+            {
+                DDX ddx = MakeDdx();
+                ddx.SYSTEM.DATA_DICTIONARY = new DATA_DICTIONARY { ASAM_MCD_BASE_TYPE = new List<ASAM_MCD_BASE_TYPE> { new ASAM_MCD_BASE_TYPE {
+                    ID = "BT_1", SHORT_NAME = new SHORT_NAME { Value = "text" }, CATEGORY = "FixedLength",
+                    Choice = new ASAM_MCD_BASE_TYPE_DEF { BASE_TYPE_SIZE = 8, MAX_BASE_TYPE_SIZE = 64, BASE_TYPE_ENCODING = "UTF-8" } } } };
+                DDXRoot.WriteToFile(ddx, path, XEncoding.Utf8);
+                var def = (ASAM_MCD_BASE_TYPE_DEF)DDXRoot.LoadFromFile(path).SYSTEM.DATA_DICTIONARY.ASAM_MCD_BASE_TYPE[0].Choice;
+                Assert.Equal(new ulong[] { 8, 64 }, new[] { def.BASE_TYPE_SIZE, def.MAX_BASE_TYPE_SIZE });
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         [Fact]
         public void AFailureToOpenTheOutputFileIsAnException()
         {

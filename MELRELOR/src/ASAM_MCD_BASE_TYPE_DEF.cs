@@ -207,10 +207,6 @@ namespace MELRELOR
 			{
 				s.m_dwIdx += (uint)(MAX_BASE_TYPE_SIZE.Length + 1);
 				s.SkipAttributes();
-				// The loader accepts at most one of BASE-TYPE-SIZE and MAX-BASE-TYPE-SIZE. Set
-				// only one of them before saving.
-				if (instance.m_BASE_TYPE_SIZESpecified)
-					throw new XmlScanException(XmlHelper.Error.ChoiceMemberAlreadyAssigned, MAX_BASE_TYPE_SIZE);
 				instance.m_MAX_BASE_TYPE_SIZE = s.GetUInt64();
 				instance.m_MAX_BASE_TYPE_SIZESpecified = true;
 				s._CloseTag(MAX_BASE_TYPE_SIZE);
