@@ -151,6 +151,24 @@ namespace Tests
             Assert.Equal("Main", api.getMainObjName());
         }
 
+        // a row "Off,0,0" maps the internal value 0 to "Off": its limits are inside the row
+        [Fact]
+        public void MScript2DDXFileWritesATextTableWhoseRowsHoldTheirLimits()
+        {
+            api.DDXFile2mScript(Ddx("a"), "", false, false, false, false, false);
+            string ddx = Ddx("b", true), m = Path.Combine(dir, "b", "Main.m");
+            File.WriteAllText(m, File.ReadAllText(Path.Combine(dir, "a", "Main.m"))
+                .Replace("instance_1.type = 'RationalFunction';", "instance_1.type = 'String';")
+                .Replace("instance_1.values = [{0, 1, 0}; {1, 0, 0}];", "instance_1.values = [{'Off', 0, 0}; {'On', 1, 1}];"));
+
+            Assert.Equal("2", api.mScript2DDXFile(m, "", false, false, "", false, false)[1]);
+
+            string xml = File.ReadAllText(ddx);
+            Assert.Contains("<CATEGORY>TEXTTABLE</CATEGORY>", xml);
+            Assert.Contains("<LOWER-LIMIT INTERVAL-TYPE=\"CLOSED\">1</LOWER-LIMIT>", xml);
+            Assert.Contains("<UPPER-LIMIT INTERVAL-TYPE=\"CLOSED\">1</UPPER-LIMIT>", xml);
+        }
+
         [Fact]
         public void MScript2DDXFileWritesEachStructureTypeOnce()
         {

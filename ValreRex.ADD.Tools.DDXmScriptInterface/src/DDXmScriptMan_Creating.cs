@@ -491,15 +491,15 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                             else if (j == 1)
                             {
                                 c_scale.LOWER_LIMIT = new LOWER_LIMIT();
-                                // Both limits of every text-table row are written as OPEN
-                                // intervals.
-                                c_scale.LOWER_LIMIT.INTERVAL_TYPE = INTERVAL_TYPE.OPEN;
+                                // Both limits of every text-table row are written as CLOSED
+                                // intervals, so a row such as "Off,0,0" holds its value.
+                                c_scale.LOWER_LIMIT.INTERVAL_TYPE = INTERVAL_TYPE.CLOSED;
                                 c_scale.LOWER_LIMIT.Value = intlPhy[j].Trim();
                             }
                             else if (j == 2)
                             {
                                 c_scale.UPPER_LIMIT = new UPPER_LIMIT();
-                                c_scale.UPPER_LIMIT.INTERVAL_TYPE = INTERVAL_TYPE.OPEN;
+                                c_scale.UPPER_LIMIT.INTERVAL_TYPE = INTERVAL_TYPE.CLOSED;
                                 c_scale.UPPER_LIMIT.Value = intlPhy[j].Trim();
                             }
                         }
