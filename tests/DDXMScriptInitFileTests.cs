@@ -39,6 +39,7 @@ namespace Tests
                 "FESTWERT P_Gain", "   WERT 99", "END",
                 "FESTWERTEBLOCK P_Block 3", "   WERT 1 2 3", "END",
                 "STUETZSTELLENVERTEILUNG AX_Speed 3", "   EINHEIT_X \"rpm\"", "   ST/X 0 1000 2000", "END",
+                "STUETZSTELLENVERTEILUNG AX_Arr[0] 3", "   ST/X 1 2 3", "END", "STUETZSTELLENVERTEILUNG AX_Arr[1] 3", "   ST/X 4 5 6", "END",
                 "KENNLINIE C_Torque_T 3", "   EINHEIT_X \"rpm\"", "   EINHEIT_W \"Nm\"", "   ST/X 0 1000 2000", "   WERT 1 2 3", "END",
                 "KENNFELD M_Eff 3 2", "   ST/X 10 20 30", "   ST/Y 1", "   WERT 0.1 0.2 0.3", "   ST/Y 2", "   WERT 0.4 0.5 0.6", "END", ""));
 
@@ -51,6 +52,7 @@ namespace Tests
             foreach (string line in new[] {
                 "value.P_Gain.value = 1.5;",                       // the duplicate's 99 is dropped
                 "axis.AX_Speed.value = [0  1000  2000];",
+                "axis.AX_Arr.value = [1  2  3;4  5  6];",          // a row for each member of the axis array
                 "curve.C_Torque_T.value = [1  2  3];",
                 "axis.C_Torque_X.value = [0  1000  2000];",        // embedded axis of the curve
                 "map.M_Eff.value = [0.1  0.2  0.3;0.4  0.5  0.6];",

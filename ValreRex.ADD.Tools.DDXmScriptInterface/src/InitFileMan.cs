@@ -1078,10 +1078,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                                     // For a map, dim 0 and dim 1 are the X and Y point counts; 4 x
                                     // 3 points with 24 gathered values gives 2 blocks.
                                     _dim[2] = vals.Count / (_dim[0] * _dim[1]);
-                                    // Formats dat.PhysValues rather than vals; the two hold the
-                                    // same values only when FindAllArrayMembers extended the
-                                    // entry's own list.
-                                    _singleValue = Value2String_mFile(dat.PhysValues, _dim);
+                                    _singleValue = Value2String_mFile(vals, _dim);
                                 }
                                 else
                                 {
@@ -1618,7 +1615,7 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
         /// </summary>
         private List<string> FindAllArrayMembers(DCMReader.DataObject _dat, DCMReader.DCMReader _dcm, int startIDX)
         {
-            List<string> retVal = _dat.PhysValues;
+            List<string> retVal = new List<string>(_dat.PhysValues);
             string _datName = regEx_Check.Replace(_dat.Name, "");
             // The pattern is the name without its index followed by any index; it is not anchored,
             // so it also matches names that contain that text.
