@@ -198,6 +198,31 @@ namespace Tests
                 Assert.Single(Regex.Matches(xml, "<MO_STRUCT-TYPE ID=\"MO.ST." + type + "\">").Cast<Match>());
         }
 
+        // S of type RT holds a measure a and two nested structures: i1 (a measure x and a structure j
+        // holding z) and i2 (a measure y)
+        [Fact]
+        public void DDXFile2mScriptExportsTheMembersOfNestedStructures()
+        {
+            api.DDXFile2mScript(Ddx("a"), "", false, false, false, false, false);
+            string ddx = Ddx("b", true), m = Path.Combine(dir, "b", "Main.m");
+            string Measure(string p, string name) => string.Concat(new[] { "member_type = 'measure'", "simdatatype = 'instance_1'",
+                "swdatatype = 'instance_1'", "adds_name = '" + name + "'" }.Select(line => p + "member." + name + "." + line + ";\n"));
+            string Structure(string p, string type, string members, string name) => p + "member_type = 'structure';\n" + p + "record_type = '" + type +
+                "';\n" + p + "record_type_memreg = 'RAM';\n" + p + "member_count = " + members.Split(',').Length + ";\n" + p + "member_list = {" + members + "};\n" + p + "adds_name = '" + name + "';\n";
+            string s = "structure.S.", i1 = s + "member.i1.", j = i1 + "member.j.", i2 = s + "member.i2.";
+            string structure = "%% BEGIN Structure S\n" + Structure(s, "RT", "'a', 'i1', 'i2'", "S") + Measure(s, "a") +
+                Structure(i1, "Ri1", "'x', 'j'", "i1") + Measure(i1, "x") + Structure(j, "Rj", "'z'", "j") + Measure(j, "z") +
+                Structure(i2, "Ri2", "'y'", "i2") + Measure(i2, "y") + s + "defined_in_cnt = {'Main'};\n% END Structure S\n";
+            File.WriteAllText(m, File.ReadAllText(Path.Combine(dir, "a", "Main.m")).Replace("%%-------------------------END OF FILE", structure + "%%-------------------------END OF FILE"));
+            Assert.Equal("2", api.mScript2DDXFile(m, "", false, false, "", false, false)[1]);
+
+            api.DDXFile2mScript(ddx, "", false, false, false, false, false);
+
+            string script = File.ReadAllText(m);
+            Assert.Contains("structure.S.member.i1.member.j.member.z.member_name = 'z';", script);
+            Assert.Contains(".member.y.member_name = 'y';", script);
+        }
+
         [Fact]
         public void ADdxSurvivesExportSortImportAndExport()
         {

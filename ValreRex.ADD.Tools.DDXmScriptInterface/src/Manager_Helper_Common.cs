@@ -215,12 +215,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
             List<string> _memberList = new List<string>();
 
             bool isRAM = false;
-            // Each loop pass replaces _memberList, so the result holds only the members for the
-            // last reference member of the type, or an empty list when there is none.
+            // Each loop pass adds the members for one reference member of the type, so the result
+            // holds those of all of them, or an empty list when there is none.
             List<MELRELOR.MO_STRUCT_TYPE_MEMBER_T> _DDXRefMember = structMem.FindAll(memRT => memRT.Choice is MELRELOR.DDX_REF_T);
             foreach (MELRELOR.MO_STRUCT_TYPE_MEMBER_T mem in _DDXRefMember)
             {
-                _memberList = getAllStructMemberNames(elemList, ((MELRELOR.DDX_REF_T)mem.Choice).ID_REF, ref isRAM);
+                _memberList.AddRange(getAllStructMemberNames(elemList, ((MELRELOR.DDX_REF_T)mem.Choice).ID_REF, ref isRAM));
             }
             return _memberList;
         }

@@ -298,12 +298,13 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                 var sub_mems = mo_rt.MEMBER.FindAll(memRT => memRT.Choice is MELRELOR.DDX_REF_T);
                 if (sub_mems != null && sub_mems.Count > 0)
                 {
-                    // Only the first referenced sub-structure is searched, because the loop
-                    // returns on its first pass.
+                    // The referenced sub-structures are searched in order, and the first one
+                    // that holds the member gives it.
                     foreach (var sm_ref in sub_mems)
                     {
                         var MOST = getMO_STRUCTTYPE(model, (sm_ref.Choice as DDX_REF_T).ID_REF);
-                        return getMO_SI_MemberDT(model, MOST, mem_name);
+                        var dt = getMO_SI_MemberDT(model, MOST, mem_name);
+                        if (dt != null) return dt;
                     }
                 }
             }
