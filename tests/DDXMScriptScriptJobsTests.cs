@@ -223,6 +223,21 @@ namespace Tests
             Assert.Contains(".member.y.member_name = 'y';", script);
         }
 
+        // objects in two containers make the import project-based; the one project of the .ddx has a single LONG-NAME,
+        // where a project to be renamed needs two
+        [Fact]
+        public void MScript2DDXFileAnswersWithErrorsWhenTheProjectCannotBeTaken()
+        {
+            string ddx = Ddx("a"), m = Path.Combine(dir, "a", "Main.m");
+            api.DDXFile2mScript(ddx, "", false, false, false, false, false);
+            File.WriteAllText(ddx, File.ReadAllText(ddx).Replace("</MO_CONTAINER>", "</MO_CONTAINER>\r\n<MO_PROJECT ID=\"MO.PRJ.P\"><SHORT-NAME>P</SHORT-NAME>" +
+                "<LONG-NAME TI=\"oN\">P</LONG-NAME><STA ID-REF=\"MO.PRE.STA.1\"/><VER>1</VER><REV>0</REV></MO_PROJECT>"));
+            File.WriteAllText(m, File.ReadAllText(m).Replace("const.Cylinders.defined_in_cnt = {'Main'};", "const.Cylinders.defined_in_cnt = {'Other'};"));
+
+            Assert.Equal("2", api.mScript2DDXFile(m, "", false, false, "", false, false)[1]);
+            Assert.Contains("could not take the container or project ['emptyPrj 1.1.0']", File.ReadAllText(Path.Combine(dir, "a", "Main.txt")));
+        }
+
         [Fact]
         public void ADdxSurvivesExportSortImportAndExport()
         {

@@ -16,8 +16,8 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
         /// </summary>
         public void modEmpty_DDX_Prj_Cnt(string ddxFullPath, string val, bool prj)
         {
-            // Any exception thrown while parsing or updating is swallowed, so the caller gets no
-            // signal that the model was left unchanged or only partly changed.
+            // An exception thrown while parsing or updating is logged as an error, so the caller
+            // learns that the model was left unchanged or only partly changed.
             try
             {
                 // in that case we do not have a reference to some project tag, but we are able to acces some in the file negotiator
@@ -180,9 +180,12 @@ namespace ValreRex.ADD.Tools.DDXmScriptInterface
                     }
                 }
             }
-            catch
+            catch (Exception e)
             {
-
+                tmpErrStr = "";
+                logTXT(_txtSwitch.Error, "Your DDX file ['" + ddxFullPath + "'] could not take the container or project ['" + val + "']!", e.Message, "The DDX file may be changed in part.");
+                append_to_log(tmpErrStr, true);
+                tmpErrStr = "";
             }
         }
 
