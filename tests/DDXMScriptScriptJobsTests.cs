@@ -55,6 +55,12 @@ namespace Tests
         static string[] Stable(string script) =>
             File.ReadAllLines(script).Where(l => !l.Contains("Time") && !l.StartsWith("% Last Update") && !l.StartsWith("% DirPath")).ToArray();
 
+        // Script lines of a structure member: a measure of the datatype instance_1, and a structure type.
+        static string Measure(string p, string name) => string.Concat(new[] { "member_type = 'measure'", "simdatatype = 'instance_1'",
+            "swdatatype = 'instance_1'", "adds_name = '" + name + "'" }.Select(line => p + "member." + name + "." + line + ";\n"));
+        static string Type(string p, string type, string members) => p + "record_type = '" + type + "';\n" + p + "record_type_memreg = 'RAM';\n" +
+            p + "member_count = " + members.Split(',').Length + ";\n" + p + "member_list = {" + members + "};\n";
+
         [Fact]
         public void DDXFile2mScriptWritesABlockForEachObject()
         {
@@ -175,10 +181,6 @@ namespace Tests
             // two instances S1 and S2 of type RT, which holds a measure and two nested structures of the types Ri1 and Ri2
             api.DDXFile2mScript(Ddx("a"), "", false, false, false, false, false);
             string ddx = Ddx("b", true), m = Path.Combine(dir, "b", "Main.m");
-            string Measure(string p, string name) => string.Concat(new[] { "member_type = 'measure'", "simdatatype = 'instance_1'",
-                "swdatatype = 'instance_1'", "adds_name = '" + name + "'" }.Select(line => p + "member." + name + "." + line + ";\n"));
-            string Type(string p, string type, string members) => p + "record_type = '" + type + "';\n" + p + "record_type_memreg = 'RAM';\n" +
-                p + "member_count = " + members.Split(',').Length + ";\n" + p + "member_list = {" + members + "};\n";
             string structures = "";
             foreach (string s in new[] { "S1", "S2" })
             {
@@ -205,10 +207,7 @@ namespace Tests
         {
             api.DDXFile2mScript(Ddx("a"), "", false, false, false, false, false);
             string ddx = Ddx("b", true), m = Path.Combine(dir, "b", "Main.m");
-            string Measure(string p, string name) => string.Concat(new[] { "member_type = 'measure'", "simdatatype = 'instance_1'",
-                "swdatatype = 'instance_1'", "adds_name = '" + name + "'" }.Select(line => p + "member." + name + "." + line + ";\n"));
-            string Structure(string p, string type, string members, string name) => p + "member_type = 'structure';\n" + p + "record_type = '" + type +
-                "';\n" + p + "record_type_memreg = 'RAM';\n" + p + "member_count = " + members.Split(',').Length + ";\n" + p + "member_list = {" + members + "};\n" + p + "adds_name = '" + name + "';\n";
+            string Structure(string p, string type, string members, string name) => p + "member_type = 'structure';\n" + Type(p, type, members) + p + "adds_name = '" + name + "';\n";
             string s = "structure.S.", i1 = s + "member.i1.", j = i1 + "member.j.", i2 = s + "member.i2.";
             string structure = "%% BEGIN Structure S\n" + Structure(s, "RT", "'a', 'i1', 'i2'", "S") + Measure(s, "a") +
                 Structure(i1, "Ri1", "'x', 'j'", "i1") + Measure(i1, "x") + Structure(j, "Rj", "'z'", "j") + Measure(j, "z") +
